@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace sylaTro
+{
+    internal class RalteniaWinFormsRuntimeBootstrap
+    {
+    }
+}
