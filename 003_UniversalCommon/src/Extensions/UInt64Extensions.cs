@@ -36,7 +36,7 @@ namespace Universal.Common.Extensions
         }
 
         [Obsolete("Use the equivalent in the base namespace.")]
-        public static BitSequence ToBitSequence(this uint _ulong, int length)
+        public static BitSequence ToBitSequence(this ulong _ulong, int length)
         {
             BitSequence _output = _ulong.ToBitSequence();
 
