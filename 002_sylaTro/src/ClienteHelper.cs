@@ -1,4 +1,4 @@
-using sylaTro.ralteniaOcrReciving;
+using ralteniaOcrReciving;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -266,7 +266,7 @@ public static partial class DbNameTranslationManager
         // instead of one per control.
         form.SuspendLayout();
         if (!string.IsNullOrWhiteSpace(form.Name))
-            result.AppliedChanges += SetTextOrCaption(form, dict, form, result, verbose);
+            SetTextOrCaption(form, dict, form, result, verbose);
 
         // The name-keyed passes run first. The text-keyed pass in ProcessControls then sees texts
         // that may already be translated and looks those up as keys.

@@ -29,7 +29,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraBars;
 using Motorola.Snapi;
-using AxFiScn;
+using AxFiScnLib;
 using VfdScn;
 using SdkApi;
 using zpl;

@@ -299,9 +299,8 @@ namespace sylaTro
                                         var variables = "YOUR_CONTENT_SID";
 
                                         var variablesJSON = JsonConvert.SerializeObject(data);
-                                        MessageResource.Create(to, null, from, template, null, null, variables, null, null, null, null, null, null,
-                                           null, null, null, null, null, null, null, null, null,
-                                            variablesJSON, null, null);
+                                        MessageResource.Create(to: to, from: from, messagingServiceSid: template, contentSid: variables,
+                                            contentVariables: variablesJSON);
 
                                     }
                                 }

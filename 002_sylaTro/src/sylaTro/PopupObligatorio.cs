@@ -122,7 +122,7 @@ namespace sylaTro
             }
             base.OnFormClosing(e);
         }
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
         {
             // Escape is swallowed so it cannot close the dialog.
             if (keyData == Keys.Escape)

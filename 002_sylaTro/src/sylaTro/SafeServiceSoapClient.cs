@@ -51,7 +51,7 @@ namespace sylaTro
                     TokenID,
                     Acceso,
                     SQL,
-                    "01"
+                    CompaniaID
                 );
             }
             catch (Exception ex)

@@ -11,11 +11,6 @@ namespace sylaTro
 
     public partial class Util
     {
-        private static string SqlTexto(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public string ClassToInsert<T>(List<T> Tables, string Tabla, string TD, string numero, DataTable Table)
            where T : class, new()
         {

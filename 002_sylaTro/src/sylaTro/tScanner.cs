@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace sylaTro
 {
-    class tScanner
+    partial class tScanner
     {
         /// <summary>
         /// Lists source names only when the control reports itself accessible; otherwise the list
