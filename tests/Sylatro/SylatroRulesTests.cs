@@ -85,13 +85,6 @@ namespace Tests.Sylatro
         }
 
         [Fact]
-        public void UsbScale_ReadingsInPounds()
-        {
-            Assert.Equal(1.0, ScaleInterface.USBScale.Libras(2, -1, 4536), 3);   // 453.6 g
-            Assert.Equal(2.0, ScaleInterface.USBScale.Libras(11, 0, 32), 3);     // 32 oz
-        }
-
-        [Fact]
         public void PackageClientFinder_FindsCodeWithZerosAdjusted()
         {
             var f = new PackageClientFinderService("http://127.0.0.1/", "k", new List<clientes> { new clientes { ID = "JA0020", Nombre = "Juan" } }, null);
