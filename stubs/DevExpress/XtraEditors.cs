@@ -280,35 +280,21 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            var widths = Code128.Encode(Text ?? "");
-            int textH = ShowText ? Font.Height + 2 : 0, modules = widths.Sum(), quiet = 10;
+            string text = new string((Text ?? "").Where(ch => ch >= 32 && ch < 128).ToArray());
+            int textH = ShowText ? Font.Height + 2 : 0, quiet = 10;
             var r = new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical - textH);
-            if (modules == 0 || r.Width <= 0 || r.Height <= 0) return;
-            float m = AutoModule ? (float)r.Width / (modules + 2 * quiet) : Module;
-            float x = r.X + (HorizontalAlignment == HorzAlignment.Center ? (r.Width - modules * m) / 2 : HorizontalAlignment == HorzAlignment.Far ? r.Width - modules * m : quiet * m);
-            for (int i = 0; i < widths.Length; x += widths[i] * m, i++)
-                if (i % 2 == 0) e.Graphics.FillRectangle(Brushes.Black, x, r.Y, widths[i] * m, r.Height);
+            if (text.Length == 0 || r.Width <= 0 || r.Height <= 0) return;
+            // One pixel per module: the width of the picture is the module count.
+            using (var bars = Symbology.Render(text, 1, r.Height, false))
+            {
+                int modules = bars.Width;
+                float m = AutoModule ? (float)r.Width / (modules + 2 * quiet) : Module;
+                float x = r.X + (HorizontalAlignment == HorzAlignment.Center ? (r.Width - modules * m) / 2 : HorizontalAlignment == HorzAlignment.Far ? r.Width - modules * m : quiet * m);
+                e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                e.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
+                e.Graphics.DrawImage(bars, x, r.Y, modules * m, r.Height);
+            }
             if (ShowText) TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(r.X, r.Bottom + 1, r.Width, textH), ForeColor, TextFormatFlags.HorizontalCenter);
-        }
-    }
-
-    /// <summary>Code 128 (code set B) bar/space widths in modules, start to stop.</summary>
-    internal static class Code128
-    {
-        static readonly string[] P = ("212222 222122 222221 121223 121322 131222 122213 122312 132212 221213 221312 231212 112232 122132 122231 113222 123122 123221 223211 221132 " +
-            "221231 213212 223112 312131 311222 321122 321221 312212 322112 322211 212123 212321 232121 111323 131123 131321 112313 132113 132311 211313 231113 231311 112133 112331 " +
-            "132131 113123 113321 133121 313121 211331 231131 213113 213311 213131 311123 311321 331121 312113 312311 332111 314111 221411 431111 111224 111422 121124 121421 141122 " +
-            "141221 112214 112412 122114 122411 142112 142211 241211 221114 413111 241112 134111 111242 121142 121241 114212 124112 124211 411212 421112 421211 212141 214121 412121 " +
-            "111143 111341 131141 114113 114311 411113 411311 113141 114131 311141 411131 211412 211214 211232 2331112").Split(' ');
-        public static int[] Encode(string text)
-        {
-            var codes = new List<int> { 104 };
-            foreach (var ch in text) if (ch >= 32 && ch < 128) codes.Add(ch - 32);
-            if (codes.Count == 1) return new int[0];
-            int sum = codes[0];
-            for (int i = 1; i < codes.Count; i++) sum += codes[i] * i;
-            codes.Add(sum % 103); codes.Add(106);
-            return codes.SelectMany(c => P[c].Select(d => d - '0')).ToArray();
         }
     }
 }
