@@ -1,28 +1,17 @@
-using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraWaitForm;
 
 namespace sylaTro
 {
     /// <summary>
-    /// Small borderless "please wait" window shown on top while a long task runs; callers Show()
+    /// The program's "please wait" window, shown on top while a long task runs; callers Show()
     /// and Hide() it.
     /// </summary>
-    public class WaitForm1 : Form
+    public class WaitForm1 : WaitForm
     {
         public WaitForm1()
         {
-            FormBorderStyle = FormBorderStyle.None;
-            StartPosition = FormStartPosition.CenterScreen;
-            ShowInTaskbar = false;
-            TopMost = true;
-            ClientSize = new Size(260, 70);
-            Controls.Add(new Label
-            {
-                Text = "Por favor espere...\nCargando...",
-                Dock = DockStyle.Fill,
-                TextAlign = ContentAlignment.MiddleCenter,
-                Font = new Font(SystemFonts.MessageBoxFont.FontFamily, 10f)
-            });
+            Controls.Add(new ProgressPanel { Dock = DockStyle.Fill, Caption = "Por favor espere...", Description = "Cargando..." });
         }
     }
 }
