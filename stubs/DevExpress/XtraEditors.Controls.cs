@@ -108,16 +108,7 @@ namespace DevExpress.XtraEditors.Controls
         internal void SetSilently(IEnumerable<CheckedListBoxItem> items) { base.Clear(); foreach (var i in items) { Hook(i); base.Add(i); } }
     }
 
-    public class ComboBoxItemCollection : List<object>
-    {
-        internal Action Changed;
-        public new void Add(object o) { base.Add(o); Changed?.Invoke(); }
-        public void AddRange(object[] items) { base.AddRange(items); Changed?.Invoke(); }
-        public new void Clear() { base.Clear(); Changed?.Invoke(); }
-        public new void Insert(int i, object o) { base.Insert(i, o); Changed?.Invoke(); }
-        public new bool Remove(object o) { var r = base.Remove(o); Changed?.Invoke(); return r; }
-        public new void RemoveAt(int i) { base.RemoveAt(i); Changed?.Invoke(); }
-    }
+    public class ComboBoxItemCollection : StandIn.DxCollection<object> { }
 
     public class ListBoxItemCollection : ComboBoxItemCollection { }
 
@@ -129,13 +120,7 @@ namespace DevExpress.XtraEditors.Controls
         public string Description { get; set; }
         public bool Enabled { get; set; } = true;
     }
-    public class RadioGroupItemCollection : List<RadioGroupItem>
-    {
-        internal Action Changed;
-        public new void Add(RadioGroupItem i) { base.Add(i); Changed?.Invoke(); }
-        public void AddRange(RadioGroupItem[] items) { base.AddRange(items); Changed?.Invoke(); }
-        public new void Clear() { base.Clear(); Changed?.Invoke(); }
-    }
+    public class RadioGroupItemCollection : StandIn.DxCollection<RadioGroupItem> { }
 
     public class LookUpColumnInfo
     {

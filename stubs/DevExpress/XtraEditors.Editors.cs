@@ -400,7 +400,7 @@ namespace DevExpress.XtraEditors
         {
             var items = Properties.Items;
             if (index >= 0 && index < items.Count && Equals(items[index].Value, EditValue)) return;
-            index = items.FindIndex(i => Equals(i.Value, EditValue));
+            index = items.Select(i => i.Value).ToList().IndexOf(EditValue);
             SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
         }
         protected override void OnPropertiesChanged()

@@ -303,12 +303,7 @@ namespace DevExpress.XtraEditors.ButtonPanel
 {
     public interface IBaseButton { bool Visible { get; set; } }
     public interface IButton { string Caption { get; set; } }
-    public class BaseButtonCollection : List<IBaseButton>
-    {
-        internal Action Changed;
-        public new void AddRange(IEnumerable<IBaseButton> items) { base.AddRange(items); Changed?.Invoke(); }
-        public new void Add(IBaseButton b) { base.Add(b); Changed?.Invoke(); }
-    }
+    public class BaseButtonCollection : StandIn.DxCollection<IBaseButton> { }
 }
 
 namespace DevExpress.XtraEditors.ButtonsPanelControl
