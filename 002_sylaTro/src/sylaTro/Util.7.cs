@@ -453,9 +453,8 @@ namespace sylaTro
                 ParametroSql("@CompaniaID", CompaniaID), ParametroSql("@MailTemplateID", MailTemplateID));
             if (cuerpo == "") return "";
             DataSet d = Consulta(a, "select top 1 RecibeCodigo, RecibeNombre from coGuias with(nolock) where CompaniaID=@CompaniaID and Guia=@Guia", ParametroSql("@CompaniaID", CompaniaID), ParametroSql("@Guia", Guia));
-            string cliente = GetRowData(d) ? d.Tables[0].Rows[0][0].ToString() : "";
-            string nombre = GetRowData(d) ? d.Tables[0].Rows[0][1].ToString() : "";
-            return cuerpo.Replace("[Guia]", Guia).Replace("[Cliente]", cliente).Replace("[Nombre]", nombre).Replace("[Comando]", Comando);
+            DataRow guia = GetRowData(d) ? d.Tables[0].Rows[0] : null;
+            return cuerpo.Replace("[Guia]", Guia).Replace("[Cliente]", guia?[0].ToString() ?? "").Replace("[Nombre]", guia?[1].ToString() ?? "").Replace("[Comando]", Comando);
         }
 
         #endregion
