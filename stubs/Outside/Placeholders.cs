@@ -40,6 +40,12 @@ namespace SdkApi.Desktop.Helpers { internal sealed class NamespacePlaceholder { 
 namespace SpreadsheetGear { internal sealed class NamespacePlaceholder { } }
 namespace WinSCP { internal sealed class NamespacePlaceholder { } }
 namespace ZoomSDK { internal sealed class NamespacePlaceholder { } }
+// Affixus logging and shipping-carrier libraries (only imported; the carrier enum the code means is the project's own).
+namespace Affixus.DefaultLog { internal sealed class NamespacePlaceholder { } }
+namespace Affixus.Common.Ssf { internal sealed class NamespacePlaceholder { } }
+namespace Affixus.Common.Ssf.Impl { internal sealed class NamespacePlaceholder { } }
+// WPF's controls (PresentationFramework, not in Mono): imported by one file that takes nothing from it.
+namespace System.Windows.Controls { internal sealed class NamespacePlaceholder { } }
 namespace System.Json { internal sealed class NamespacePlaceholder { } }
 namespace System.Speech.Recognition { internal sealed class NamespacePlaceholder { } }
 namespace System.Speech.Synthesis.TtsEngine { internal sealed class NamespacePlaceholder { } }

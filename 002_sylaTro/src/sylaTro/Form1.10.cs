@@ -37,51 +37,6 @@ namespace sylaTro
 {
     public partial class Form1 : DevExpress.XtraEditors.XtraForm
     {
-        #region Declaracion
-        private Courier formc;
-        private DevExpress.XtraEditors.ButtonEdit bCliente;
-        private DevExpress.XtraEditors.SpinEdit seFOB;
-        private DevExpress.XtraEditors.SpinEdit seAncho;
-        private DevExpress.XtraEditors.SpinEdit sePiezas;
-        private DevExpress.XtraEditors.LabelControl labelControl13;
-        private DevExpress.XtraEditors.TextEdit tbTracking;
-        private DevExpress.XtraEditors.LookUpEdit cbEnvases;
-        private DevExpress.XtraEditors.LookUpEdit cbServicios;
-        private DevExpress.XtraEditors.SpinEdit seCanM;
-        private DevExpress.XtraEditors.LabelControl labelControl21;
-        private DevExpress.XtraEditors.CheckEdit ckFijar;
-        private DevExpress.XtraEditors.LabelControl lError;
-        private DevExpress.XtraEditors.CheckEdit ckEnvases;
-        private DevExpress.XtraEditors.CheckEdit ceDescripcion;
-        private DevExpress.XtraEditors.CheckEdit ckPeso;
-        private DevExpress.XtraEditors.CheckEdit ckCantMuli;
-        private DevExpress.XtraEditors.CheckedComboBoxEdit cbCategoria;
-        private DevExpress.XtraEditors.ListBoxControl listBoxControl1;
-        private DevExpress.XtraEditors.SpinEdit seFobs;
-        private DevExpress.XtraEditors.TextEdit sePeso;
-        private System.Windows.Forms.TextBox teDescripcion;
-        private System.Windows.Forms.TextBox tbContenidoID;
-        private DevExpress.XtraEditors.LabelControl lpaisID;
-        private DevExpress.XtraEditors.LabelControl lPaisNC;
-        private System.Windows.Forms.TextBox bSuplidorNombre;
-        private DevExpress.XtraEditors.CheckEdit ceFijarFOB;
-        Acceso Log;
-        PreAlerta lPre;
-        /// <summary>
-        /// This is the local path chosen for the last pre-alert attachment.
-        /// </summary>
-        public string pathurprealerta { get; set; }
-        public bool trackingleido { get; set; }
-        /// <summary>
-        /// True means sea mode. Each click of barButtonItem14 toggles it.
-        /// </summary>
-        public bool Cajas { get; set; }
-        public bool pesoleido { get; set; }
-        /// <summary>
-        /// When true, Enter on FOB and entering the FOB field never save a package.
-        /// </summary>
-        public bool UsarMedidas { get; set; }
-        #endregion
         /// <summary>
         /// This toggles between sea mode (pallets and boxes) and parcel mode (multiple quantity and
         /// pieces). Only the labels and the Cajas flag change.

@@ -5,7 +5,7 @@ namespace sylaTro
     using Azure;
     using Azure.AI.FormRecognizer;
     using Azure.AI.FormRecognizer.DocumentAnalysis;
-    using ralteniaOcrReciving;
+    using global::ralteniaOcrReciving;
     using DevExpress.XtraBars.Docking2010;
     using DevExpress.XtraBars.Docking2010.Customization;
     using DevExpress.XtraEditors;

@@ -67,12 +67,15 @@ namespace sylaTro
         private const string TokenID = "YOUR_TOKEN_ID";
         public string fb_WebCR { get; set; }
         public bool OCR { get; set; }
+        /// <summary>
+        /// This is the local path chosen for the last pre-alert attachment.
+        /// </summary>
         public string pathurprealerta { get; set; }
         public string sello { get; set; }
         public string ShoplineApiUrl1 { get; set; }
         public string ShoplineApiUrl { get; set; }
         public ContenedoresD sellos { get; set; }
-        private List<ralteniaOcrReciving.clientes> lclientes { get; set; }
+        private List<global::ralteniaOcrReciving.clientes> lclientes { get; set; }
         public bool trackingleido { get; set; }
 
         /// <summary>
@@ -101,12 +104,18 @@ namespace sylaTro
         public string fb_UserPass { get; set; }
         public string fb_UserDB { get; set; }
         private List<string> PaquetesDel { get; set; }
+        /// <summary>
+        /// True means sea mode. Each click of barButtonItem14 toggles it.
+        /// </summary>
         public bool Cajas { get; set; }
         public bool pesoleido { get; set; }
         public bool estrackingtProcesado { get; set; }
         public bool sincontenidoss { get; set; }
         public bool Etiqueta { get; set; }
         public string SuplidorNombre { get; set; }
+        /// <summary>
+        /// When true, Enter on FOB and entering the FOB field never save a package.
+        /// </summary>
         public bool UsarMedidas { get; set; }
         public int Paq { get; set; }
         DataSet dsContenido = new DataSet();
@@ -460,9 +469,9 @@ namespace sylaTro
         /// Loads distinct ID/name pairs. It never returns null: no table or no rows gives an empty
         /// list.
         /// </summary>
-        public List<ralteniaOcrReciving.clientes> GetClientes()
+        public List<global::ralteniaOcrReciving.clientes> GetClientes()
         {
-            List<ralteniaOcrReciving.clientes> listado = new List<ralteniaOcrReciving.clientes>();
+            List<global::ralteniaOcrReciving.clientes> listado = new List<global::ralteniaOcrReciving.clientes>();
             // Keeps only IDs longer than 4 characters that SQL Server's ISNUMERIC rejects. "12345"
             // is dropped as numeric, "AB12" is dropped at length 4, and "ABC123" is kept. DISTINCT
             // covers both columns, so one ID stored with two names yields two entries. The nolock
@@ -476,7 +485,7 @@ namespace sylaTro
                 {
                     for (int a = 0; a < dts.Tables[0].Rows.Count; a++)
                     {
-                        ralteniaOcrReciving.clientes item = new ralteniaOcrReciving.clientes();
+                        global::ralteniaOcrReciving.clientes item = new global::ralteniaOcrReciving.clientes();
                         // Column 0 is the ID and column 1 the name, matching the select order. A
                         // DBNull converts to "".
                         item.ID = dts.Tables[0].Rows[a][0].ToString();

@@ -380,7 +380,7 @@ namespace sylaTro
         /// return a one-row "Resultado" table whose text depends on whether any row was affected.
         /// Any other code runs the statement and returns an empty DataSet.
         /// </summary>
-        private System.Data.DataSet ExecSqlDirect(string TokenID, string Acceso, string SQL, string CompaniaID, SqlParameter[] parametros)
+        public System.Data.DataSet ExecSqlDirect(string TokenID, string Acceso, string SQL, string CompaniaID, SqlParameter[] parametros)
         {
             /* Acceso = V= Query Data, M= Update, A= Insert, E= Delete*/
 

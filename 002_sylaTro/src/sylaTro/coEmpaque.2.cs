@@ -36,11 +36,6 @@ namespace sylaTro
     public partial class coEmpaque : DevExpress.XtraBars.Ribbon.RibbonForm
     {
 
-        private static string SqlTexto(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
-
         private string PanamaTk()
         {
             #region Obtener Peso

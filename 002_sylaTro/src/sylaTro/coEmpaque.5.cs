@@ -95,16 +95,16 @@ namespace sylaTro
 
                 if (CarrierID.ToUpper() == "USPS".ToUpper())
                 {
-                    tbTracking = tr.GetTrackingNumber(tbTracking, Affixus.Common.Ssf.Impl.Carrier.USPS, lparametros.FirstOrDefault(x => x.ParametroID == "RecortarTracking").ParametroValor);
+                    tbTracking = tr.GetTrackingNumber(tbTracking, sylaTro.Carrier.USPS, lparametros.FirstOrDefault(x => x.ParametroID == "RecortarTracking").ParametroValor);
                 }
                 if (CarrierID.ToUpper() == "DHL".ToUpper())
                 {
-                    tbTracking = tr.GetTrackingNumber(tbTracking, Affixus.Common.Ssf.Impl.Carrier.DHL, lparametros.FirstOrDefault(x => x.ParametroID == "RecortarTracking").ParametroValor);
+                    tbTracking = tr.GetTrackingNumber(tbTracking, sylaTro.Carrier.DHL, lparametros.FirstOrDefault(x => x.ParametroID == "RecortarTracking").ParametroValor);
                 }
 
                 if (CarrierID.ToUpper() == "Fedex".ToUpper())
                 {
-                    tbTracking = tr.GetTrackingNumber(tbTracking, Affixus.Common.Ssf.Impl.Carrier.Fedex, lparametros.FirstOrDefault(x => x.ParametroID == "RecortarTracking").ParametroValor);
+                    tbTracking = tr.GetTrackingNumber(tbTracking, sylaTro.Carrier.Fedex, lparametros.FirstOrDefault(x => x.ParametroID == "RecortarTracking").ParametroValor);
                 }
 
                 tbTracking = Log.Utilidades.TrackingGuia(tbTracking, Log);

@@ -166,11 +166,6 @@ namespace sylaTro
             = new System.Collections.Generic.Dictionary<string, string>();
         private readonly object _paramLock = new object();
 
-        private static string SqlTexto(string valor)
-        {
-            return (valor ?? "").Replace("'", "''");
-        }
-
         void FindTag(Control.ControlCollection controls)
         {
             foreach (Control c in controls)

@@ -21,7 +21,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Util;
+using static sylaTro.Util;
 using System.Reflection.Emit;
 using DevExpress.Pdf;
 using DevExpress.XtraPdfViewer;

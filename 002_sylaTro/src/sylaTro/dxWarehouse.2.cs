@@ -10,7 +10,7 @@ using DevExpress.XtraBars.Docking2010.Customization;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using DevExpress.DataProcessing;
-using Util;
+using static sylaTro.Util;
 using System.IO;
 using PrintServices;
 using BarcodeReader2;
