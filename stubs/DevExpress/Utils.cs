@@ -117,6 +117,7 @@ namespace DevExpress.Utils
         readonly FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Top, Visible = false, FlowDirection = FlowDirection.RightToLeft };
         public FlyoutPanel()
         {
+            Visible = false; // hidden until ShowPopup
             Controls.Add(bar);
             OptionsButtonPanel.Changed = BuildBar;
             OptionsButtonPanel.Buttons.Changed = BuildBar;
@@ -147,9 +148,11 @@ namespace DevExpress.Utils
         public void BeginInit() { }
         public void EndInit() { }
     }
-    public class FlyoutPanelControl : XtraEditors.PanelControl
+    public class FlyoutPanelControl : XtraEditors.PanelControl, ISupportInitialize
     {
         public FlyoutPanel FlyoutPanel { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
 

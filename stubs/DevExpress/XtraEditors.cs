@@ -23,6 +23,18 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)] public UserLookAndFeel LookAndFeel { get; }
         public FormBorderEffect FormBorderEffect { get; set; }
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
+        bool raisingClosing;
+        /// <summary>
+        /// FormClosing is raised once at a time: .NET's Application.Exit ignores a call made while it
+        /// runs, Mono's raises FormClosing again, so a handler that calls Application.Exit (Courier's)
+        /// would recurse until the stack overflows.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (raisingClosing) return;
+            raisingClosing = true;
+            try { base.OnFormClosing(e); } finally { raisingClosing = false; }
+        }
     }
 
     public class FormIconOptions
@@ -40,9 +52,11 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; }
     }
 
-    public class StyleController : Component
+    public class StyleController : Component, ISupportInitialize
     {
         public StyleController() { }
+        public void BeginInit() { }
+        public void EndInit() { }
         public StyleController(IContainer c) { c?.Add(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(null);
         public AppearanceObject Appearance { get; } = new AppearanceObject();

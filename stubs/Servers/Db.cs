@@ -280,7 +280,7 @@ namespace Servers
     {
         public static string Unquote(string s) => s.Substring(1, s.Length - 2).Replace("''", "'");
         /// <summary>SQL text; with collate, text literals compare as SQL Server does (case and trailing blanks ignored).</summary>
-        public static string Render(List<Tok> t, bool collate = false) => string.Concat(t.Select(x => collate && x.K == 's' && x.Text.StartsWith("'") ? x.Text + " COLLATE TSQL" : x.Text));
+        public static string Render(List<Tok> t, bool collate = false) => string.Concat(t.Select(x => collate && x.K == 's' && x.Text.StartsWith("'") ? x.Text + " COLLATE TSQL " : x.Text));
 
         public static List<Tok> Tokens(string s)
         {

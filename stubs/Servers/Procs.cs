@@ -23,6 +23,8 @@ namespace Servers
         {
             // nothing encrypted is stored: the "decryption" returns its argument (a 0x literal as text)
             ["f_DesencriptarContrasenia"] = (db, a) => a[0] is byte[] b ? Encoding.UTF8.GetString(b) : a[0],
+            // its counterpart (password change): the "encryption" stores its argument as is
+            ["f_EncriptarContrasenia"] = (db, a) => a[0],
             ["f_CompaniaNombre"] = (db, a) => db.Scalar("select CompaniaNombre from compania where CompaniaID=@0", A(a, 0)),
             ["f_UsuarioRoles"] = (db, a) => Str(db.Scalar("select RolID from SeUsuarios where UsuarioID=@0", A(a, 0))),
             ["f_UsuarioNombre"] = (db, a) => Str(db.Scalar("select UsuarioNombre from SeUsuarios where UsuarioID=@0", A(a, 0))),
@@ -90,10 +92,11 @@ namespace Servers
             ["sp_siProximoNCF"] = (db, a) => db.Value("NCF", Str(db.Scalar("select PrefijoNCF from compania where CompaniaID=@0", AS(a, 0))) + AS(a, 2) + long.Parse(db.Next(AS(a, 0), AS(a, 1), "NCF" + AS(a, 2), AS(a, 4) == "1")).ToString("00000000")),
             ["sp_GetContenidov2"] = (db, a) => One(db.Query("select ContenidoID, Contenido, CategoriaID from coContenidos where (CompaniaID=@0 or CompaniaID is null) and Estatus='Activo' order by Contenido", AS(a, 0))),
             // (compania [, categoria])
-            ["sp_GetTransportistasV2"] = (db, a) => One(db.Query("select t.TransportistaID, t.TransportistaNombre, t.CompaniaID, t.OficinaID, o.OficinaNombre, o.OficinaNC, t.ClienteID, t.SuplidorID, t.RemitenteID, t.AgenteID, t.ConsignatarioID, t.EmbarcadorID, t.CategoriaID from Transportistas t left join siOficinas o on o.CompaniaID=t.CompaniaID and o.OficinaID=t.OficinaID where t.CompaniaID=@0 and (@1 is null or @1='' or t.CategoriaID=@1) and ifnull(t.Estatus,'Activo')='Activo'", AS(a, 0), A(a, 1))),
+            ["sp_GetTransportistasV2"] = (db, a) => One(db.Query("select t.TransportistaID, t.TransportistaNombre, t.TransportistaID as IdViaDeEntrega, t.TransportistaNombre as ViaDeEntregaNombre, t.CompaniaID, t.OficinaID, o.OficinaNombre, o.OficinaNC, t.ClienteID, t.SuplidorID, t.RemitenteID, t.AgenteID, t.ConsignatarioID, t.EmbarcadorID, t.CategoriaID from Transportistas t left join siOficinas o on o.CompaniaID=t.CompaniaID and o.OficinaID=t.OficinaID where t.CompaniaID=@0 and (@1 is null or @1='' or t.CategoriaID=@1) and ifnull(t.Estatus,'Activo')='Activo'", AS(a, 0), A(a, 1))),
             // (compania, tipo, oficina)
-            ["sp_GetGuiaRutaV2"] = (db, a) => One(db.Query("select RutaID, RutaNombre from Rutas where CompaniaID=@0 and (Tipo=@1 or ifnull(Tipo,'')='' or @1='') order by RutaNombre", AS(a, 0), AS(a, 1))),
-            ["sp_GetGuiaRutaV2M"] = (db, a) => One(db.Query("select RutaID, RutaNombre from Rutas where CompaniaID=@0 order by RutaNombre", AS(a, 0))),
+            // the shipments (masters) a bag can go to: TransaccionID and "master|number" as GuiaRuta; tipo AIR/Ocean against TipoMov
+            ["sp_GetGuiaRutaV2"] = (db, a) => One(db.Query("select TransaccionID, ifnull(NUMERO_DOCUMENTO_MASTER,'') || '|' || ifnull(Numero,'') as GuiaRuta from coEmbarque where CompaniaID=@0 and (@1='' or ifnull(TipoMov,'')='' or upper(TipoMov)=upper(@1)) order by TransaccionID desc", AS(a, 0), AS(a, 1))),
+            ["sp_GetGuiaRutaV2M"] = (db, a) => One(db.Query("select TransaccionID, ifnull(NUMERO_DOCUMENTO_MASTER,'') || '|' || ifnull(Numero,'') as GuiaRuta from coEmbarque where CompaniaID=@0 order by TransaccionID desc", AS(a, 0))),
             // (compania, oficina, embarque): packages received and not yet packed
             ["sp_GetPaquetesMultiPendientes"] = (db, a) => One(db.Query("select Paquete, Tracking, Descripcion, Peso, ClienteID, EstatusID from coguiaspaquetes where CompaniaID=@0 and OficinaID=@1 and ifnull(ContenedorID,'0') in ('0','') and ifnull(EstatusID,'') not in ('Anulado','Empacado')", AS(a, 0), AS(a, 1))),
             // (compania, oficina, transaccion del embarque, '')

@@ -1,6 +1,6 @@
 -- Seed data for the stand-in database (company 01, office MI, user admin / admin123).
--- Company parameters: every name the program reads; WareHouse and Returns are left out on purpose
--- (their presence alone hides WAREHOUSE / shows Returns and CAJAS in the menu).
+-- Company parameters: every name the program reads; WareHouse is left out on purpose (its presence
+-- alone hides WAREHOUSE) and Returns is present (it shows Returns and CAJAS), so every menu entry shows.
 insert into compania (CompaniaID, CompaniaNombre, CompaniaIDS, CompaniaNC, PrefijoNCF, Direccion, Telefono, Email, Web) values ('01', 'Courier Demo', '01', 'CD', 'B', 'Calle 1, Ciudad', '809-555-0100', 'info@courier.example', 'http://courier.example');
 insert into siOficinas (CompaniaID, OficinaID, OficinaNombre, OficinaNC, TipoID, ZonaID, UseSMTP, BDespachoMia, ProductoManejo, Estatus) values ('01', 'MI', 'Miami', 'MIA', 'MI', 'Z1', 0, '1', '', 'Activo');
 insert into SeUsuarios (UsuarioID, UsuarioNombre, CompaniaID, OficinaID, Contrasena, CambiarPassword, Email, RolID, VerTodo, Estatus) values ('admin', 'Administrador', '01', 'MI', 'admin123', 0, 'admin@courier.example', 'ADMIN', 1, 'Activo');
@@ -96,6 +96,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'Pickup', '0', 'Activo'),
   ('01', 'PrintDevExpress', '0', 'Activo'),
   ('01', 'ProcesoDigitacion', '1', 'Activo'),
+  ('01', 'Returns', '1', 'Activo'),
   ('01', 'PushActivo', '0', 'Activo'),
   ('01', 'PushActivoLordanor', '1', 'Activo'),
   ('01', 'PushAuth', '', 'Activo'),
@@ -195,3 +196,6 @@ insert into ULDs (ULD_ID, SerialNumber, Type, Awbout, Dayout, Status) values (1,
 insert into Languages (Culture, Code, Name) values ('es-DO', 'es', 'Espanol'), ('en-US', 'en', 'English');
 insert into coEmbarque (CompaniaID, OficinaID, TransaccionID, Numero, NUMERO_DOCUMENTO_MASTER, FECHA_DOCUMENTO, EtransportistaID, EpuertoOrigenID, EpuertoDestinoID, EpaisID, EpaisDestinoID, EmbarcadorID, ConsignatarioID, Tipo, Peso, EstatusID, AgregadoPor, AgregadoEn) values
   ('01', 'MI', 1, 'ES-0001', '000-11111111', getdate(), 'UPS', 'MIA', 'SDQ', 'US', 'DO', 'EMB01', 'CD1003', 'Aereo', 0, 'Abierto', 'admin', getdate());
+insert into coServicios (CompaniaID, idServicio, ServicioNombre, Estatus) values ('01', 'AEREO', 'Courier aereo', 'Activo'), ('01', 'MARITIMO', 'Carga maritima', 'Activo'), ('01', 'EXPRESS', 'Express', 'Activo');
+insert into coTipoDePaquetes (CompaniaID, IdTipoDePaquete, TipoDePaqueteNombre, Tipo, UsarMedidas) values ('01', 'BX', 'Caja', 'P', 0), ('01', 'EN', 'Sobre', 'P', 0), ('01', 'PK', 'Paquete', 'P', 0), ('01', 'PL', 'Paleta', 'P', 1);
+insert into coRazones (CompaniaID, IdRazon, RazonNombre, Estatus) values ('01', '1', 'Documentacion pendiente', 'Activo'), ('01', '2', 'Alto valor', 'Activo');

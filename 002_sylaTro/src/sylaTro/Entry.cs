@@ -20,6 +20,7 @@ namespace sylaTro
             public Entry(string x, DataSet log)
             {
                 this.x = x;
+                Contenido = x;
                 // Overwrites the dataset shared by every Entry; the latest one wins.
                 dsContenido = log;
             }

@@ -24,6 +24,7 @@ namespace sylaTro
             public EntrySuplidor(string x, DataSet log)
             {
                 this.x = x;
+                SuplidorNombre = x;
                 dsContenidos = log;
             }
 

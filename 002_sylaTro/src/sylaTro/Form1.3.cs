@@ -308,7 +308,7 @@ namespace sylaTro
                                 // breach shows a warning, and GuardarFinalF runs either way, so
                                 // these limits never block the save.
                                 double MAX = Double.Parse(PL("FobAlerta").ToString());
-                                double MPeso = Double.Parse(PL("FobAlerta").ToString());
+                                double MPeso = Double.Parse(PL("PesoAlerta").ToString());
                                 // The package limit is one above AlertaCanPaq. With AlertaCanPaq =
                                 // 5, Cant is 6 and the warning starts at a count of 7.
                                 int Cant = int.Parse(PL("AlertaCanPaq").ToString()) + 1;
@@ -316,11 +316,11 @@ namespace sylaTro
                                 {
                                     EK = false;
                                 }
-                                if (Double.Parse(alertaDigitados.FOB + Log.ldPaquetes.Sum(x => x.FOB).ToString()) > MAX)
+                                if (Double.Parse(alertaDigitados.FOB) + Log.ldPaquetes.Sum(x => x.FOB) > MAX)
                                 {
                                     EK = false;
                                 }
-                                if (Double.Parse(alertaDigitados.Peso + Log.ldPaquetes.Sum(x => Double.Parse(x.Peso)).ToString()) > MPeso)
+                                if (Double.Parse(alertaDigitados.Peso) + Log.ldPaquetes.Sum(x => Double.Parse(x.Peso)) > MPeso)
                                 {
                                     EK = false;
                                 }

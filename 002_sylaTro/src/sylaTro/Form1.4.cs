@@ -52,7 +52,7 @@ namespace sylaTro
             {
                 // On this path the Mensaje passed in is replaced by one built from this record's
                 // contents and supplier.
-                Datos.guias guias = Log.Utilidades.GetGuiaDatoV2(Log, guia + "0001");
+                guias guias = Log.Utilidades.GetGuiaDatoV2(Log, guia + "0001");
                 if (PV("PushSDKOne") != "1")
                 {
                     Mensaje = "WR# : "+guia+" Contenido: "+ guias.Contenido + " Suplidor: "+ guias.suplidorNombre;

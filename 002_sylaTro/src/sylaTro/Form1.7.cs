@@ -15,7 +15,7 @@ namespace sylaTro
         /// Resolves a supplier by name. A null Idcliente means no direct match, and Etiqueta then
         /// chooses between showing the search list and offering creation.
         /// </summary>
-        public void GetsuplidrNombre(string clientess)
+        public Clientes GetsuplidrNombre(string clientess)
         {
 
             Clientes ds = new Clientes();
@@ -63,6 +63,7 @@ namespace sylaTro
                 ChageDatasSuplidores(ds);
                 this.SetSuplidor(ds.Idcliente, ds.ClienteNombre);
             }
+            return ds;
         }
         /// <summary>
         /// Enter looks the typed supplier up; any other key only resets the timer. At least 2

@@ -103,7 +103,7 @@ namespace sylaTro
         private sylaTro.wsPrint.printSoapClient printweb = new wsPrint.printSoapClient();
         public string fb_UserPass { get; set; }
         public string fb_UserDB { get; set; }
-        private List<string> PaquetesDel { get; set; }
+        private List<string> PaquetesDel { get; set; } = new List<string>();
         /// <summary>
         /// True means sea mode. Each click of barButtonItem14 toggles it.
         /// </summary>

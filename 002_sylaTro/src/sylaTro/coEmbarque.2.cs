@@ -407,6 +407,7 @@ namespace sylaTro {
             bEmbarcador.EditValue = Log.Utilidades.GetClientes(of.EmbarcadorID, Log).ClienteNombre;
             bNotificar.EditValue = Log.Utilidades.GetClientes(of.ConsignatarioID, Log).ClienteNombre;
             lTransaccionID.Text = "";
+            lEstatus.Text = "A";
             lGuiasProductos = new List<coGuiasProductos>();
             gridControl2.DataSource = lGuiasProductos;
             gridControl2.RefreshDataSource();

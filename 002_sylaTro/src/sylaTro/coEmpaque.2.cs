@@ -217,14 +217,14 @@ namespace sylaTro
                                 }
                                 else
                                 {
-                                    Escanear();
+                                    Escanear(tbTracking.Text);
 
                                 }
 
                             }
                             else
                             {
-                                Escanear();
+                                Escanear(tbTracking.Text);
                             }
                         }
                     }
@@ -370,14 +370,14 @@ namespace sylaTro
                                 }
                                 else
                                 {
-                                    Escanear();
+                                    Escanear(tbTracking.Text);
 
                                 }
 
                             }
                             else
                             {
-                                Escanear();
+                                Escanear(tbTracking.Text);
                             }
                         }
                     }
@@ -495,7 +495,7 @@ namespace sylaTro
 
 
                 }
-                else { Escanear(); }
+                else { Escanear(tbTracking.Text); }
 
 
 
@@ -506,7 +506,7 @@ namespace sylaTro
             }
             else
             {
-                Escanear();
+                Escanear(tbTracking.Text);
             }
         }
         private void validarPendientes()
