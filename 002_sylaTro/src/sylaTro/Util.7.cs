@@ -45,6 +45,25 @@ namespace sylaTro
             return DatatableToClass<T>(table);
         }
 
+        /// <summary>Text of the waybill fields that differ between the row before and after the update.</summary>
+        public static string GetDifCoguias(COGuia anterior, COGuia nuevo)
+        {
+            return "Guia " + nuevo.Guia + ": " + GetDif(anterior, nuevo);
+        }
+
+        /// <summary>Text of the package fields that differ between the row before and after the update.</summary>
+        public static string GetDifCoguiasPaquetes(COGuiasPaquete anterior, COGuiasPaquete nuevo)
+        {
+            return "Paquete " + nuevo.PaqueteNo + ": " + GetDif(anterior, nuevo);
+        }
+
+        private static string GetDif<T>(T anterior, T nuevo)
+        {
+            return string.Join(", ", typeof(T).GetProperties()
+                .Where(p => Convert.ToString(p.GetValue(anterior, null)) != Convert.ToString(p.GetValue(nuevo, null)))
+                .Select(p => p.Name + " " + p.GetValue(anterior, null) + " -> " + p.GetValue(nuevo, null)));
+        }
+
         private static object Convertir(object v, Type destino)
         {
             Type t = Nullable.GetUnderlyingType(destino) ?? destino;

@@ -20,22 +20,6 @@ namespace sylaTro
             if (!string.IsNullOrEmpty(c.idServicio)) cbServicios.EditValue = c.idServicio;
         }
 
-        /// <summary>Text of the waybill fields that differ between the row before and after the update.</summary>
-        private string GetDifCoguias(Util.COGuia anterior, Util.COGuia nuevo)
-        {
-            return "Guia " + nuevo.Guia + ": " + string.Join(", ", typeof(Util.COGuia).GetProperties()
-                .Where(p => Convert.ToString(p.GetValue(anterior, null)) != Convert.ToString(p.GetValue(nuevo, null)))
-                .Select(p => p.Name + " " + p.GetValue(anterior, null) + " -> " + p.GetValue(nuevo, null)));
-        }
-
-        /// <summary>Text of the package fields that differ between the row before and after the update.</summary>
-        private string GetDifCoguiasPaquetes(Util.COGuiasPaquete anterior, Util.COGuiasPaquete nuevo)
-        {
-            return "Paquete " + nuevo.PaqueteNo + ": " + string.Join(", ", typeof(Util.COGuiasPaquete).GetProperties()
-                .Where(p => Convert.ToString(p.GetValue(anterior, null)) != Convert.ToString(p.GetValue(nuevo, null)))
-                .Select(p => p.Name + " " + p.GetValue(anterior, null) + " -> " + p.GetValue(nuevo, null)));
-        }
-
         /// <summary>Raises a weight at or below PesoMinimo to it (PMinimo = "1") and rounds it (PRedondeoUP = "1").</summary>
         public double GetPesoLimites(double peso)
         {

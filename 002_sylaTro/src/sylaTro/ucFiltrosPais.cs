@@ -1,7 +1,4 @@
-using System;
 using System.Data;
-using System.Windows.Forms;
-using DevExpress.XtraEditors;
 
 namespace sylaTro
 {
@@ -9,101 +6,21 @@ namespace sylaTro
     /// Country filter shown in a flyout: lists gePaises and hands the chosen country's id and
     /// name to Form1.SetPais.
     /// </summary>
-    public class ucFiltrosPais : XtraUserControl
+    public class ucFiltrosPais : ucBusqueda
     {
-        Acceso Log = new Acceso();
         Form1 fs;
 
-        public ucFiltrosPais(Acceso s, Form1 f)
+        public ucFiltrosPais(Acceso s, Form1 f) : base(s, null, null)
         {
-            Log = s;
             fs = f;
-            InitializeComponent();
-            DataSet ds = Log.Utilidades.GetPais(Log);
-            gridControl1.DataSource = ds.Tables[0];
-        }
-
-        private void sbAceptar_Click(object sender, EventArgs e)
-        {
-            DataRow r = gridView1.GetFocusedDataRow();
-            if (r == null) return;
-            fs.SetPais(r["PaisID"].ToString(), r["PaisNombre"].ToString());
-            this.Hide();
-            this.Visible = false;
-            SendKeys.SendWait("{ESC}");
-        }
-
-        private void sbCancelar_Click(object sender, EventArgs e)
-        {
-            this.Hide();
-            this.Visible = false;
-            SendKeys.SendWait("{ESC}");
-        }
-
-        private void gridView1_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter) sbAceptar_Click(sender, e);
-        }
-
-        private DevExpress.XtraGrid.GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
-        private SimpleButton sbAceptar;
-        private SimpleButton sbCancelar;
-
-        private void InitializeComponent()
-        {
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.sbAceptar = new SimpleButton();
-            this.sbCancelar = new SimpleButton();
-            this.SuspendLayout();
-            // 
-            // gridControl1
-            // 
-            this.gridControl1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.gridControl1.Location = new System.Drawing.Point(12, 12);
-            this.gridControl1.MainView = this.gridView1;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new System.Drawing.Size(376, 370);
-            this.gridControl1.TabIndex = 0;
-            // 
-            // gridView1
-            // 
-            this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.Name = "gridView1";
-            this.gridView1.OptionsBehavior.Editable = false;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
-            this.gridView1.DoubleClick += new System.EventHandler(this.sbAceptar_Click);
-            this.gridView1.KeyDown += new KeyEventHandler(this.gridView1_KeyDown);
-            // 
-            // sbAceptar
-            // 
-            this.sbAceptar.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.sbAceptar.Location = new System.Drawing.Point(12, 394);
-            this.sbAceptar.Name = "sbAceptar";
-            this.sbAceptar.Size = new System.Drawing.Size(160, 44);
-            this.sbAceptar.TabIndex = 1;
-            this.sbAceptar.Text = "Aceptar";
-            this.sbAceptar.Click += new System.EventHandler(this.sbAceptar_Click);
-            // 
-            // sbCancelar
-            // 
-            this.sbCancelar.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.sbCancelar.Location = new System.Drawing.Point(184, 394);
-            this.sbCancelar.Name = "sbCancelar";
-            this.sbCancelar.Size = new System.Drawing.Size(160, 44);
-            this.sbCancelar.TabIndex = 2;
-            this.sbCancelar.Text = "Cancelar";
-            this.sbCancelar.Click += new System.EventHandler(this.sbCancelar_Click);
-            // 
-            // ucFiltrosPais
-            // 
-            this.Controls.Add(this.gridControl1);
-            this.Controls.Add(this.sbAceptar);
-            this.Controls.Add(this.sbCancelar);
-            this.Name = "ucFiltrosPais";
             this.Size = new System.Drawing.Size(400, 450);
-            this.ResumeLayout(false);
+            Listar(Log.Utilidades.GetPais(Log));
+        }
+
+        protected override void Seleccionar(DataRow r)
+        {
+            fs.SetPais(r["PaisID"].ToString(), r["PaisNombre"].ToString());
+            Cerrar();
         }
     }
 }
