@@ -151,7 +151,11 @@ namespace DevExpress.XtraBars.Docking2010.Customization
         {
             if (shown && !closing && !flyout.Visible) { DialogResult = DialogResult.OK; Close(); }
         }
-        protected override void OnShown(EventArgs e) { base.OnShown(e); shown = true; flyout?.Focus(); }
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e); shown = true; flyout?.Focus();
+            if (flyout != null && !flyout.Visible) { DialogResult = DialogResult.OK; Close(); } // hidden while loading
+        }
         protected override void OnFormClosing(FormClosingEventArgs e) { closing = true; base.OnFormClosing(e); if (e.Cancel) closing = false; }
         protected override bool ProcessDialogKey(Keys keyData)
         {
