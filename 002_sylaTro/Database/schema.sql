@@ -5,7 +5,7 @@
 -- Companies, offices, users, rights
 CREATE TABLE compania (CompaniaID NVARCHAR(10) NOT NULL, CompaniaNombre NVARCHAR(100), CompaniaIDS NVARCHAR(10), CompaniaNC NVARCHAR(20), PrefijoNCF NVARCHAR(10), Direccion NVARCHAR(200), Telefono NVARCHAR(50), Email NVARCHAR(100), Web NVARCHAR(100), Logo VARBINARY(MAX), LogoPantalla VARBINARY(MAX), SuplidorPF NVARCHAR(10));
 CREATE TABLE companiaparametros (CompaniaID NVARCHAR(10) NOT NULL, ParametroID NVARCHAR(100) NOT NULL, ParametroValor NVARCHAR(4000), Estatus NVARCHAR(20) DEFAULT 'Activo');
-CREATE TABLE siOficinas (CompaniaID NVARCHAR(10) NOT NULL, OficinaID NVARCHAR(10) NOT NULL, OficinaNombre NVARCHAR(100), OficinaNC NVARCHAR(20), TipoID NVARCHAR(10), ZonaID NVARCHAR(10), UseSMTP BIT, BDespachoMia NVARCHAR(10), ProductoManejo NVARCHAR(20), Estatus NVARCHAR(20), FiltroC BIT, SuplidorID NVARCHAR(20), ClienteID NVARCHAR(20), RemitenteID NVARCHAR(20), AgenteID NVARCHAR(20), ConsignatarioID NVARCHAR(20), EmbarcadorID NVARCHAR(20), EpaisID NVARCHAR(10), EpuertoDestinoID NVARCHAR(10), EpaisDestinoID NVARCHAR(10), EpuertoOrigenID NVARCHAR(10), EtransportistaID NVARCHAR(20));
+CREATE TABLE siOficinas (CompaniaID NVARCHAR(10) NOT NULL, OficinaID NVARCHAR(10) NOT NULL, OficinaNombre NVARCHAR(100), OficinaNC NVARCHAR(20), TipoID NVARCHAR(10), ZonaID NVARCHAR(10), UseSMTP BIT, BDespachoMia BIT, ProductoManejo NVARCHAR(20), Estatus NVARCHAR(20), FiltroC BIT, SuplidorID NVARCHAR(20), ClienteID NVARCHAR(20), RemitenteID NVARCHAR(20), AgenteID NVARCHAR(20), ConsignatarioID NVARCHAR(20), EmbarcadorID NVARCHAR(20), EpaisID NVARCHAR(10), EpuertoDestinoID NVARCHAR(10), EpaisDestinoID NVARCHAR(10), EpuertoOrigenID NVARCHAR(10), EtransportistaID NVARCHAR(20));
 CREATE TABLE SeUsuarios (UsuarioID NVARCHAR(50) NOT NULL, UsuarioNombre NVARCHAR(100), CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10), Contrasena NVARCHAR(200), CambiarPassword BIT, Email NVARCHAR(100), RolID NVARCHAR(50), VerTodo BIT, Estatus NVARCHAR(20));
 CREATE TABLE usuarios (UsuarioID NVARCHAR(50) NOT NULL, UsuarioNombre NVARCHAR(100));
 CREATE TABLE SeUsuariosCompanias (UsuarioId NVARCHAR(50) NOT NULL, CompaniaID NVARCHAR(10) NOT NULL);
@@ -26,27 +26,27 @@ CREATE TABLE LanguageResources (LanguageId INT, Name NVARCHAR(200), Value NVARCH
 CREATE TABLE clientes (CompaniaID NVARCHAR(10) NOT NULL, ClienteID NVARCHAR(20) NOT NULL, ClienteNombre NVARCHAR(200), RNC NVARCHAR(30), ProductoID NVARCHAR(20), Direccion NVARCHAR(300), Lugar NVARCHAR(200), Telefono NVARCHAR(30), Telefono2 NVARCHAR(30), Celular NVARCHAR(30), Email NVARCHAR(100), IdRuta NVARCHAR(20), CategoriaID NVARCHAR(10), Etiqueta BIT, CondicionID NVARCHAR(10), Camara NVARCHAR(10), LimiteCredito DECIMAL(18,2), PaisID NVARCHAR(10), OficinaID NVARCHAR(10), Estatus NVARCHAR(20), Dependiente NVARCHAR(10));
 CREATE TABLE Suplidores (CompaniaID NVARCHAR(10) NOT NULL, SuplidorID NVARCHAR(20) NOT NULL, SuplidorNombre NVARCHAR(200), RNC NVARCHAR(30), Direccion NVARCHAR(300), Telefono NVARCHAR(30), Celular NVARCHAR(30), Email NVARCHAR(100), CategoriaID NVARCHAR(10), OficinaID NVARCHAR(10), Estatus NVARCHAR(20));
 CREATE TABLE SuplidorCategorias (CompaniaID NVARCHAR(10) NOT NULL, CategoriaID NVARCHAR(10) NOT NULL, CategoriaNombre NVARCHAR(100), Estatus NVARCHAR(20));
-CREATE TABLE Categoria (CategoriaID NVARCHAR(10) NOT NULL, CategoriaNombre NVARCHAR(100), Retener NVARCHAR(10), Estatus NVARCHAR(20));
+CREATE TABLE Categoria (CategoriaID NVARCHAR(10) NOT NULL, CategoriaNombre NVARCHAR(100), Retener BIT, Estatus NVARCHAR(20));
 CREATE TABLE coContenidos (CompaniaID NVARCHAR(10), ContenidoID NVARCHAR(20) NOT NULL, Contenido NVARCHAR(200), CategoriaID NVARCHAR(10), Estatus NVARCHAR(20));
 CREATE TABLE coInstruccionTipos (TipoID NVARCHAR(10) NOT NULL, TipoNombre NVARCHAR(100), Permitir NVARCHAR(10), Salida NVARCHAR(10), Estatus NVARCHAR(20));
 CREATE TABLE Estatus (CompaniaID NVARCHAR(10), EstatusID NVARCHAR(50) NOT NULL, EstatusNombre NVARCHAR(100), Tipo NVARCHAR(10));
-CREATE TABLE gePaises (PaisID NVARCHAR(10) NOT NULL, PaisNombre NVARCHAR(100), Medidas NVARCHAR(10));
+CREATE TABLE gePaises (PaisID NVARCHAR(10) NOT NULL, PaisNombre NVARCHAR(100), Medidas BIT);
 CREATE TABLE gePuertos (PuertoID NVARCHAR(10) NOT NULL, PuertoNombre NVARCHAR(100), PaisID NVARCHAR(10), Tipo NVARCHAR(10));
 CREATE TABLE Transportistas (CompaniaID NVARCHAR(10), TransportistaID NVARCHAR(20) NOT NULL, TransportistaNombre NVARCHAR(100), CategoriaID NVARCHAR(10), OficinaID NVARCHAR(10), ClienteID NVARCHAR(20), SuplidorID NVARCHAR(20), RemitenteID NVARCHAR(20), AgenteID NVARCHAR(20), ConsignatarioID NVARCHAR(20), EmbarcadorID NVARCHAR(20), Estatus NVARCHAR(20));
 CREATE TABLE Rutas (CompaniaID NVARCHAR(10), RutaID NVARCHAR(20) NOT NULL, RutaNombre NVARCHAR(100), Tipo NVARCHAR(10), OficinaID NVARCHAR(10));
 CREATE TABLE CABULTOS (Clase NVARCHAR(10) NOT NULL, Descripcion NVARCHAR(100));
-CREATE TABLE Productos (CompaniaID NVARCHAR(10), ProductoID NVARCHAR(20) NOT NULL, ProductoNombre NVARCHAR(200), OficinaID NVARCHAR(10), CategoriaID NVARCHAR(10), Secuencia NVARCHAR(20), Deducir NVARCHAR(10), UsarMedidas NVARCHAR(10), Precio DECIMAL(18,2), Peso DECIMAL(18,2), GroupID NVARCHAR(20), Estatus NVARCHAR(20));
+CREATE TABLE Productos (CompaniaID NVARCHAR(10), ProductoID NVARCHAR(20) NOT NULL, ProductoNombre NVARCHAR(200), OficinaID NVARCHAR(10), CategoriaID NVARCHAR(10), Secuencia NVARCHAR(20), Deducir NVARCHAR(10), UsarMedidas BIT, Precio DECIMAL(18,2), Peso DECIMAL(18,2), GroupID NVARCHAR(20), Estatus NVARCHAR(20));
 CREATE TABLE ProductosCantidades (CompaniaID NVARCHAR(10), ProductoID NVARCHAR(20), CantidadExistencia DECIMAL(18,2), CantidadHistorial DECIMAL(18,2));
 CREATE TABLE ProductosExentos (ProductoID NVARCHAR(20), ProductoExentoID NVARCHAR(20));
 CREATE TABLE ProductosKits (ProductoID NVARCHAR(20), ProductoHijoID NVARCHAR(20));
-CREATE TABLE ProductoTipoID (CompaniaID NVARCHAR(10), ProductoID NVARCHAR(20), inventario NVARCHAR(10));
+CREATE TABLE ProductoTipoID (CompaniaID NVARCHAR(10), ProductoID NVARCHAR(20), inventario BIT);
 CREATE TABLE ProductosBLSevicios (CompaniaID NVARCHAR(10), ProductoID NVARCHAR(20), ProductoNombre NVARCHAR(200), Precio DECIMAL(18,2), TIPO NVARCHAR(20), Transportista NVARCHAR(20), Pais NVARCHAR(10));
 CREATE TABLE termino (CompaniaID NVARCHAR(10), TerminoID NVARCHAR(10), TerminoNombre NVARCHAR(100), DiasVencimientos INT);
 CREATE TABLE siRetencionesItbis (RetencionID NVARCHAR(10), Valor DECIMAL(18,2), AplicarA NVARCHAR(20));
 CREATE TABLE Monedas (MonedaID NVARCHAR(10), MonedaNombre NVARCHAR(50), Tasa DECIMAL(18,4));
 CREATE TABLE MailTemplate (CompaniaID NVARCHAR(10), MailTemplateID NVARCHAR(50), Tema NVARCHAR(200), Cuerpo NVARCHAR(MAX));
 CREATE TABLE siMailTemplates (MailTemplateID NVARCHAR(50), Cuerpo NVARCHAR(MAX));
-CREATE TABLE MasivoConfig (CompaniaID NVARCHAR(10), smtp NVARCHAR(100), smtp_Port NVARCHAR(10), smtp_User NVARCHAR(100), smtp_Pass NVARCHAR(100), Smtp_From NVARCHAR(200), Smtp_Tema NVARCHAR(200), SSL NVARCHAR(10));
+CREATE TABLE MasivoConfig (CompaniaID NVARCHAR(10), smtp NVARCHAR(100), smtp_Port NVARCHAR(10), smtp_User NVARCHAR(100), smtp_Pass NVARCHAR(100), Smtp_From NVARCHAR(200), Smtp_Tema NVARCHAR(200), SSL BIT);
 CREATE TABLE CorreoLogs (Email NVARCHAR(200), Cuerpo NVARCHAR(MAX), Estatus NVARCHAR(20), Fecha DATETIME, Enviado BIT);
 CREATE TABLE ColaWhatsapp (ID INT IDENTITY(1,1), CompaniaID NVARCHAR(10), Celular NVARCHAR(30), Mensaje NVARCHAR(4000), Estatus NVARCHAR(20), Fecha DATETIME);
 

@@ -1,7 +1,8 @@
 // Stand-in for the program's SQL Server database (not served here): an in-memory SQLite
 // database made from 002_sylaTro/Database/schema.sql and seed.sql, running the program's
 // T-SQL after rewriting the forms it uses (brackets, dbo., WITH(NOLOCK), TOP n, N'', string +,
-// exec of procedures, SCOPE_IDENTITY, OUTPUT INSERTED, sys.tables).
+// exec of procedures, SCOPE_IDENTITY, OUTPUT INSERTED, sys.tables); bit columns and bit
+// expressions come back as bit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -42,6 +43,10 @@ namespace Servers
             cn.CreateCollation("TSQL", (a, b) => string.Compare(a?.TrimEnd(), b?.TrimEnd(), StringComparison.OrdinalIgnoreCase));
             RegisterFunctions();
             foreach (var st in SplitGo(Schema(File.ReadAllText(schemaFile)))) Exec(st);
+            // a bit column takes 'true'/'false' text as SQL Server does, as 1/0
+            foreach (var c in Query("select m.name, p.name from sqlite_master m join pragma_table_info(m.name) p where m.type='table' and upper(p.type)='BIT'").Rows)
+                foreach (var on in new[] { "insert", "update of \"" + c[1] + "\"" })
+                    Exec($"create trigger \"bit_{c[0]}_{c[1]}_{on.Substring(0, 6)}\" after {on} on \"{c[0]}\" when typeof(new.\"{c[1]}\")='text' begin update \"{c[0]}\" set \"{c[1]}\"=case lower(trim(\"{c[1]}\")) when 'true' then 1 when 'false' then 0 else \"{c[1]}\" end where rowid=new.rowid; end");
             Run(File.ReadAllText(seedFile), null, out var err);
             if (err != null) throw err;
         }
@@ -110,8 +115,37 @@ namespace Servers
             if (kw == "exec" || kw == "execute" || (st.All(t => t.K != 'o' || t.Text == "," || t.Text == "-" || t.Text == "=" || t.Text == ".") && Procs.ContainsKey(kw)))
                 return CallProc(st);
             var q = Query(Sql.Render(st, true));
+            if (q.Names != null) BitColumns(st, q);
             if (fmtOnly) { q.Rows.Clear(); q.Count = 0; }
             return new[] { q };
+        }
+
+        /// <summary>
+        /// Result columns SQL Server gives as bit where SQLite knows no declared type: CAST(x AS bit),
+        /// CONVERT(bit, x), ISNULL(bit, y), a bit dbo function, a bit column in parentheses.
+        /// </summary>
+        void BitColumns(List<Tok> st, Result q)
+        {
+            var t = st.Where(x => x.K != 'w').ToList();
+            var items = Sql.SelectList(t);
+            if (items == null || items.Count != q.Names.Length) return;
+            var tables = t.Where((x, i) => i > 0 && (x.K == 'i' || x.K == 'q') && Regex.IsMatch(t[i - 1].Text, "^(from|join)$", RegexOptions.IgnoreCase)).Select(x => x.Text.Trim('"')).ToList();
+            for (int i = 0; i < items.Count; i++)
+                if (q.DeclTypes[i] == "" && IsBit(items[i], tables)) q.DeclTypes[i] = "BIT";
+        }
+
+        bool IsBit(List<Tok> e, List<string> tables)
+        {
+            if (e.Count == 0) return false;
+            string f = e[0].Text.Trim('"').ToLowerInvariant();
+            if (f == "(" && Sql.Close(e, 0) == e.Count - 1) return IsBit(e.GetRange(1, e.Count - 2), tables);
+            if (e.Count > 2 && e[1].Text == "(" && Sql.Close(e, 1) == e.Count - 1)
+                return f == "cast" ? e[e.Count - 2].Text.Equals("bit", StringComparison.OrdinalIgnoreCase) && e[e.Count - 3].Text.Equals("as", StringComparison.OrdinalIgnoreCase)
+                    : f == "tconvert" ? e[2].Text.Equals("'bit'", StringComparison.OrdinalIgnoreCase)
+                    : f == "ifnull" ? IsBit(Sql.Args(e)[0], tables) : BitFunctions.Contains(f);
+            if ((e.Count == 1 || (e.Count == 3 && e[1].Text == ".")) && e[e.Count - 1].K is 'i' or 'q')
+                return tables.Any(tb => Scalar("select 1 from pragma_table_info(@0) where name=@1 collate nocase and upper(type)='BIT'", tb, e[e.Count - 1].Text.Trim('"')) != null);
+            return false;
         }
 
         /// <summary>IF condition statement [ELSE statement]: the condition is evaluated, then one branch runs.</summary>
@@ -322,6 +356,47 @@ namespace Servers
                     r.Add(new Tok('o', s.Substring(i, j - i)));
                 }
                 i = j;
+            }
+            return r;
+        }
+
+        /// <summary>The column expressions of a statement that starts with SELECT (aliases dropped); null for any other.</summary>
+        public static List<List<Tok>> SelectList(List<Tok> t)
+        {
+            if (t.Count == 0 || !Is(t[0], "select")) return null;
+            var items = new List<List<Tok>> { new List<Tok>() };
+            int d = 0;
+            for (int i = Is(t[Math.Min(1, t.Count - 1)], "distinct") || Is(t[Math.Min(1, t.Count - 1)], "all") ? 2 : 1; i < t.Count; i++)
+            {
+                var x = t[i];
+                if (d == 0 && (x.Text == ";" || x.Text.TrimStart().StartsWith("LIMIT ") || Regex.IsMatch(x.Text, "^(from|into|where|group|order|having|union|except|intersect)$", RegexOptions.IgnoreCase))) break;
+                if (x.Text == "(") d++; if (x.Text == ")") d--;
+                if (d == 0 && x.Text == ",") items.Add(new List<Tok>()); else items[items.Count - 1].Add(x);
+            }
+            for (int k = 0; k < items.Count; k++)
+            {
+                var e = items[k]; int n = e.Count;
+                if (n > 2 && Is(e[n - 2], "as")) items[k] = e.GetRange(0, n - 2);
+                else if (n > 1 && (e[n - 1].K == 'i' || e[n - 1].K == 'q') && !Is(e[n - 1], "end") && e[n - 2].Text != ".") items[k] = e.GetRange(0, n - 1);
+            }
+            return items;
+        }
+
+        /// <summary>Index of the parenthesis that closes the one at i.</summary>
+        public static int Close(List<Tok> t, int i)
+        {
+            for (int d = 0; i < t.Count; i++) { if (t[i].Text == "(") d++; if (t[i].Text == ")" && --d == 0) return i; }
+            return -1;
+        }
+
+        /// <summary>The arguments of a call name(a, b, ...).</summary>
+        public static List<List<Tok>> Args(List<Tok> call)
+        {
+            var r = new List<List<Tok>> { new List<Tok>() }; int d = 0;
+            foreach (var x in call.GetRange(2, call.Count - 3))
+            {
+                if (x.Text == "(") d++; if (x.Text == ")") d--;
+                if (d == 0 && x.Text == ",") r.Add(new List<Tok>()); else r[r.Count - 1].Add(x);
             }
             return r;
         }

@@ -58,13 +58,17 @@ namespace Servers
             ["f_ConvertirMoneda"] = (db, a) => A(a, a.Length - 1) is long or double ? A(a, a.Length - 1) : 0L,
             ["GetTasa"] = (db, a) => db.Scalar("select Tasa from Monedas where MonedaID=@0", A(a, 0)) ?? 1L,
             ["f_TerminoNombre"] = (db, a) => Str(db.Scalar("select TerminoNombre from termino where TerminoID=@0 and CompaniaID=@1", A(a, 0), A(a, 1))),
-            ["f_FacturaModificable"] = (db, a) => "1",
-            ["f_CbcModificable"] = (db, a) => "1",
-            ["f_RecibioMercanciaModificable"] = (db, a) => "1",
-            ["f_FacturasConIngresos"] = (db, a) => "0",
+            // these and fnAppEmailCheck return bit (BitFunctions)
+            ["f_FacturaModificable"] = (db, a) => 1L,
+            ["f_CbcModificable"] = (db, a) => 1L,
+            ["f_RecibioMercanciaModificable"] = (db, a) => 1L,
+            ["f_FacturasConIngresos"] = (db, a) => 0L,
             ["f_PaqueteProductoPermiteAlertaFOB"] = (db, a) => "1",
-            ["fnAppEmailCheck"] = (db, a) => Regex.IsMatch(AS(a, 0), @"^[^@\s]+@[^@\s]+\.[^@\s]+$") ? "1" : "0",
+            ["fnAppEmailCheck"] = (db, a) => Regex.IsMatch(AS(a, 0), @"^[^@\s]+@[^@\s]+\.[^@\s]+$") ? 1L : 0L,
         };
+
+        /// <summary>The dbo functions whose result is a bit (the program reads it with bool.Parse).</summary>
+        static readonly HashSet<string> BitFunctions = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "f_FacturaModificable", "f_CbcModificable", "f_RecibioMercanciaModificable", "f_FacturasConIngresos", "fnAppEmailCheck" };
 
         static IEnumerable<Result> One(Result r) => new[] { r };
         static IEnumerable<Result> Count(long n) => new[] { new Result { Count = n, Cmd = 0xC5 } };

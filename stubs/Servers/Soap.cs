@@ -97,7 +97,7 @@ namespace Servers
             else if (acceso == "E" || acceso == "M" || acceso == "A")
             {
                 long n = res.Where(r => r.Names == null).Sum(r => r.Count);
-                string text = acceso == "E" ? (n > 0 ? "Eliminado" : "Error en Procesar la Solicitud") : acceso == "M" ? (n > 0 ? "Modificando" : "Error no se Actualizaron los Datos") : (n > 0 ? "Agregado" : "Error no se Agregaron los Datos");
+                string text = acceso == "E" ? (n > 0 ? "Eliminado" : "Error en Procesar la Solicitud") : acceso == "M" ? (n > 0 ? "Modificando" : "Error no se Actualizaron los Datos") : (n > 0 ? "Agregado" : "Error Agregando Datos");
                 var t = ds.Tables.Add("Table"); t.Columns.Add("Resultado"); t.Rows.Add(text);
             }
             var sb = new StringBuilder();

@@ -2,7 +2,7 @@
 -- Company parameters: every name the program reads; WareHouse is left out on purpose (its presence
 -- alone hides WAREHOUSE) and Returns is present (it shows Returns and CAJAS), so every menu entry shows.
 insert into compania (CompaniaID, CompaniaNombre, CompaniaIDS, CompaniaNC, PrefijoNCF, Direccion, Telefono, Email, Web) values ('01', 'Courier Demo', '01', 'CD', 'B', 'Calle 1, Ciudad', '809-555-0100', 'info@courier.example', 'http://courier.example');
-insert into siOficinas (CompaniaID, OficinaID, OficinaNombre, OficinaNC, TipoID, ZonaID, UseSMTP, BDespachoMia, ProductoManejo, Estatus) values ('01', 'MI', 'Miami', 'MIA', 'MI', 'Z1', 0, '1', '', 'Activo');
+insert into siOficinas (CompaniaID, OficinaID, OficinaNombre, OficinaNC, TipoID, ZonaID, UseSMTP, BDespachoMia, ProductoManejo, Estatus) values ('01', 'MI', 'Miami', 'MIA', 'MI', 'Z1', 0, 1, '', 'Activo');
 insert into SeUsuarios (UsuarioID, UsuarioNombre, CompaniaID, OficinaID, Contrasena, CambiarPassword, Email, RolID, VerTodo, Estatus) values ('admin', 'Administrador', '01', 'MI', 'admin123', 0, 'admin@courier.example', 'ADMIN', 1, 'Activo');
 insert into usuarios (UsuarioID, UsuarioNombre) values ('admin', 'Administrador');
 insert into SeUsuariosCompanias (UsuarioId, CompaniaID) values ('admin', '01');
@@ -158,18 +158,18 @@ insert into siSecuencias (Compania, OficinaID, SecuenciaID, Numero, Mascarilla) 
   ('01', 'MI', 'GV', 1000, ''), ('01', 'MI', 'GVWR', 5000, ''), ('01', 'MI', 'TR', 0, ''), ('01', 'MI', 'TD', 100, ''),
   ('01', 'MI', 'COEP', 200, ''), ('01', 'MI', 'COEPM', 300, ''), ('01', 'MI', 'COECS', 400, ''), ('01', 'MI', 'COSE', 500, ''),
   ('01', 'MI', 'CRT', 600, ''), ('01', 'MI', 'WR', 7000, ''), ('01', 'MI', 'LT', 0, ''), ('01', 'MI', 'SP', 0, ''), ('01', 'MI', 'TrK', 0, '');
-insert into gePaises (PaisID, PaisNombre, Medidas) values ('US', 'Estados Unidos', 'LB'), ('DO', 'Republica Dominicana', 'LB'), ('PA', 'Panama', 'KG'), ('CR', 'Costa Rica', 'KG');
+insert into gePaises (PaisID, PaisNombre, Medidas) values ('US', 'Estados Unidos', 0), ('DO', 'Republica Dominicana', 0), ('PA', 'Panama', 1), ('CR', 'Costa Rica', 1);
 insert into gePuertos (PuertoID, PuertoNombre, PaisID, Tipo) values ('MIA', 'Miami', 'US', 'A'), ('SDQ', 'Santo Domingo', 'DO', 'A'), ('PTY', 'Panama', 'PA', 'A'), ('HAI', 'Rio Haina', 'DO', 'M');
-insert into Categoria (CategoriaID, CategoriaNombre, Retener, Estatus) values ('01', 'General', '0', 'Activo'), ('02', 'Electronicos', '0', 'Activo'), ('03', 'Alto valor', '1', 'Activo');
+insert into Categoria (CategoriaID, CategoriaNombre, Retener, Estatus) values ('01', 'General', 0, 'Activo'), ('02', 'Electronicos', 0, 'Activo'), ('03', 'Alto valor', 1, 'Activo');
 insert into SuplidorCategorias (CompaniaID, CategoriaID, CategoriaNombre, Estatus) values ('01', '01', 'Tiendas', 'Activo'), ('01', '02', 'Transportistas', 'Activo'), ('01', '05', 'Interno', 'Activo');
 insert into coContenidos (CompaniaID, ContenidoID, Contenido, CategoriaID, Estatus) values ('01', 'ROPA', 'Ropa', '01', 'Activo'), ('01', 'CALZ', 'Calzado', '01', 'Activo'), ('01', 'ELEC', 'Electronicos', '02', 'Activo'), ('01', 'DOCS', 'Documentos', '01', 'Activo'), ('01', 'JOY', 'Joyeria', '03', 'Activo');
 insert into coInstruccionTipos (TipoID, TipoNombre, Permitir, Salida, Estatus) values ('01', 'Retener', '0', '0', 'Activo'), ('02', 'Reempacar', '1', '1', 'Activo'), ('03', 'Entregar urgente', '1', '1', 'Activo');
 insert into Estatus (CompaniaID, EstatusID, EstatusNombre, Tipo) values ('01', 'RecibidoMia', 'Recibido Miami', 'P'), ('01', 'Empacado', 'Empacado', 'P'), ('01', 'Embarcado', 'Embarcado', 'P'), ('01', 'Anulado', 'Anulado', 'P'), ('01', 'Abierto', 'Abierto', 'T'), ('01', 'Cerrado', 'Cerrado', 'T');
 insert into CABULTOS (Clase, Descripcion) values ('BX', 'Caja'), ('EN', 'Sobre'), ('PK', 'Paquete'), ('PL', 'Paleta');
 insert into clientes (CompaniaID, ClienteID, ClienteNombre, RNC, ProductoID, Direccion, Lugar, Telefono, Telefono2, Celular, Email, IdRuta, CategoriaID, Etiqueta, CondicionID, Camara, LimiteCredito, PaisID, OficinaID, Estatus) values
-  ('01', 'CD1001', 'Juan Perez', '00100000001', 'AEREO', 'Calle 2 #10', 'Santo Domingo', '809-555-1001', '', '809-555-2001', 'juan@example.com', 'R01', '01', '1', 'CO', '0', 0, 'DO', 'MI', 'Activo'),
-  ('01', 'CD1002', 'Maria Gomez', '00100000002', 'AEREO', 'Av. 3 #20', 'Santiago', '809-555-1002', '', '809-555-2002', 'maria@example.com', 'R01', '01', '1', 'CO', '0', 0, 'DO', 'MI', 'Activo'),
-  ('01', 'CD1003', 'Importadora Caribe SRL', '101000003', 'MARITIMO', 'Zona Franca 4', 'Haina', '809-555-1003', '', '809-555-2003', 'compras@caribe.example', 'R02', '02', '1', 'CR', '0', 5000, 'DO', 'MI', 'Activo');
+  ('01', 'CD1001', 'Juan Perez', '00100000001', 'AEREO', 'Calle 2 #10', 'Santo Domingo', '809-555-1001', '', '809-555-2001', 'juan@example.com', 'R01', '01', 1, 'CO', '0', 0, 'DO', 'MI', 'Activo'),
+  ('01', 'CD1002', 'Maria Gomez', '00100000002', 'AEREO', 'Av. 3 #20', 'Santiago', '809-555-1002', '', '809-555-2002', 'maria@example.com', 'R01', '01', 1, 'CO', '0', 0, 'DO', 'MI', 'Activo'),
+  ('01', 'CD1003', 'Importadora Caribe SRL', '101000003', 'MARITIMO', 'Zona Franca 4', 'Haina', '809-555-1003', '', '809-555-2003', 'compras@caribe.example', 'R02', '02', 1, 'CR', '0', 5000, 'DO', 'MI', 'Activo');
 insert into Suplidores (CompaniaID, SuplidorID, SuplidorNombre, RNC, Direccion, Telefono, Celular, Email, CategoriaID, OficinaID, Estatus) values
   ('01', 'S0001', 'GENERICO', '', '', '', '', '', '01', 'MI', 'Activo'),
   ('01', 'S0002', 'AMAZON', '', 'Seattle WA', '', '', '', '01', 'MI', 'Activo'),
@@ -182,14 +182,14 @@ insert into Transportistas (CompaniaID, TransportistaID, TransportistaNombre, Ca
   ('01', 'DHL', 'DHL', '02', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo');
 insert into Rutas (CompaniaID, RutaID, RutaNombre, Tipo, OficinaID) values ('01', 'R01', 'Santo Domingo', '', 'MI'), ('01', 'R02', 'Santiago', '', 'MI'), ('01', 'R03', 'Punta Cana', '', 'MI');
 insert into Productos (CompaniaID, ProductoID, ProductoNombre, OficinaID, CategoriaID, Secuencia, Deducir, UsarMedidas, Precio, Peso, GroupID, Estatus) values
-  ('01', 'AEREO', 'Courier aereo', 'MI', '01', 'GV', '0', 'false', 2.50, 1, '', 'Activo'),
-  ('01', 'MARITIMO', 'Carga maritima', 'MI', '01', 'GV', '0', 'true', 1.25, 1, '', 'Activo'),
-  ('01', 'EXPRESS', 'Express', 'MI', '01', 'GV', '0', 'false', 4.00, 1, '', 'Activo');
+  ('01', 'AEREO', 'Courier aereo', 'MI', '01', 'GV', '0', 0, 2.50, 1, '', 'Activo'),
+  ('01', 'MARITIMO', 'Carga maritima', 'MI', '01', 'GV', '0', 1, 1.25, 1, '', 'Activo'),
+  ('01', 'EXPRESS', 'Express', 'MI', '01', 'GV', '0', 0, 4.00, 1, '', 'Activo');
 insert into ProductosBLSevicios (CompaniaID, ProductoID, ProductoNombre, Precio, TIPO, Transportista, Pais) values ('01', 'FLETE', 'Flete aereo', 1.50, 'A', 'UPS', 'DO');
 insert into termino (CompaniaID, TerminoID, TerminoNombre, DiasVencimientos) values ('01', 'CO', 'Contado', 0), ('01', 'CR', 'Credito 30 dias', 30);
 insert into Monedas (MonedaID, MonedaNombre, Tasa) values ('USD', 'Dolar', 1), ('DOP', 'Peso dominicano', 58.5);
 insert into MailTemplate (CompaniaID, MailTemplateID, Tema, Cuerpo) values ('01', 'Recibido', 'Paquete recibido', 'Su paquete [Guia] fue recibido en Miami.');
-insert into MasivoConfig (CompaniaID, smtp, smtp_Port, smtp_User, smtp_Pass, Smtp_From, Smtp_Tema, SSL) values ('01', '127.0.0.1', '2525', '', '', 'courier@courier.example', 'Courier Demo', 'false');
+insert into MasivoConfig (CompaniaID, smtp, smtp_Port, smtp_User, smtp_Pass, Smtp_From, Smtp_Tema, SSL) values ('01', '127.0.0.1', '2525', '', '', 'courier@courier.example', 'Courier Demo', 0);
 insert into wrposiciones (CompaniaID, PosicionID, PosicionNombre, Lock, Multiple, Estatus) values ('01', 'A1', 'Estante A1', 0, 1, 'Activo'), ('01', 'A2', 'Estante A2', 0, 0, 'Activo');
 insert into PMC_Type (TransaccionID, Nombre, Dimensions, Pivot_W, Estatus) values (1, 'PMC', '318x244x163', 1500, 'Activo'), (2, 'AKE', '156x153x163', 700, 'Activo');
 insert into ULDs (ULD_ID, SerialNumber, Type, Awbout, Dayout, Status) values (1, 'PMC10001AA', 'PMC', '', '', 'Activo'), (2, 'AKE20001AA', 'AKE', '', '', 'Activo');

@@ -139,7 +139,7 @@ namespace Tests.Sylatro
                 catch (Exception e) { error = error ?? ExceptionDispatchInfo.Capture(e); }
                 hecho.Set();
             });
-            if (!hecho.Wait(TimeSpan.FromMinutes(5))) throw new TimeoutException("the program did not end");
+            if (!hecho.Wait(TimeSpan.FromMinutes(5))) throw new TimeoutException("the program did not end; open: " + string.Join(", ", Abiertas().Select(f => f.GetType().Name + " '" + f.Text + "'")));
             error?.Throw();
             return s;
         }
@@ -162,7 +162,7 @@ namespace Tests.Sylatro
             {
                 T r = buscar();
                 if (r != null) return r;
-                if (DateTime.Now > limite) throw new TimeoutException("not seen: " + que);
+                if (DateTime.Now > limite) throw new TimeoutException("not seen: " + que + "; open: " + string.Join(", ", Abiertas().Select(f => f.GetType().Name + " '" + f.Text + "'")));
                 await Task.Delay(100);
             }
         }
