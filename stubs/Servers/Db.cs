@@ -49,6 +49,8 @@ namespace Servers
                     Exec($"create trigger \"bit_{c[0]}_{c[1]}_{on.Substring(0, 6)}\" after {on} on \"{c[0]}\" when typeof(new.\"{c[1]}\")='text' begin update \"{c[0]}\" set \"{c[1]}\"=case lower(trim(\"{c[1]}\")) when 'true' then 1 when 'false' then 0 else \"{c[1]}\" end where rowid=new.rowid; end");
             Run(File.ReadAllText(seedFile), null, out var err);
             if (err != null) throw err;
+            // fb_media names the folder of the company's sounds: the seed's relative name is taken from here (silent placeholders)
+            Query("update companiaparametros set ParametroValor=@0 where ParametroID='fb_media'", Path.Combine(Path.GetDirectoryName(Path.GetFullPath(schemaFile)), Scalar("select ParametroValor from companiaparametros where ParametroID='fb_media'") as string ?? "media"));
         }
 
         static IEnumerable<string> SplitGo(string s) => Regex.Split(s, @"^\s*GO\s*$|;\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase).Where(x => x.Trim().Length > 0);
