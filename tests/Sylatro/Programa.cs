@@ -91,19 +91,18 @@ namespace Tests.Sylatro
     {
         public Courier Courier { get; private set; }
 
-        // One thread runs every session in turn: Mono's WindowsFormsSynchronizationContext posts
-        // through one static control, which is made here, on this thread, so that the script's
-        // awaits come back to the thread that runs the program.
+        // One thread runs every session in turn, under the context Program.Main gives the program,
+        // made here, on this thread, so that the script's awaits come back to the thread that runs it.
         static readonly BlockingCollection<Action> sesiones = new BlockingCollection<Action>();
         static readonly Thread hilo = Iniciar();
+        static ContextoUI contexto;
 
         static Thread Iniciar()
         {
             var h = new Thread(() =>
             {
-                var control = new Control();
-                control.CreateControl();
-                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, control);
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                contexto = new ContextoUI();
                 foreach (Action a in sesiones.GetConsumingEnumerable()) a();
             }) { IsBackground = true };
             h.SetApartmentState(ApartmentState.STA);
@@ -124,7 +123,6 @@ namespace Tests.Sylatro
                 Application.DoEvents();
                 foreach (Type t in typeof(Courier).Assembly.GetTypes())
                     t.GetProperty("Abierto", BindingFlags.Public | BindingFlags.Static)?.SetValue(null, false);
-                var contexto = new WindowsFormsSynchronizationContext();
                 SynchronizationContext.SetSynchronizationContext(contexto);
                 Task fin = null;
                 contexto.Post(_ => fin = Terminar(guion(s), e => error = e), null);

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace sylaTro
@@ -12,6 +13,8 @@ namespace sylaTro
         [STAThread]
         static void Main()
         {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ContextoUI());
             Application.Run(new Courier(new Acceso()));
         }
     }
