@@ -74,7 +74,7 @@ CREATE TABLE coWareHousePaquetes (CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10
 CREATE TABLE Werehouse (CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10), Numero NVARCHAR(30), ClienteID NVARCHAR(20), Peso DECIMAL(18,2), Contenido NVARCHAR(500), Fecha DATETIME);
 CREATE TABLE wrposiciones (CompaniaID NVARCHAR(10), PosicionID NVARCHAR(20), PosicionNombre NVARCHAR(100), Lock BIT, Multiple BIT, Estatus NVARCHAR(20));
 CREATE TABLE wrReturns (CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10), TransaccionID INT, Guia NVARCHAR(30), ClienteID NVARCHAR(20), Fecha DATETIME, EstatusID NVARCHAR(50), AgregadoPor NVARCHAR(50), EnviaCodigo NVARCHAR(20), EnviaNombre NVARCHAR(200), ProductoID NVARCHAR(20), CategoriaID NVARCHAR(10), FOB DECIMAL(18,2), TransportistaID NVARCHAR(20), Comentario NVARCHAR(1000), PrePago BIT);
-CREATE TABLE wrReturnsDetalles (CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10), GuiaID INT, Paquete NVARCHAR(40), Tracking NVARCHAR(100), Descripcion NVARCHAR(500), Peso DECIMAL(18,2));
+CREATE TABLE wrReturnsDetalles (CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10), GuiaID NVARCHAR(30), Paquete NVARCHAR(40), Tracking NVARCHAR(100), Descripcion NVARCHAR(500), Peso DECIMAL(18,2));
 CREATE TABLE wrCajas (CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10), TransaccionID INT, Numero NVARCHAR(30), ClienteID NVARCHAR(20), CajaNo NVARCHAR(20), TransaccionESID NVARCHAR(20), OficinaESID NVARCHAR(10), Peso DECIMAL(18,2), AgregadoEn DATETIME, AgregadoPor NVARCHAR(50));
 CREATE TABLE WrCajasDetalles (CompaniaID NVARCHAR(10), OficinaID NVARCHAR(10), TransaccionID INT, Paquete NVARCHAR(40), AgregadoEn DATETIME);
 CREATE TABLE coCajas (CompaniaID NVARCHAR(10), Paquete NVARCHAR(40), CajaNo NVARCHAR(20), Peso DECIMAL(18,2), AgregadoEn DATETIME);

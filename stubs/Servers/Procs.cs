@@ -165,12 +165,18 @@ namespace Servers
                 db.Query("update coguiaspaquetes set EstatusID='Anulado' where CompaniaID=@0 and OficinaID=@1 and GuiaID=@2", AS(a, 0), AS(a, 1), AS(a, 2));
                 return Count(r.Count);
             },
-            // (compania, oficina, paquete, usuario): takes the package out of its bag
+            // (compania, oficina, paquete, usuario): the package leaves its waybill for a new one (a copy of
+            // the waybill under the next GV number) as its package 0001; answers Resultado, then the new Guia
             ["SP_DesconsolidarWR"] = (db, a) =>
             {
-                db.Query("delete from coContenedoresDetalles where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
-                var r = db.Query("update coguiaspaquetes set ContenedorID='0', OficinaECID='', EstatusID='RecibidoMia' where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
-                return db.Value("Resultado", r.Count > 0 ? "OK" : "No encontrado");
+                object guiaID = db.Scalar("select GuiaID from coguiaspaquetes where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
+                if (guiaID == null) return One(Table(new[] { "Resultado" }));
+                string guia = db.Next(AS(a, 0), AS(a, 1), "GV", true);
+                object id = db.Scalar("select ifnull(max(TransaccionID),0)+1 from coguias where CompaniaID=@0", AS(a, 0));
+                string cols = string.Join(", ", db.Query("select name from pragma_table_info('coguias') where name not in ('TransaccionID','Guia')").Rows.Select(r => Str(r[0])));
+                db.Query("insert into coguias (TransaccionID, Guia, " + cols + ") select @2, @3, " + cols + " from coguias where CompaniaID=@0 and TransaccionID=@1", AS(a, 0), guiaID, id, guia);
+                db.Query("update coguiaspaquetes set GuiaID=@2, Paquete=@3 || '0001', PaqueteNo='0001' where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2), id, guia);
+                return new[] { Table(new[] { "Resultado" }, new object[] { "OK" }), Table(new[] { "Guia" }, new object[] { guia }) };
             },
             // (compania, guia, tracking): open claims
             ["Sp_HDGetReclamaciones"] = (db, a) => One(db.Query("select count(*) as Reclamaciones from hdReclamaciones where CompaniaID=@0 and NumeroPadre in (@1, @2) and Estatus not in ('ANULADA','DECLINADA','RESUELTA')", AS(a, 0), AS(a, 1), AS(a, 2))),

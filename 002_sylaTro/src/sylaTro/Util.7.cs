@@ -348,7 +348,7 @@ namespace sylaTro
             return Primero<guias>(Consulta(a, string.Format(SelectGuia, "top 1 ") + "G.CompaniaID=@CompaniaID and (P.Paquete=@Paquete or P.Tracking=@Paquete)", Cia(a), ParametroSql("@Paquete", Paquete)));
         }
 
-        private const string SelectPaquete = "select Comentario as comentario, TipoPaqueteID as envase, GuiaID as idguia, Tracking, P3, cast(Piezas as int) as Piezas, Descripcion as descripcion, Peso, Largo, Ancho, Alto, Volumen, FOB, PaqueteNo as idguiaPaquetes, Paquete"
+        private const string SelectPaquete = "select Comentario as comentario, TipoPaqueteID as envase, GuiaID as idguia, Tracking, P3, cast(Piezas as int) as Piezas, Descripcion as descripcion, Peso, Largo, Ancho, Alto, Volumen, FOB, TransaccionID as idguiaPaquetes, PaqueteNo as PaqueteNO, Paquete"
             + " from coGuiasPaquetes with(nolock) where CompaniaID=@CompaniaID and ";
 
         /// <summary>
@@ -361,11 +361,11 @@ namespace sylaTro
         }
 
         /// <summary>
-        /// One package of a waybill by its number within the waybill.
+        /// One package of a waybill by its own id (idguiaPaquetes: coGuiasPaquetes.TransaccionID).
         /// </summary>
         public Paquetes GetPaquete(string idguia, string idguiaPaquetes, Acceso a)
         {
-            return Primero<Paquetes>(Consulta(a, SelectPaquete + "GuiaID=@GuiaID and PaqueteNo=@PaqueteNo", Cia(a), ParametroSql("@GuiaID", idguia), ParametroSql("@PaqueteNo", idguiaPaquetes)));
+            return Primero<Paquetes>(Consulta(a, SelectPaquete + "GuiaID=@GuiaID and TransaccionID=@TransaccionID", Cia(a), ParametroSql("@GuiaID", idguia), ParametroSql("@TransaccionID", idguiaPaquetes)));
         }
 
         public Paquetes GetPaquetebyPaquete(string Paquete, Acceso a)

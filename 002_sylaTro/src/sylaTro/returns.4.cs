@@ -153,8 +153,8 @@ namespace sylaTro
 
         /// <summary>
         /// Adds the package in the entry fields to the list. A package loaded for editing keeps its
-        /// number (paqueteNo) and row id (lidguiaPaquetes); a new one takes the next number, also
-        /// as its row id until saved, so the edit/delete lookups by idguiaPaquetes find it.
+        /// number (paqueteNo) and row id (lidguiaPaquetes); a new one takes the next number and, until
+        /// saved, a row id of its own that no stored package has, for the edit/delete lookups.
         /// </summary>
         public void GuardarPaquetes()
         {
@@ -198,7 +198,7 @@ namespace sylaTro
             if (guiasc.guia != null && guiasc.guia != string.Empty)
             {
                 p.idguia = guiasc.idguia;
-                p.idguiaPaquetes = paqueteNo != "" ? lidguiaPaquetes.Text : p.PaqueteNO;
+                p.idguiaPaquetes = paqueteNo != "" ? lidguiaPaquetes.Text : Guid.NewGuid().ToString();
                 p.Paquete = guiasc.guia + p.PaqueteNO;
             }
             Log.ldPaquetes.Add(p);
@@ -345,7 +345,8 @@ namespace sylaTro
                         }
                         else
                         {
-                            Log.Utilidades.ExecSqlDirect(Log.token, "A", "insert into coGuiasPaquetes (CompaniaID, OficinaID, GuiaID, Paquete, PaqueteNo, Tracking, Descripcion, Peso, Alto, Largo, Ancho, Volumen, P3, FOB, Piezas, TipoPaqueteID, ClienteID, AgregadoPor, AgregadoEn) values (@CompaniaID, @OficinaID, @GuiaID, @Paquete, @PaqueteNo, @Tracking, @Descripcion, @Peso, @Alto, @Largo, @Ancho, @Volumen, @P3, @FOB, @Piezas, @Envase, @ClienteID, @Usuario, getdate())", "01", Valores());
+                            string id = Log.Utilidades.ExecSqlDirect(Log.token, "V", "select isnull(max(TransaccionID),0)+1 from coguiaspaquetes where CompaniaID=@CompaniaID", "01", Valores()).Tables[0].Rows[0][0].ToString();
+                            Log.Utilidades.ExecSqlDirect(Log.token, "A", "insert into coGuiasPaquetes (CompaniaID, OficinaID, GuiaID, TransaccionID, Paquete, PaqueteNo, Tracking, Descripcion, Peso, Alto, Largo, Ancho, Volumen, P3, FOB, Piezas, TipoPaqueteID, ClienteID, AgregadoPor, AgregadoEn) values (@CompaniaID, @OficinaID, @GuiaID, @TransaccionID, @Paquete, @PaqueteNo, @Tracking, @Descripcion, @Peso, @Alto, @Largo, @Ancho, @Volumen, @P3, @FOB, @Piezas, @Envase, @ClienteID, @Usuario, getdate())", "01", Valores().Concat(new SqlParameter[] { new SqlParameter("@TransaccionID", id) }).ToArray());
                         }
                     }
 
