@@ -41,7 +41,7 @@ namespace Servers
             if (rq.HttpMethod == "GET")
             {
                 string f = Path.Combine(data, Uri.UnescapeDataString(rq.Url.AbsolutePath).TrimStart('/').Replace("..", ""));
-                if (File.Exists(f)) { var b = File.ReadAllBytes(f); rs.ContentType = f.EndsWith(".pdf") ? "application/pdf" : "application/octet-stream"; rs.OutputStream.Write(b, 0, b.Length); }
+                if (File.Exists(f)) { var b = File.ReadAllBytes(f); rs.ContentType = f.EndsWith(".pdf") ? "application/pdf" : "application/octet-stream"; rs.ContentLength64 = b.Length; rs.OutputStream.Write(b, 0, b.Length); }
                 else rs.StatusCode = 404;
                 rs.Close(); return;
             }

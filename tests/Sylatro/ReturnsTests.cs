@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -7,12 +11,17 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking2010.Customization;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using sylaTro;
 using Xunit;
 using static Tests.Sylatro.Sesion;
 
 namespace Tests.Sylatro
 {
+    /// <summary>
+    /// Returns (job 65 of the notes' inventory) and the menu screens the first commit lacked (job 72),
+    /// through the menu; each test brings its own return (a waybill with its wrReturns header).
+    /// </summary>
     [Collection("Programa")]
     public class ReturnsTests
     {
@@ -20,133 +29,33 @@ namespace Tests.Sylatro
 
         static (int id, string guia) Return()
         {
-            int id; lock (azar) id = azar.Next(1000000, int.MaxValue);
+            int id;
+            lock (azar) id = azar.Next(1000000, int.MaxValue - 10);
             string guia = "RT" + id;
             Servidores.Sql("insert into coguias (CompaniaID, OficinaID, TransaccionID, Guia, Fecha, recibeCodigo, RecibeNombre, productoID, EstatusID) values ('01', 'MI', @p0, @p1, getdate(), 'CD1001', 'Juan Perez', 'AEREO', 'RecibidoMia')", id, guia);
             Servidores.Sql("insert into wrReturns (CompaniaID, OficinaID, TransaccionID, Guia, ClienteID, Fecha, EstatusID, ProductoID, FOB) values ('01', 'MI', @p0, @p1, 'CD1001', getdate(), 'Pendiente', 'AEREO', 0)", id, guia);
             return (id, guia);
         }
 
+        static T Flyout<T>() where T : Control => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(x => x.Visible);
+
         static void Boton(object form, string item) { BarItem b = Campo<BarItem>(form, item); Accion(b.PerformClick); }
+
+        static void Menu(object form, string item) { ToolStripItem m = Campo<ToolStripItem>(form, item); Accion(m.PerformClick); }
 
         static void Tecla(Control c, char k) =>
             Accion(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyPressEventArgs(k) }));
 
-        [Fact]
-        public void Return_OpenedWeighedAndSaved_IsReadBackFromWrReturns()
-        {
-            var r = Return();
-            Ejecutar(async s =>
-            {
-                await Entrar("admin", "admin123");
-                Courier c = await s.Principal();
-                s.Menu("accordionControlElement20");
-                returns f = await Esperar(() => c.MdiChildren.OfType<returns>().FirstOrDefault(x => x.Visible), "returns");
-                Boton(f, "barButtonItem2");
-                ucReturns u = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<ucReturns>().FirstOrDefault(x => x.Visible), "ucReturns");
-                Campo<TextEdit>(u, "teBuscar").Text = r.guia;
-                Accion(() => typeof(ucBusqueda).GetMethod("Cargar", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(u, null));
-                await Task.Delay(500);
-                Clic(Campo<IButtonControl>(u, "simpleButton1"));
-                await Hasta(() => Campo<BarStaticItem>(f, "barStaticItem1").Caption == "Guia : " + r.guia, "the return loaded");
-                Campo<ComboBoxEdit>(s.Courier, "cbPrintName").SelectedItem = "Etiquetas";
-                Campo<ButtonEdit>(f, "bSuplidor").Text = "S0002";
-                Campo<TextEdit>(f, "tbTracking").Text = "1Z999";
-                Campo<LookUpEdit>(f, "cbEnvases").EditValue = "BX";
-                Campo<Control>(f, "teDescripcion").Text = "Zapatos";
-                Campo<TextEdit>(f, "sePeso").Text = "3.5";
-                var fobs = Campo<SpinEdit>(f, "seFobs");
-                fobs.Value = 40;
-                Tecla(fobs, '\r');
-                await Task.Delay(1500);
-                Console.WriteLine("ERR " + Campo<LabelControl>(f, "lError").Text + " n " + Campo<Acceso>(f, "Log").ldPaquetes.Count);
-                // attach a file
-                string archivo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "factura.png");
-                using (var b = new System.Drawing.Bitmap(4, 4)) b.Save(archivo, System.Drawing.Imaging.ImageFormat.Png);
-                Boton(f, "barButtonItem12");
-                var dlg = Campo<OpenFileDialog>(Campo<XtraOpenFileDialog>(f, "xtraOpenFileDialog1"), "d");
-                Form df = await Esperar(() => { var x = Campo<Form>(dlg, "form"); return x != null && x.Visible ? x : null; }, "file dialog");
-                Campo<ComboBox>(dlg, "fileNameComboBox").Text = archivo;
-                Campo<Button>(dlg, "openSaveButton").PerformClick();
-                Form ib = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Digite el Nombre"), "input box");
-                ib.Controls.OfType<TextBox>().First().Text = "Factura";
-                ib.Controls.OfType<Button>().First(x => x.Text == "OK").PerformClick();
-                await Task.Delay(300);
-                Console.WriteLine("FOTOS " + Campo<System.Collections.IList>(f, "lfotos").Count);
-                // photo
-                Boton(f, "barButtonItem11");
-                WebCamControl w = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<WebCamControl>().FirstOrDefault(x => x.Visible), "webcam");
-                Clic(Campo<IButtonControl>(w, "simpleButton2"));
-                Console.WriteLine("MSG " + await Mensaje());
-                Clic(Campo<IButtonControl>(w, "simpleButton1"));
-                await Task.Delay(500);
-                Console.WriteLine("FOTOS " + Campo<System.Collections.IList>(f, "lfotos").Count);
-                Boton(f, "barEditItem1");
-                Form box = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm"), "box");
-                Console.WriteLine("MSG " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                box.DialogResult = DialogResult.Yes;
-                await Task.Delay(3000);
-                Console.WriteLine("DATOS " + string.Join(",", System.IO.Directory.GetFiles("Datos")) + " cwd " + Environment.CurrentDirectory);
-                // view attachments: reopen
-                Boton(f, "barButtonItem2");
-                u = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<ucReturns>().FirstOrDefault(x => x.Visible), "ucReturns");
-                Campo<TextEdit>(u, "teBuscar").Text = r.guia;
-                Accion(() => typeof(ucBusqueda).GetMethod("Cargar", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(u, null));
-                await Task.Delay(500);
-                Clic(Campo<IButtonControl>(u, "simpleButton1"));
-                await Hasta(() => Campo<BarStaticItem>(f, "barStaticItem1").Caption == "Guia : " + r.guia, "the return loaded again");
-                Console.WriteLine("PAQS " + Campo<Acceso>(f, "Log").ldPaquetes.Count + " " + string.Join(";", Campo<Acceso>(f, "Log").ldPaquetes.Select(x => x.Paquete + "/" + x.PaqueteNO + "/" + x.idguiaPaquetes)));
-                Boton(f, "barButtonItem13");
-                ucAdjuntos ua = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<ucAdjuntos>().FirstOrDefault(x => x.Visible), "adjuntos");
-                Console.WriteLine("ADJ " + Campo<System.Collections.IList>(ua, "lfootos").Count);
-                Application.OpenForms.OfType<FlyoutDialog>().First(d => d.FlyoutControl == ua).DialogResult = DialogResult.Cancel;
-                await Task.Delay(500);
-            });
-            foreach (var q in new[]{"select * from wrReturns where Guia=@p0","select * from wrReturnsDetalles where GuiaID=@p0 or GuiaID=@p1","select * from coguiaspaquetes where GuiaID=@p1","select * from coguias where GuiaID=@p1".Replace("GuiaID","TransaccionID"),"select AdjuntoID, ClienteID, Descripcion, FileExt from Adjuntos where ClienteID=@p0"}) foreach (DataRow x in Servidores.Sql(q, r.guia, r.id).Rows) Console.WriteLine("ROW "+q.Substring(14,20)+": "+string.Join("|", x.ItemArray));
-        }
+        static void Enter(TextEdit t) =>
+            Accion(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Campo<TextBox>(t, "Box"), new object[] { new KeyEventArgs(Keys.Return) }));
 
-        [Fact]
-        public void Lines()
+        /// <summary>Answers the next message box; returns its text.</summary>
+        static async Task<string> Responder(DialogResult respuesta)
         {
-            var r = Return();
-            Servidores.Sql("insert into coguiaspaquetes (CompaniaID, OficinaID, GuiaID, TransaccionID, Paquete, PaqueteNo, Tracking, Descripcion, Peso, Largo, Ancho, Alto, Volumen, FOB, Piezas, TipoPaqueteID, EstatusID) values ('01','MI',@p0,@p0,@p1||'0001','0001','T1','Uno',2,1,1,1,0,10,1,'BX','RecibidoMia'), ('01','MI',@p0,@p0+1,@p1||'0002','0002','T2','Dos',3,1,1,1,0,20,1,'BX','RecibidoMia'), ('01','MI',@p0,@p0+2,@p1||'0003','0003','T3','Tres',4,1,1,1,0,30,1,'BX','RecibidoMia')", r.id, r.guia);
-            Ejecutar(async s =>
-            {
-                await Entrar("admin", "admin123");
-                Courier c = await s.Principal();
-                s.Menu("accordionControlElement20");
-                returns f = await Esperar(() => c.MdiChildren.OfType<returns>().FirstOrDefault(x => x.Visible), "returns");
-                Boton(f, "barButtonItem2");
-                ucReturns u = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<ucReturns>().FirstOrDefault(x => x.Visible), "ucReturns");
-                Campo<TextEdit>(u, "teBuscar").Text = r.guia;
-                Accion(() => typeof(ucBusqueda).GetMethod("Cargar", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(u, null));
-                await Task.Delay(500);
-                Clic(Campo<IButtonControl>(u, "simpleButton1"));
-                await Hasta(() => Campo<BarStaticItem>(f, "barStaticItem1").Caption == "Guia : " + r.guia, "the return loaded");
-                var v = Campo<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1");
-                Console.WriteLine("ROWS " + v.RowCount);
-                v.FocusedRowHandle = 1;
-                Campo<ToolStripMenuItem>(f, "editarToolStripMenuItem").PerformClick();
-                Console.WriteLine("EDIT " + Campo<Control>(f, "teDescripcion").Text + " " + v.RowCount + " " + Campo<TextEdit>(f, "sePeso").Text);
-                Campo<ButtonEdit>(f, "bSuplidor").Text = "S0002";
-                Campo<TextEdit>(f, "sePeso").Text = "5";
-                Tecla(Campo<SpinEdit>(f, "seFobs"), '\r');
-                await Task.Delay(500);
-                Console.WriteLine("ERR " + Campo<LabelControl>(f, "lError").Text + " rows " + v.RowCount);
-                v.FocusedRowHandle = 0;
-                Campo<ToolStripMenuItem>(f, "eliminarToolStripMenuItem").PerformClick();
-                Console.WriteLine("DEL0 " + Campo<LabelControl>(f, "lError").Text + " rows " + v.RowCount);
-                v.FocusedRowHandle = 1;
-                Console.WriteLine("focus " + v.GetRowCellValue(1, "Paquete"));
-                Campo<ToolStripMenuItem>(f, "eliminarToolStripMenuItem").PerformClick();
-                Console.WriteLine("DEL1 rows " + v.RowCount + " " + string.Join(";", (System.Collections.Generic.List<string>)typeof(returns).GetProperty("PaquetesDel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)));
-                v.FocusedRowHandle = 1;
-                Console.WriteLine("focus " + v.GetRowCellValue(1, "Paquete"));
-                Campo<ToolStripMenuItem>(f, "desconsolidarWRToolStripMenuItem").PerformClick();
-                await Task.Delay(2000);
-                Console.WriteLine("DES " + Campo<LabelControl>(f, "lError").Text + " rows " + v.RowCount + " cap " + Campo<BarStaticItem>(f, "barStaticItem1").Caption);
-            });
-            foreach (DataRow x in Servidores.Sql("select g.Guia, p.Paquete, p.PaqueteNo, p.Tracking, p.Peso from coguiaspaquetes p join coguias g on g.TransaccionID=p.GuiaID where p.TransaccionID between @p0 and @p0+2", r.id).Rows) Console.WriteLine("ROW " + string.Join("|", x.ItemArray));
+            Form caja = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"), "a message box");
+            string texto = (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
+            caja.DialogResult = respuesta;
+            return texto;
         }
 
         /// <summary>Chooses the file in the open-file dialog that shows.</summary>
@@ -158,10 +67,11 @@ namespace Tests.Sylatro
             Campo<Button>(dlg, "openSaveButton").PerformClick();
         }
 
-        static void Enter(TextEdit t)
+        static string Imagen(string nombre)
         {
-            TextBox box = Campo<TextBox>(t, "Box");
-            Accion(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) }));
+            string ruta = Path.Combine(Path.GetTempPath(), nombre);
+            using (var b = new Bitmap(4, 4)) b.Save(ruta, ImageFormat.Png);
+            return ruta;
         }
 
         static async Task<T> Pantalla<T>(Sesion s, string menu) where T : Form
@@ -172,58 +82,250 @@ namespace Tests.Sylatro
             return await Esperar(() => c.MdiChildren.OfType<T>().FirstOrDefault(x => x.Visible), typeof(T).Name);
         }
 
+        /// <summary>Buscar Return: the number typed into ucReturns, its list, Seleccionar.</summary>
+        static async Task Abrir(returns f, string numero)
+        {
+            Boton(f, "barButtonItem2");
+            ucReturns u = await Esperar(Flyout<ucReturns>, "ucReturns");
+            var buscar = Campo<TextEdit>(u, "teBuscar");
+            buscar.Text = numero;
+            Enter(buscar);
+            await Task.Delay(300);
+            Clic(Campo<IButtonControl>(u, "simpleButton1"));
+        }
+
         [Fact]
-        public void Screens()
+        public void Return_OpenedWeighedAndSaved_IsReadBackWithItsAttachmentsAndItsLabelPrinted()
+        {
+            var r = Return();
+            Ejecutar(async s =>
+            {
+                returns f = await Pantalla<returns>(s, "accordionControlElement20");
+                Campo<ComboBoxEdit>(s.Courier, "cbPrintName").SelectedItem = "Etiquetas";
+                await Abrir(f, r.guia);
+                await Hasta(() => Campo<BarStaticItem>(f, "barStaticItem1").Caption == "Guia : " + r.guia, "the return loaded");
+                Assert.Equal("CD1001", Campo<Control>(f, "bCliente").Text);
+
+                // A file, then a photo: no camera here, so the picture is the camera control's "no camera" face.
+                Boton(f, "barButtonItem12");
+                await Archivo(Imagen("factura.png"));
+                Form nombre = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Digite el Nombre"), "the name box");
+                nombre.Controls.OfType<TextBox>().First().Text = "Factura";
+                nombre.Controls.OfType<Button>().First(x => x.Text == "OK").PerformClick();
+                Boton(f, "barButtonItem11");
+                WebCamControl cam = await Esperar(Flyout<WebCamControl>, "the webcam");
+                Clic(Campo<IButtonControl>(cam, "simpleButton2"));
+                Assert.Equal("Foto Tomada", await Mensaje());
+                Clic(Campo<IButtonControl>(cam, "simpleButton1"));
+                await Hasta(() => Campo<IList>(f, "lfotos").Count == 2, "file and photo kept");
+
+                // A line weighed by hand; Enter on its FOB adds it and records the return.
+                Campo<ButtonEdit>(f, "bSuplidor").Text = "S0002";
+                Campo<TextEdit>(f, "tbTracking").Text = "1Z999";
+                Campo<LookUpEdit>(f, "cbEnvases").EditValue = "BX";
+                Campo<Control>(f, "teDescripcion").Text = "Zapatos";
+                Campo<TextEdit>(f, "sePeso").Text = "3.5";
+                var fob = Campo<SpinEdit>(f, "seFobs");
+                fob.Value = 40;
+                Tecla(fob, '\r');
+                await Hasta(() => Servidores.Sql("select 1 from wrReturnsDetalles where GuiaID=@p0", r.guia).Rows.Count == 1, "the line in wrReturnsDetalles");
+                Assert.Equal(("S0002", 40m), ((string)Servidores.Sql("select EnviaCodigo from wrReturns where Guia=@p0", r.guia).Rows[0][0], Convert.ToDecimal(Servidores.Sql("select FOB from wrReturns where Guia=@p0", r.guia).Rows[0][0])));
+                Assert.Equal(r.guia + "0001|1Z999|Zapatos|3.50", string.Join("|", Servidores.Sql("select Paquete, Tracking, Descripcion, Peso from wrReturnsDetalles where GuiaID=@p0", r.guia).Rows[0].ItemArray));
+
+                string[] antes = Directory.GetFiles("Datos", "Etiquetas_*.pdf");
+                Boton(f, "barEditItem1");
+                Assert.Equal("Desea Imprimir la Etiqueta", await Responder(DialogResult.Yes));
+                await Hasta(() => Campo<BarStaticItem>(f, "barStaticItem1").Caption == "", "the screen cleared");
+                string pdf = Directory.GetFiles("Datos", "Etiquetas_*.pdf").Except(antes).Single();
+                Assert.Contains("Parameters: 01|MI|" + r.guia + "|", File.ReadAllText(pdf));
+                Assert.Equal("Etiquetas", s.Log.cbPrintName);
+
+                await Abrir(f, r.guia);
+                await Hasta(() => Campo<Acceso>(f, "Log").ldPaquetes.Count == 1, "the return again");
+                Boton(f, "barButtonItem13");
+                ucAdjuntos adj = await Esperar(Flyout<ucAdjuntos>, "the attachments");
+                Assert.Equal(2, Campo<IList>(adj, "lfootos").Count);
+                Application.OpenForms.OfType<FlyoutDialog>().First(d => d.FlyoutControl == adj).DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal("1Z999|3.50|BX", string.Join("|", Servidores.Sql("select Tracking, Peso, TipoPaqueteID from coguiaspaquetes where GuiaID=@p0", r.id).Rows[0].ItemArray));
+            Assert.Equal("Factura .png, Fotos .jpg", string.Join(", ", Servidores.Sql("select Descripcion || ' ' || FileExt from Adjuntos where ClienteID=@p0 order by Descripcion", r.guia).Rows.Cast<DataRow>().Select(x => x[0])));
+        }
+
+        [Fact]
+        public void ReturnLines_EditedRemovedAndDeconsolidated_TheSplitPackageGetsItsOwnWaybill()
+        {
+            var r = Return();
+            Servidores.Sql("insert into coguiaspaquetes (CompaniaID, OficinaID, GuiaID, TransaccionID, Paquete, PaqueteNo, Tracking, Descripcion, Peso, Largo, Ancho, Alto, Volumen, FOB, Piezas, TipoPaqueteID, EstatusID) values"
+                + " ('01','MI',@p0,@p0,@p1||'0001','0001','T1','Uno',2,1,1,1,0,10,1,'BX','RecibidoMia'), ('01','MI',@p0,@p0+1,@p1||'0002','0002','T2','Dos',3,1,1,1,0,20,1,'BX','RecibidoMia'), ('01','MI',@p0,@p0+2,@p1||'0003','0003','T3','Tres',4,1,1,1,0,30,1,'BX','RecibidoMia')", r.id, r.guia);
+            Ejecutar(async s =>
+            {
+                returns f = await Pantalla<returns>(s, "accordionControlElement20");
+                await Abrir(f, r.guia);
+                var v = Campo<GridView>(f, "gridView1");
+                await Hasta(() => v.RowCount == 3, "three lines");
+                v.FocusedRowHandle = 1;
+                Menu(f, "editarToolStripMenuItem");
+                await Hasta(() => v.RowCount == 2, "the line taken to the editors");
+                Assert.Equal("Dos", Campo<Control>(f, "teDescripcion").Text);
+                Campo<ButtonEdit>(f, "bSuplidor").Text = "S0002";
+                Campo<TextEdit>(f, "sePeso").Text = "5";
+                Tecla(Campo<SpinEdit>(f, "seFobs"), '\r');
+                await Hasta(() => v.RowCount == 3, "the edited line back");
+
+                v.FocusedRowHandle = 0;
+                Menu(f, "eliminarToolStripMenuItem");
+                await Hasta(() => Campo<LabelControl>(f, "lError").Text == "NO SE PUEDE ELIMINAR EL PAQUETE 001", "package 0001 kept");
+                Assert.Equal(3, v.RowCount);
+                v.FocusedRowHandle = 1;
+                Assert.Equal(r.guia + "0003", v.GetRowCellValue(1, "Paquete"));
+                Menu(f, "eliminarToolStripMenuItem");
+                await Hasta(() => v.RowCount == 2, "the line removed");
+
+                v.FocusedRowHandle = 1;
+                Assert.Equal(r.guia + "0002", v.GetRowCellValue(1, "Paquete"));
+                Menu(f, "desconsolidarWRToolStripMenuItem");
+                await Hasta(() => v.RowCount == 0, "the screen cleared");
+            });
+            var split = Servidores.Sql("select g.Guia, p.Paquete, p.Tracking from coguiaspaquetes p join coguias g on g.CompaniaID=p.CompaniaID and g.TransaccionID=p.GuiaID where p.TransaccionID=@p0", r.id + 1).Rows[0];
+            Assert.NotEqual(r.guia, split[0]);
+            Assert.Equal((split[0] + "0001", "T2"), (split[1], split[2]));
+            Assert.Equal(1, Servidores.Sql("select 1 from coguiaspaquetes where GuiaID=@p0 and Paquete=@p1", r.id, r.guia + "0003").Rows.Count); // removed from the list, not saved
+        }
+
+        [Fact]
+        public void Returns_VolumeDividesBy1792OnASeaServiceAnd166Otherwise()
+        {
+            string mar = "MAR" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Servidores.Sql("insert into coServicios (CompaniaID, idServicio, ServicioNombre, Estatus) values ('01', @p0, @p1, 'Activo')", mar, "Maritimo " + mar);
+            Ejecutar(async s =>
+            {
+                returns f = await Pantalla<returns>(s, "accordionControlElement20");
+                var servicio = Campo<LookUpEdit>(f, "cbServicios");
+                var largo = Campo<SpinEdit>(f, "seLargo");
+                Campo<SpinEdit>(f, "seAncho").Value = 10;
+                Campo<SpinEdit>(f, "seAlto").Value = 8;
+                largo.Value = 20;
+                var vol = Campo<SpinEdit>(f, "seVol");
+                foreach (var (id, esperado) in new[] { (mar, 1600 / 1792.0), ("AEREO", 1600 / 166.0) })
+                {
+                    servicio.EditValue = id;
+                    vol.Value = 0;
+                    Tecla(largo, '\r');
+                    await Hasta(() => vol.Value != 0, "the volume");
+                    Assert.Equal(esperado, (double)vol.Value, 2);
+                }
+            });
+        }
+
+        [Fact]
+        public void Returns_AnUnknownReturnNumber_ListsNothingAndTheSaveAsksForTheReturn()
+        {
+            Ejecutar(async s =>
+            {
+                returns f = await Pantalla<returns>(s, "accordionControlElement20");
+                await Abrir(f, "RT-NO-EXISTE");
+                ucReturns u = Flyout<ucReturns>();
+                Assert.Equal(0, ((GridView)Campo<DevExpress.XtraGrid.GridControl>(u, "gridControl1").MainView).RowCount);
+                Clic(Campo<IButtonControl>(u, "simpleButton2"));
+                await Hasta(() => Flyout<ucReturns>() == null, "the search closed");
+                Assert.Equal("", Campo<BarStaticItem>(f, "barStaticItem1").Caption ?? "");
+                Campo<Control>(f, "bCliente").Text = "CD1001";
+                Campo<LookUpEdit>(f, "cbServicios").EditValue = "AEREO";
+                Boton(f, "barEditItem1");
+                await Hasta(() => Campo<LabelControl>(f, "lError").Text == "DEBE BUSCAR LA GUIA DEL RETURN", "the alert");
+            });
+        }
+
+        [Fact]
+        public void PaqUbicacion_PlacesTheScannedPackageAtTheLocationAndCountsIt()
         {
             var r = Return();
             string paq = r.guia + "0001";
-            Servidores.Sql("insert into coguiaspaquetes (CompaniaID, OficinaID, GuiaID, TransaccionID, Paquete, PaqueteNo, Tracking, Peso, EstatusID) values ('01','MI',@p0,@p0,@p1,'0001',@p2,2,'RecibidoMia')", r.id, paq, "TK" + r.id);
-            Servidores.Sql("insert into wrCajas (CompaniaID, OficinaID, TransaccionID, Numero, ClienteID, Peso) values ('01','MI',@p0,@p1,'CD1001',7)", r.id, "CJ" + r.id);
-            Servidores.Sql("insert into WrCajasDetalles (CompaniaID, OficinaID, TransaccionID, Paquete) values ('01','MI',@p0,@p1)", r.id, paq);
+            Servidores.Sql("insert into coguiaspaquetes (CompaniaID, OficinaID, GuiaID, TransaccionID, Paquete, PaqueteNo, Tracking, Peso, EstatusID) values ('01','MI',@p0,@p0,@p1,'0001',@p1,2,'RecibidoMia')", r.id, paq);
+            string ubicacion = null;
             Ejecutar(async s =>
             {
-                var u = await Pantalla<coUbicacion>(s, "accordionControlElement29");
-                Console.WriteLine("UB " + Campo<LabelControl>(u, "lUbicacion").Text + " " + Campo<LabelControl>(u, "lCantidad").Text);
-                var tb = Campo<TextEdit>(u, "tbTracking"); tb.Text = paq; Enter(tb);
-                await Task.Delay(500);
-                Console.WriteLine("UB " + Campo<LabelControl>(u, "lMensaje").Text + " " + Campo<LabelControl>(u, "lCantidad").Text);
-                s.Menu("accordionControlElement21");
-                var cj = await Esperar(() => s.Courier.MdiChildren.OfType<coCajas>().FirstOrDefault(x => x.Visible), "cajas");
-                Campo<LookUpEdit>(cj, "cbCaja").EditValue = r.id;
-                await Task.Delay(300);
-                Console.WriteLine("CJ " + Campo<LabelControl>(cj, "lCaja").Text + " " + Campo<LabelControl>(cj, "lPaquetes").Text);
-                s.Menu("accordionControlElement5");
-                var ra = await Esperar(() => s.Courier.MdiChildren.OfType<Rastreo>().FirstOrDefault(x => x.Visible), "rastreo");
-                tb = Campo<TextEdit>(ra, "tbTracking"); tb.Text = "TK" + r.id; Enter(tb);
-                await Task.Delay(500);
-                Console.WriteLine("RA " + Campo<LabelControl>(ra, "lMensaje").Text);
-                s.Menu("accordionControlElement34");
-                var uc = await Esperar(() => s.Courier.MdiChildren.OfType<UpdateContenido>().FirstOrDefault(x => x.Visible), "upd");
-                Console.WriteLine("UC " + uc.Text);
-                s.Menu("accordionControlElement8");
-                var rc = await Esperar(() => s.Courier.MdiChildren.OfType<Receiving>().FirstOrDefault(x => x.Visible), "receiving");
-                Clic(Campo<IButtonControl>(rc, "btnSuplidor"));
-                var sp = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<Suplidores>().FirstOrDefault(x => x.Visible), "suplidores");
-                Campo<Control>(sp, "teSuplidor").Text = "VIA" + r.id;
-                Clic(Campo<IButtonControl>(sp, "simpleButton1"));
-                Console.WriteLine("MSG " + await Mensaje());
-                await Task.Delay(500);
-                Console.WriteLine("RC via " + Campo<LookUpEdit>(rc, "cbViaEntrega").EditValue);
-                tb = Campo<TextEdit>(rc, "tbTracking"); tb.Text = "NEW" + r.id; Enter(tb);
-                await Task.Delay(500);
-                Console.WriteLine("RC " + Campo<LabelControl>(rc, "lMensaje").Text + " " + Campo<LabelControl>(rc, "lRecibidos").Text);
-                s.Menu("accordionControlElement32");
-                var oc = await Esperar(() => s.Courier.MdiChildren.OfType<sylaTro.ralteniaOcrReciving>().FirstOrDefault(x => x.Visible), "ocr");
-                Console.WriteLine("OC " + oc.Text);
-                string archivo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "etiqueta.png");
-                using (var b = new System.Drawing.Bitmap(4, 4)) b.Save(archivo, System.Drawing.Imaging.ImageFormat.Png);
-                Clic(Campo<IButtonControl>(oc, "btnImagen"));
-                await Archivo(archivo);
-                await Task.Delay(3000);
-                Console.WriteLine("OC " + Campo<Control>(oc, "meResultado").Text + " | " + Campo<Control>(oc, "lCliente").Text);
+                coUbicacion u = await Pantalla<coUbicacion>(s, "accordionControlElement29");
+                ubicacion = Campo<LabelControl>(u, "lUbicacion").Text;
+                Assert.Equal("0", Campo<LabelControl>(u, "lCantidad").Text);
+                var tb = Campo<TextEdit>(u, "tbTracking");
+                tb.Text = paq;
+                Enter(tb);
+                await Hasta(() => Campo<LabelControl>(u, "lCantidad").Text == "1", "the package counted");
             });
-            foreach (DataRow x in Servidores.Sql("select * from coRecepcionesTracking where Tracking=@p0", "NEW" + r.id).Rows) Console.WriteLine("ROW " + string.Join("|", x.ItemArray));
-            foreach (DataRow x in Servidores.Sql("select Ubicacion from coguiaspaquetes where Paquete=@p0", paq).Rows) Console.WriteLine("ROW " + string.Join("|", x.ItemArray));
+            Assert.Equal(ubicacion, Servidores.Sql("select Ubicacion from coguiaspaquetes where Paquete=@p0", paq).Rows[0][0]);
+        }
+
+        [Fact]
+        public void CajasBoxes_ShowsTheChosenBoxAndItsPackages()
+        {
+            var r = Return();
+            Servidores.Sql("insert into wrCajas (CompaniaID, OficinaID, TransaccionID, Numero, ClienteID, Peso) values ('01','MI',@p0,@p1,'CD1001',7)", r.id, "CJ" + r.id);
+            Servidores.Sql("insert into WrCajasDetalles (CompaniaID, OficinaID, TransaccionID, Paquete) values ('01','MI',@p0,@p1), ('01','MI',@p0,@p2)", r.id, r.guia + "0001", r.guia + "0002");
+            Ejecutar(async s =>
+            {
+                coCajas c = await Pantalla<coCajas>(s, "accordionControlElement21");
+                Campo<LookUpEdit>(c, "cbCaja").EditValue = r.id;
+                await Hasta(() => Campo<LabelControl>(c, "lPaquetes").Text == "2 paquete(s)", "the box's packages");
+                Assert.StartsWith("Caja: CJ" + r.id + "   Cliente: CD1001   Peso: 7", Campo<LabelControl>(c, "lCaja").Text);
+            });
+        }
+
+        [Fact]
+        public void RecibirTracking_ANewDeliveryChannelThenATrackingReceivedOnce()
+        {
+            string via = "VIA" + Guid.NewGuid().ToString("N").Substring(0, 6), tk = "TK" + via;
+            Ejecutar(async s =>
+            {
+                Receiving rc = await Pantalla<Receiving>(s, "accordionControlElement8");
+                Clic(Campo<IButtonControl>(rc, "btnSuplidor"));
+                Suplidores sp = await Esperar(Flyout<Suplidores>, "Suplidores");
+                Campo<Control>(sp, "teSuplidor").Text = via;
+                Clic(Campo<IButtonControl>(sp, "simpleButton1"));
+                Assert.Equal("Datos Guardados", await Mensaje());
+                await Hasta(() => via.Equals(Campo<LookUpEdit>(rc, "cbViaEntrega").EditValue), "the new channel chosen");
+                var tb = Campo<TextEdit>(rc, "tbTracking");
+                foreach (string esperado in new[] { "Agregado: " + tk, "Tracking ya recibido: " + tk })
+                {
+                    tb.Text = tk;
+                    Enter(tb);
+                    await Hasta(() => Campo<LabelControl>(rc, "lMensaje").Text == esperado, esperado);
+                }
+                Assert.Equal("1", Campo<LabelControl>(rc, "lRecibidos").Text);
+            });
+            Assert.Equal(via + "|Recibido|admin", string.Join("|", Servidores.Sql("select TransportistaID, Estatus, AgregadoPor from coRecepcionesTracking where Tracking=@p0", tk).Rows.Cast<DataRow>().Single().ItemArray));
+        }
+
+        [Fact]
+        public void Rastreo_FindsThePackageByItsTracking()
+        {
+            var r = Return();
+            Servidores.Sql("insert into coguiaspaquetes (CompaniaID, OficinaID, GuiaID, TransaccionID, Paquete, PaqueteNo, Tracking, Peso, EstatusID) values ('01','MI',@p0,@p0,@p1,'0001',@p2,2,'RecibidoMia')", r.id, r.guia + "0001", "TK" + r.id);
+            Ejecutar(async s =>
+            {
+                Rastreo ra = await Pantalla<Rastreo>(s, "accordionControlElement5");
+                var tb = Campo<TextEdit>(ra, "tbTracking");
+                tb.Text = "TK" + r.id;
+                Enter(tb);
+                await Hasta(() => Campo<LabelControl>(ra, "lMensaje").Text == "1 paquete(s)", "the package");
+                Assert.Equal(r.guia, Campo<Acceso>(ra, "Log").lRastreo.Single().Numero);
+            });
+        }
+
+        [Fact]
+        public void RecivingOcr_ALabelImage_FailsAsWhenTheCloudOcrCannotBeReached()
+        {
+            Ejecutar(async s =>
+            {
+                var oc = await Pantalla<sylaTro.ralteniaOcrReciving>(s, "accordionControlElement32");
+                Clic(Campo<IButtonControl>(oc, "btnImagen"));
+                await Archivo(Imagen("etiqueta.png"));
+                var resultado = Campo<Control>(oc, "meResultado");
+                await Hasta(() => resultado.Text.StartsWith("Error: "), "the OCR's failure");
+                Assert.Contains("no cloud OCR service is reachable", resultado.Text);
+                Assert.True(Campo<Control>(oc, "btnImagen").Enabled);
+            });
         }
     }
+
 }
