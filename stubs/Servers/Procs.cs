@@ -86,6 +86,18 @@ namespace Servers
             return mask.Length > 0 && mask.All(c => c == '0') ? n.ToString(mask) : mask + n;
         }
 
+        /// <summary>A waybill (header, packages) made from the rows staged under a guid by DIGITACION / WAREHOUSE.</summary>
+        IEnumerable<Result> GuiaRaltenia(string guid, string secuencia, string guias, string paquetes, string camposG, string valoresG, string camposP, string valoresP)
+        {
+            var g = Query("select IdCompania, IdSucursal, RecibeCodigo, EnviaCodigo from Guiadyr where guids=@0", guid).Rows.FirstOrDefault();
+            if (g == null) throw new DbError("No existe la guia " + guid, 50000);
+            long id = Convert.ToInt64(Scalar("select ifnull(max(TransaccionID),0)+1 from " + guias + " where CompaniaID=@0 and OficinaID=@1", g[0], g[1]));
+            string guia = Next(Str(g[0]), Str(g[1]), secuencia, true);
+            Query("insert into " + guias + " (CompaniaID, OficinaID, TransaccionID, Guia, Fecha, EnviaCodigo, EnviaNombre, recibeCodigo, RecibeNombre, productoID, idruta, Comentario, EstatusID, AgregadoPor, AgregadoEn" + camposG + ") select IdCompania, IdSucursal, @1, @2, getdate(), EnviaCodigo, EnviaNombre, RecibeCodigo, RecibeNombre, IdServicio, IdRuta, Comentario, 'RecibidoMia', AgregadoPor, getdate()" + valoresG + " from Guiadyr where guids=@0", guid, id, guia);
+            Query("insert into " + paquetes + " (CompaniaID, OficinaID, GuiaID, Paquete, Tracking, Descripcion, Peso, Alto, Largo, Ancho, EstatusID, AgregadoEn" + camposP + ") select IdCompania, IdSucursal, @1, @2 || PaqueteNo, Referencia, Descripcion, Peso, Alto, Largo, Ancho, 'RecibidoMia', getdate()" + valoresP + " from GuiaPaquetesRaltenia where guids=@0 order by PaqueteNo", guid, id, guia, g[2], g[3]);
+            return new[] { Table(new[] { "Guia" }, new object[] { guia }), Table(new[] { "Json" }, new object[] { "{\"TransaccionID\":" + id + ",\"Guia\":\"" + guia + "\"}" }) };
+        }
+
         static readonly Dictionary<string, Func<Db, object[], IEnumerable<Result>>> Procs = new Dictionary<string, Func<Db, object[], IEnumerable<Result>>>(StringComparer.OrdinalIgnoreCase)
         {
             ["sp_GetCompaniaParametros"] = (db, a) => One(db.Query("select CompaniaID as idcompania, ParametroID, ParametroValor from companiaparametros where CompaniaID=@0 and ifnull(Estatus,'Activo')='Activo'", AS(a, 0))),
@@ -148,9 +160,13 @@ namespace Servers
                 foreach (var row in r.Rows) zpl.Append("^XA^FO40,40^A0N,40,40^FD" + Str(row[4]) + " " + Str(row[3]) + "^FS^FO40,100^BCN,100,Y,N,N^FD" + Str(row[0]) + "^FS^FO40,240^A0N,30,30^FDTRK " + Str(row[1]) + "  " + Str(row[2]) + " LB^FS^XZ");
                 return r.Rows.Count == 0 ? One(Table(new[] { "ZPL" })) : db.Value("ZPL", zpl.ToString());
             },
-            // (guid, cajas, codigo de barras)
-            ["sp_AdicionarGuiaRaltenia2"] = (db, a) => { db.Query("insert into GuiaPaquetesRaltenia (Guid, Guia, Cajas, CodigoBarra, Fecha) values (@0, @0, @1, @2, getdate())", AS(a, 0), AS(a, 1), AS(a, 2)); return db.Value("Resultado", "OK"); },
-            ["sp_AdicionarGuiaRalteniaWRC"] = (db, a) => { db.Query("insert into GuiaPaquetesRaltenia (Guid, Guia, Cajas, CodigoBarra, Fecha) values (@0, @0, @1, @2, getdate())", AS(a, 0), AS(a, 1), AS(a, 2)); return db.Value("Resultado", "OK"); },
+            // (guid, cajas, codigo de barras): the waybill keyed on DIGITACION (dxDigitacion) from its
+            // rows staged under the guid in Guiadyr / GuiaPaquetesRaltenia; answers its number, then its JSON
+            ["sp_AdicionarGuiaRaltenia2"] = (db, a) => db.GuiaRaltenia(AS(a, 0), "GV", "coguias", "coguiaspaquetes",
+                ", Peso, Piezas, FOB, TransportistaID, IdRazon, Retener, Facturado", ", (select sum(Peso) from GuiaPaquetesRaltenia where guids=@0), (select count(*) from GuiaPaquetesRaltenia where guids=@0), SeguroValorDeclarado, IdViaDeEntrega, idrazon, retenido='True', 0",
+                ", TransaccionID, FOB, ClienteID, SuplidorID, TipoPaqueteID, AgregadoPor, PaqueteNo, Piezas, Cantidad, Volumen, P3, Comentario, Tracking2, Stackable, ContenedorID", ", (select ifnull(max(TransaccionID),0) from coguiaspaquetes) + PaqueteNo, FOB, @3, @4, IdTipoDePaquete, AgregadoPor, PaqueteNo, 1, 1, Volumen, P3, comentario, Tracking2, stackable='True', '0'"),
+            // the same for WAREHOUSE (dxWarehouse): a "GVWR" number in coWareHouse / coWareHousePaquetes
+            ["sp_AdicionarGuiaRalteniaWRC"] = (db, a) => db.GuiaRaltenia(AS(a, 0), "GVWR", "coWareHouse", "coWareHousePaquetes", "", "", "", ""),
             // (compania, guia, usuario, tipo, oficina, ...)
             ["sp_AnularDocumento"] = (db, a) =>
             {
