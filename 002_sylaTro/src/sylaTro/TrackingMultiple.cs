@@ -75,13 +75,16 @@ namespace sylaTro
                     {
                         Hide();
                         Visible = false;
-                        // Routing is by form name: anything not named "Form1" is cast to
-                        // dxDigitacion, so a dxWarehouse owner would fail this cast.
+                        // Routing is by the owner: Form1, dxWarehouse, else dxDigitacion.
                         if (fs.Name == "Form1")
                         {
                             ((Form1)fs).CargarTrackingMasivo(meTracking);
                         
                            
+                        }
+                        else if (fs is dxWarehouse)
+                        {
+                            ((dxWarehouse)fs).CargarTrackingMasivo(meTracking);
                         }
                         else
                         {
