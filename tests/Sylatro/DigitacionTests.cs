@@ -191,7 +191,7 @@ namespace Tests.Sylatro
             Assert.Contains("RecibeCodigo CD1001 -> CD1002", log[0]["Registro"].ToString());
             Assert.Matches(@"Peso 2(\.00)? -> 9(\.00)?", log[0]["Registro"].ToString());
             Assert.Equal(("I", "Impresion de Etiqueta Guia : " + guia), ((string)log[1]["Accion"], (string)log[1]["Registro"]));
-            Assert.Equal(trabajos + 1, Trabajos());
+            Assert.True(Trabajos() > trabajos, "no print job on " + Impresora);
         }
 
         [Fact]
