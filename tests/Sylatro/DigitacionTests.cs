@@ -219,6 +219,30 @@ namespace Tests.Sylatro
         }
 
         [Fact]
+        public void Instructions_OfATracking_AreNamedWithTheirSound_AndOneThatAllowsNoEntryRefusesTheTracking()
+        {
+            string t1 = Nuevo("TRK"), t2 = Nuevo("TRK");
+            foreach (var (t, tipo, n) in new[] { (t1, "02", 1), (t2, "01", 2) })
+                Sql("insert into EmbarqueInstrucciones (CompaniaID, idsucursal, TransaccionID, idCliente, Tracking, TipoInstruccionID, Nota, Realizado, Estatus, Fecha) values ('01', 'MI', @p0, 'CD1001', @p1, @p2, 'Nota', '0', 'Activo', getdate())", 800000 + new Random().Next(99999) + n, t, tipo);
+            Ejecutar(async s =>
+            {
+                Form f = await Abrir(s, Digitacion); // seed: MostarInstrucionDG 0, the name and sound only
+                Campo<SpinEdit>(f, "segrupo").EditValue = 2;
+                await ClienteSuplidor(f, "CD1001", "JUAN PEREZ");
+                Campo<LookUpEdit>(f, "cbEnvases").EditValue = "BX";
+                Campo<Control>(f, "sePeso").Text = "2";
+                Teclear(f, "tbTracking", t1); // Reempacar
+                await Listo(() => s.Log.ldPaquetes.Count == 1, "the package with its instruction");
+                Assert.Equal("REEMPACAR", Campo<Label>(f, "lError").Text);
+                Campo<Control>(f, "sePeso").Text = "2";
+                Teclear(f, "tbTracking", t2); // Retener: no entry
+                await Listo(() => Campo<Label>(f, "lError").Text == "RETENER", "the instruction named");
+                await Listo(() => Campo<Control>(f, "tbTracking").Text == "", "the tracking refused");
+                Assert.Single(s.Log.ldPaquetes);
+            });
+        }
+
+        [Fact]
         public void Rules_AnUnknownClientOrNoWeight_SaveNothing()
         {
             string t = Nuevo("TRK");
