@@ -37,7 +37,7 @@ namespace sylaTro
                     : "update coEmbarque set " + campos + " where CompaniaID=@CompaniaID and OficinaID=@OficinaID and TransaccionID=@TransaccionID";
                 Log.Utilidades.ExecSqlDirect(Log.token, nuevo ? "A" : "M", sql, "01", new SqlParameter[] {
                     Par("@CompaniaID", Log.CompaniaID), Par("@OficinaID", Log.OficinaID), Par("@TransaccionID", TransaccionID),
-                    Par("@Numero", barStaticItem1.Caption), Par("@Master", tbGuiaRuta.Text), Par("@FechaDocumento", Fecha(dateEdit1.EditValue)),
+                    Par("@Numero", barStaticItem1.Caption), Par("@Master", tbGuiaRuta.Text), Par("@FechaDocumento", (Fecha(dateEdit1.EditValue) as DateTime?)?.ToString("yyyy-MM-dd")),
                     Par("@FechaArribo", Fecha(dateEdit2.EditValue)), Par("@Transportista", cbTransportista.EditValue), Par("@PaisEmbarque", cbPaisOrigen.EditValue),
                     Par("@PuertoEmbarque", cbPuertoOrigen.EditValue), Par("@PaisDestino", cbPaisDestino.EditValue), Par("@PuertoDestino", cbPuertodestino.EditValue),
                     Par("@Embarcador", lEmbarcador.Text), Par("@Consignatario", lConsignatario.Text), Par("@Notificar", lNotificacion.Text),
@@ -111,7 +111,10 @@ namespace sylaTro
             return new SqlParameter(nombre, valor ?? DBNull.Value);
         }
 
-        /// <summary>The date of a date editor, which holds a DateTime or, for a loaded shipment, its text.</summary>
+        /// <summary>
+        /// The date of a date editor, which holds a DateTime or, for a loaded shipment, its text.
+        /// FECHA_DOCUMENTO is stored as yyyy-MM-dd text, the form GetValijas reads for its lock.
+        /// </summary>
         private static object Fecha(object valor)
         {
             if (valor is DateTime d) return d.Date;
