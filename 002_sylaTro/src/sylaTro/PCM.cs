@@ -977,7 +977,7 @@ namespace sylaTro
                 cbTipo.EditValue = ds.Tables[0].Rows[0]["Tipo"].ToString();
                 var bm = ds.Tables[0].Rows[0]["TransaccionESID"].ToString();
                 cbEmbarque.EditValue = bm;
-                    cbEmbarque.EditValue = ((System.Data.DataRowView)cbEmbarque.Properties.GetDataSourceRowByKeyValue(bm)).Row.ItemArray[1].ToString();
+                    cbEmbarque.Text = ((System.Data.DataRowView)cbEmbarque.Properties.GetDataSourceRowByKeyValue(bm)).Row.ItemArray[1].ToString();
                     cbEmbarque.RefreshEditValue();
                 
                 Estatus = "M";
