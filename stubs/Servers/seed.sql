@@ -186,6 +186,7 @@ insert into Productos (CompaniaID, ProductoID, ProductoNombre, OficinaID, Catego
   ('01', 'MARITIMO', 'Carga maritima', 'MI', '01', 'GV', '0', 1, 1.25, 1, '', 'Activo'),
   ('01', 'EXPRESS', 'Express', 'MI', '01', 'GV', '0', 0, 4.00, 1, '', 'Activo');
 insert into ProductosBLSevicios (CompaniaID, ProductoID, ProductoNombre, Precio, TIPO, Transportista, Pais) values ('01', 'FLETE', 'Flete aereo', 1.50, 'A', 'UPS', 'DO');
+insert into ProductosBLSevicios (CompaniaID, ProductoID, ProductoNombre, Precio, TIPO, Transportista, Pais) values ('01', 'FLETELCL', 'Flete maritimo LCL', 95.00, 'LCL', 'UPS', 'DO');
 insert into termino (CompaniaID, TerminoID, TerminoNombre, DiasVencimientos) values ('01', 'CO', 'Contado', 0), ('01', 'CR', 'Credito 30 dias', 30);
 insert into Monedas (MonedaID, MonedaNombre, Tasa) values ('USD', 'Dolar', 1), ('DOP', 'Peso dominicano', 58.5);
 insert into MailTemplate (CompaniaID, MailTemplateID, Tema, Cuerpo) values ('01', 'Recibido', 'Paquete recibido', 'Su paquete [Guia] fue recibido en Miami.');

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,8 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking2010.Customization;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using sylaTro;
 using Xunit;
 using static Tests.Sylatro.Sesion;
@@ -14,42 +17,77 @@ using static Tests.Sylatro.Sesion;
 namespace Tests.Sylatro
 {
     /// <summary>
-    /// SALIDA DE EMBARQUE (coEmbarque: shipments) and PMC (PCM: air pallets), jobs 59-64 of the
-    /// notes' inventory, through the menu; each test brings its own closed bags.
+    /// SALIDA DE EMBARQUE (coEmbarque, shipments) and PMC (PCM, air pallets), jobs 59-64 of the
+    /// notes' inventory, through the menu; each test brings its own closed bags, shipments and ULDs.
     /// </summary>
     [Collection("Programa")]
     public class EmbarqueTests
     {
         static readonly Random azar = new Random();
         static string Nuevo(string prefijo) => prefijo + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+        static int Id() { lock (azar) return azar.Next(1000000, int.MaxValue); }
 
-        /// <summary>A closed bag as coEmpaque saves it: coContenedores, one package in coContenedoresDetalles (and its waybill package).</summary>
+        /// <summary>A closed bag as coEmpaque saves it: coContenedores, its package in coContenedoresDetalles (and the package itself).</summary>
         static (string numero, string sello) Valija(double peso)
         {
-            string numero = Nuevo("V"), sello = Nuevo("S"), paquete = numero + "0001";
-            int td;
-            lock (azar) td = azar.Next(1000000, int.MaxValue);
+            string numero = Nuevo("V"), sello = Nuevo("S");
+            int td = Id();
             Servidores.Sql("insert into coContenedores (CompaniaID, OficinaID, TransaccionID, Numero, DestinoID, Peso, Tipo, Sello1, Sello2, Cantidad, TransaccionESID, OficinaESID, FECHA_DOCUMENTO, Alto, Largo, Ancho) values ('01', 'MI', @p0, @p1, 'R01', @p2, 'BX', @p3, '', 1, '', 'MI', date('now'), 0, 0, 0)", td, numero, peso, sello);
-            Servidores.Sql("insert into coContenedoresDetalles (CompaniaID, OficinaID, TransaccionID, ContenedorID, Paquete, AgregadoEn, AgregadoPor) values ('01', 'MI', @p0, @p1, @p2, getdate(), 'admin')", td, td + 1, paquete);
-            Servidores.Sql("insert into coguiaspaquetes (CompaniaID, OficinaID, GuiaID, Paquete, Tracking, Peso, EstatusID, ContenedorID, OficinaECID, AgregadoEn) values ('01', 'MI', @p0, @p1, @p1, @p2, 'Empacado', @p0, 'MI', getdate())", td, paquete, peso);
+            Servidores.Sql("insert into coContenedoresDetalles (CompaniaID, OficinaID, TransaccionID, ContenedorID, Paquete, AgregadoEn, AgregadoPor) values ('01', 'MI', @p0, @p1, @p2, getdate(), 'admin')", td, td + 1, numero + "0001");
+            Servidores.Sql("insert into coguiaspaquetes (CompaniaID, OficinaID, GuiaID, Paquete, Tracking, Peso, EstatusID, ContenedorID, OficinaECID, AgregadoEn) values ('01', 'MI', @p0, @p1, @p1, @p2, 'Empacado', @p0, 'MI', getdate())", td, numero + "0001", peso);
             return (numero, sello);
         }
 
-        /// <summary>Enter in a text editor, as the scanner sends it.</summary>
-        static void Enter(TextEdit t)
+        /// <summary>A saved shipment (master) dated fecha (yyyy-MM-dd); returns its TransaccionID.</summary>
+        static int Master(string master, string fecha)
         {
+            int td = Id();
+            Servidores.Sql("insert into coEmbarque (CompaniaID, OficinaID, TransaccionID, Numero, NUMERO_DOCUMENTO_MASTER, FECHA_DOCUMENTO, TRANSPORTISTA, PAIS_EMBARQUE, PUERTO_EMBARQUE, PAIS_DESTINO, PUERTO_DESTINO, CANTIDAD_BULTOS, Estatus, TipoMov, AgregadoPor, AgregadoEn) values ('01', 'MI', @p0, @p1, @p2, @p3, 'UPS', 'US', 'MIA', 'DO', 'SDQ', '0', 'Abierto', 'AIR', 'admin', getdate())", td, "E" + td, master, fecha);
+            return td;
+        }
+
+        static void Parametro(string id, string valor) => Servidores.Sql("update companiaparametros set ParametroValor=@p1 where CompaniaID='01' and ParametroID=@p0", id, valor);
+
+        static string Valor(string sql, params object[] p) => Convert.ToString(Servidores.Sql(sql, p).Rows[0][0]);
+
+        /// <summary>Enter in a text editor, as the scanner sends it after the code.</summary>
+        static void Escanear(TextEdit t, string codigo)
+        {
+            t.Text = codigo;
             TextBox box = Campo<TextBox>(t, "Box");
             Accion(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) }));
         }
 
         static void Boton(object form, string item) { BarItem b = Campo<BarItem>(form, item); Accion(b.PerformClick); }
 
-        async Task<coEmbarque> Embarque(Sesion s)
+        static string Texto(object form, string label) => Campo<Control>(form, label).Text;
+
+        static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(l => l.Visible), typeof(T).Name);
+
+        /// <summary>Clicks the look-up's only row and presses its choose button.</summary>
+        static async Task Elegir(Control busqueda)
         {
-            await Entrar("admin", "admin123");
+            var grid = Campo<GridControl>(busqueda, "gridControl1");
+            await Hasta(() => ((GridView)grid.MainView).RowCount == 1, "one row in " + busqueda.GetType().Name);
+            ClicFila(grid, 0);
+            Clic(Campo<IButtonControl>(busqueda, "simpleButton1"));
+        }
+
+        static async Task<T> Abrir<T>(Sesion s, string elemento, string usuario = "admin", string clave = "admin123") where T : Form
+        {
+            await Entrar(usuario, clave);
             Courier c = await s.Principal();
-            s.Menu("accordionControlElement4");
-            return await Esperar(() => c.MdiChildren.OfType<coEmbarque>().FirstOrDefault(f => f.Visible), "coEmbarque");
+            s.Menu(elemento);
+            return await Esperar(() => c.MdiChildren.OfType<T>().FirstOrDefault(f => f.Visible), typeof(T).Name);
+        }
+
+        /// <summary>Opens a stored shipment through ucEmbarque (barButtonItem5), found by its master.</summary>
+        static async Task Reabrir(coEmbarque f, string master)
+        {
+            Boton(f, "barButtonItem5");
+            var uc = await Flyout<ucEmbarque>();
+            Escanear(Campo<TextEdit>(uc, "teBuscar"), master);
+            await Elegir(uc);
         }
 
         [Fact]
@@ -58,49 +96,150 @@ namespace Tests.Sylatro
             var v1 = Valija(10.5);
             var v2 = Valija(4);
             string master = Nuevo("M");
+            string cose = (long.Parse(Valor("select Numero from siSecuencias where Compania='01' and SecuenciaID='COSE'")) + 1).ToString();
             Ejecutar(async s =>
             {
-                coEmbarque f = await Embarque(s);
-                var caption = Campo<BarStaticItem>(f, "barStaticItem1").Caption;
-                var transp = Campo<LookUpEdit>(f, "cbTransportista");
-                Assert.True(((DataTable)transp.Properties.DataSource).Rows.Count >= 4);
+                coEmbarque f = await Abrir<coEmbarque>(s, "accordionControlElement4");
+                Assert.Equal(cose, Campo<BarStaticItem>(f, "barStaticItem1").Caption);
+                var transportista = Campo<LookUpEdit>(f, "cbTransportista");
+                Assert.Superset(new HashSet<string> { "UPS", "FEDEX", "USPS", "DHL" }, ((DataTable)transportista.Properties.DataSource).Rows.Cast<DataRow>().Select(r => r["IdViaDeEntrega"].ToString()).ToHashSet());
                 Campo<TextEdit>(f, "tbGuiaRuta").Text = master;
-                transp.EditValue = "UPS";
+                transportista.EditValue = "UPS";
                 Campo<LookUpEdit>(f, "cbPaisOrigen").EditValue = "US";
                 Campo<LookUpEdit>(f, "cbPuertoOrigen").EditValue = "MIA";
                 Campo<LookUpEdit>(f, "cbPaisDestino").EditValue = "DO";
                 Campo<LookUpEdit>(f, "cbPuertodestino").EditValue = "SDQ";
+                Assert.Equal("Santo Domingo", Campo<LookUpEdit>(f, "cbPuertodestino").Text);
+                // Ocean: the container type brings its services for the carrier and destination.
+                Campo<ComboBoxEdit>(f, "cbTipoMov").SelectedIndex = 1;
+                Campo<ComboBoxEdit>(f, "CBLTCON").SelectedIndex = 0;
+                Assert.Equal("FLETELCL", Assert.Single(Campo<List<coGuiasProductos>>(f, "lGuiasProductos")).productoID);
+                // Shipper from the supplier look-up (no exact name typed), consignee from the client look-up.
+                var embarcador = Campo<ButtonEdit>(f, "bEmbarcador");
+                embarcador.Text = "";
+                Accion(() => embarcador.PerformClick(embarcador.Properties.Buttons[0]));
+                await Elegir(await Flyout<UcsSuplidores>());
+                await Hasta(() => Texto(f, "lEmbarcador") == "S0004", "the shipper");
+                var consignatario = Campo<ButtonEdit>(f, "bConsignatario");
+                consignatario.Text = "caribe";
+                Accion(() => consignatario.PerformClick(consignatario.Properties.Buttons[0]));
+                await Elegir(await Flyout<ucClientes>());
+                await Hasta(() => Texto(f, "lConsignatario") == "CD1003", "the consignee");
+                Assert.Equal("IMPORTADORA CARIBE SRL", Campo<ButtonEdit>(f, "bNotificar").Text);
+                // Bill of lading.
+                Boton(f, "barButtonItem6");
+                var bl = await Flyout<ucBL>();
+                Campo<Dictionary<string, TextEdit>>(bl, "campos")["BookingNO"].Text = "BK-" + master;
+                Clic(Campo<IButtonControl>(bl, "simpleButton1"));
+                await Hasta(() => !bl.Visible, "the bill of lading kept");
                 var tb = Campo<TextEdit>(f, "tbTracking");
-                tb.Text = v1.numero; Enter(tb);
-                await Hasta(() => Campo<LabelControl>(f, "lvalijas").Text == "1", "one bag");
-                tb.Text = v2.numero; Enter(tb);
-                await Hasta(() => Campo<LabelControl>(f, "lvalijas").Text == "2", "two bags");
+                Escanear(tb, v1.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "1", "the first bag");
+                Escanear(tb, v2.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "2", "the second bag");
+                Assert.Equal("2", Texto(f, "lPaquetes"));
                 Boton(f, "barButtonItem1");
-                Console.WriteLine("MSG " + await Mensaje());
-                await Hasta(() => Campo<TextEdit>(f, "tbGuiaRuta").Text == "", "cleared");
-                Console.WriteLine("ERR " + Campo<LabelControl>(f, "lError").Text + " cap " + caption);
-                foreach (var q in new[] { "select * from coEmbarque where NUMERO_DOCUMENTO_MASTER=@p0", "select d.* from coEmbarqueDetalles d join coEmbarque e on e.TransaccionID=d.TransaccionID where NUMERO_DOCUMENTO_MASTER=@p0", "select c.* from coContenedores c join coEmbarque e on e.TransaccionID=c.TransaccionESID where NUMERO_DOCUMENTO_MASTER=@p0", "select p.* from coguiaspaquetes p join coEmbarque e on e.TransaccionID=p.EmbarqueSID where NUMERO_DOCUMENTO_MASTER=@p0" })
-                    foreach (DataRow r in Servidores.Sql(q, master).Rows) Console.WriteLine("ROW " + string.Join("|", r.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName + "=" + r[c])));
-                Boton(f, "barButtonItem5");
-                var uc = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<ucEmbarque>().FirstOrDefault(l => l.Visible), "ucEmbarque");
-                var busca = Campo<TextEdit>(uc, "teBuscar");
-                busca.Text = master; Enter(busca);
-                await Task.Delay(300);
-                Console.WriteLine("ROWS " + ((DevExpress.XtraGrid.Views.Grid.GridView)Campo<DevExpress.XtraGrid.GridControl>(uc, "gridControl1").MainView).RowCount);
-                Clic(Campo<IButtonControl>(uc, "simpleButton1"));
-                await Hasta(() => Campo<LabelControl>(f, "lEstatus").Text == "M", "reopened"); Console.WriteLine("MASTER " + Campo<TextEdit>(f, "tbGuiaRuta").Text);
-                Console.WriteLine("REOPEN " + Campo<LabelControl>(f, "lvalijas").Text + " " + Campo<LabelControl>(f, "lPaquetes").Text + " " + Campo<LabelControl>(f, "lPesoem").Text + " " + Campo<LookUpEdit>(f, "cbTransportista").EditValue+ " " + Campo<LookUpEdit>(f, "cbPuertodestino").EditValue + " " + Campo<BarStaticItem>(f, "barStaticItem1").Caption + " " + Campo<LabelControl>(f, "lEstatus").Text);
+                Assert.Equal("Embarque " + cose + " guardado", await Mensaje());
+                await Hasta(() => Campo<TextEdit>(f, "tbGuiaRuta").Text == "", "the screen cleared");
+
+                DataRow e = Servidores.Sql("select * from coEmbarque where NUMERO_DOCUMENTO_MASTER=@p0", master).Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { cose, DateTime.Today.ToString("yyyy-MM-dd"), "UPS", "US", "MIA", "DO", "SDQ", "S0004", "CD1003", "CD1003", "2", "OCEAN" },
+                    new[] { "Numero", "FECHA_DOCUMENTO", "TRANSPORTISTA", "PAIS_EMBARQUE", "PUERTO_EMBARQUE", "PAIS_DESTINO", "PUERTO_DESTINO", "EMBARCADOR", "CONSIGNATARIO", "NOTIFICAR", "CANTIDAD_BULTOS", "TipoMov" }.Select(c => e[c]));
+                string td = e["TransaccionID"].ToString();
+                Assert.Equal(new[] { v1.numero + " 10.50", v2.numero + " 4.00" }, Servidores.Sql("select Numero, Peso from coEmbarqueDetalles where TransaccionID=@p0 order by ContenedorID", td).Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+                Assert.Equal("2", Valor("select count(*) from coContenedores where TransaccionESID=@p0 and Numero in (@p1, @p2)", td, v1.numero, v2.numero));
+                Assert.Equal("2", Valor("select count(*) from coguiaspaquetes where EmbarqueSID=@p0", td));
+                Assert.Equal("BK-" + master, Valor("select BookingNO from coEmbarqueBillLading where TransaccionID=@p0", td));
+                Assert.Equal("FLETELCL", Valor("select ProductoID from coEmbarqueProductos where TransaccionID=@p0", td));
+
+                await Reabrir(f, master);
+                await Hasta(() => Texto(f, "lEstatus") == "M", "the shipment opened");
+                Assert.Equal((master, cose, td, "2", "2", "6.58", "IMPORTADORA CARIBE SRL", "UPS"), (Campo<TextEdit>(f, "tbGuiaRuta").Text, Campo<BarStaticItem>(f, "barStaticItem1").Caption, Texto(f, "lTransaccionID"),
+                    Texto(f, "lvalijas"), Texto(f, "lPaquetes"), Texto(f, "lPesoem"), Campo<ButtonEdit>(f, "bConsignatario").Text, Campo<LookUpEdit>(f, "cbTransportista").EditValue));
+                Assert.Equal(new[] { v1.numero, v2.numero }, Campo<List<EmbarqueDetalle>>(f, "LscontenedorES").Select(x => x.Numero));
             });
         }
 
-        static int Id() { lock (azar) return azar.Next(1000000, int.MaxValue); }
-
-        /// <summary>A saved shipment (master) of the test's own; returns its TransaccionID.</summary>
-        static int Master(string master, string fecha)
+        [Fact]
+        public void Save_WithAMasterAlreadyUsed_IsRefusedAndStoresNothing()
         {
-            int td = Id();
-            Servidores.Sql("insert into coEmbarque (CompaniaID, OficinaID, TransaccionID, Numero, NUMERO_DOCUMENTO_MASTER, FECHA_DOCUMENTO, TRANSPORTISTA, PAIS_EMBARQUE, PUERTO_EMBARQUE, PAIS_DESTINO, PUERTO_DESTINO, CANTIDAD_BULTOS, Estatus, TipoMov, AgregadoPor, AgregadoEn) values ('01', 'MI', @p0, @p1, @p2, @p3, 'UPS', 'US', 'MIA', 'DO', 'SDQ', '0', 'Abierto', 'AIR', 'admin', getdate())", td, "E" + td, master, fecha);
-            return td;
+            var v = Valija(3);
+            string master = Nuevo("M");
+            Master(master, DateTime.Today.ToString("yyyy-MM-dd"));
+            Ejecutar(async s =>
+            {
+                coEmbarque f = await Abrir<coEmbarque>(s, "accordionControlElement4");
+                Escanear(Campo<TextEdit>(f, "tbTracking"), v.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "1", "the bag");
+                Campo<TextEdit>(f, "tbGuiaRuta").Text = master;
+                Boton(f, "barButtonItem1");
+                await Hasta(() => Texto(f, "lError") == "!!Ya UTILIZADA!!", "the refusal");
+                Assert.Equal("", Campo<TextEdit>(f, "tbGuiaRuta").Text);
+            });
+            Assert.Equal("1", Valor("select count(*) from coEmbarque where NUMERO_DOCUMENTO_MASTER=@p0", master));
+            Assert.Equal("", Valor("select TransaccionESID from coContenedores where Numero=@p0", v.numero));
+        }
+
+        [Fact]
+        public void PastDatedShipment_IsLockedForAnotherRole_AndOpensForTheConfiguredOne()
+        {
+            string master = Nuevo("M"), rol = Nuevo("ROL"), usuario = Nuevo("sup");
+            Master(master, DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd"));
+            Servidores.Sql("insert into SeUsuarios (UsuarioID, UsuarioNombre, CompaniaID, OficinaID, Contrasena, CambiarPassword, RolID, Estatus) values (@p0, @p0, '01', 'MI', 'clave', 0, @p1, 'Activo')", usuario, rol);
+            Servidores.Sql("insert into SeRolesAccesos (RolID, ObjetoID, Modo) values (@p0, '*', '*')", rol);
+            Parametro("BloqueoModificacionEMBRolID", rol);
+            try
+            {
+                Ejecutar(async s =>
+                {
+                    coEmbarque f = await Abrir<coEmbarque>(s, "accordionControlElement4");
+                    await Reabrir(f, master);
+                    Assert.Equal("no puede Editar Embarque, con una fecha diferente a la actual", await Mensaje());
+                    Assert.Equal(("A", ""), (Texto(f, "lEstatus"), Campo<TextEdit>(f, "tbGuiaRuta").Text));
+                });
+                Ejecutar(async s =>
+                {
+                    coEmbarque f = await Abrir<coEmbarque>(s, "accordionControlElement4", usuario, "clave");
+                    await Reabrir(f, master);
+                    await Hasta(() => Texto(f, "lEstatus") == "M", "the shipment opened");
+                    Assert.Equal(master, Campo<TextEdit>(f, "tbGuiaRuta").Text);
+                });
+            }
+            finally { Parametro("BloqueoModificacionEMBRolID", ""); }
+        }
+
+        [Fact]
+        public void ScanBySeal_TakesAClosedBagOnce_AndNotABagThatIsNotClosed()
+        {
+            var v = Valija(3);
+            Parametro("embarqueSello", "1");
+            try
+            {
+                Ejecutar(async s =>
+                {
+                    coEmbarque f = await Abrir<coEmbarque>(s, "accordionControlElement4");
+                    var tb = Campo<TextEdit>(f, "tbTracking");
+                    Escanear(tb, v.sello);
+                    await Hasta(() => Texto(f, "lError") == "!!!PROCESADO!!!", "the bag taken");
+                    Assert.Equal(v.numero, Assert.Single(Campo<List<EmbarqueDetalle>>(f, "LscontenedorES")).Numero);
+                    Escanear(tb, v.sello);
+                    await Hasta(() => Texto(f, "lError") == "!!Ya Registrado!!", "the repeat refused");
+                    // A bag still being packed has no saved container (coEmpaque stores it when closed).
+                    Escanear(tb, Nuevo("S"));
+                    await Hasta(() => Texto(f, "lError") == "NO IDENTIFICADO", "the unknown seal refused");
+                    Assert.Equal("1", Texto(f, "lvalijas"));
+                });
+            }
+            finally { Parametro("embarqueSello", "0"); }
+        }
+
+        /// <summary>A ULD of the test's own, free (no Dayout) and active.</summary>
+        static (int id, string serie) Uld(string awb)
+        {
+            int id = Id();
+            string serie = Nuevo("PMC");
+            Servidores.Sql("insert into ULDs (ULD_ID, SerialNumber, Type, Awbout, Dayout, Status) values (@p0, @p1, 'PMC', @p2, '', 'Activo')", id, serie, awb);
+            return (id, serie);
         }
 
         [Fact]
@@ -110,42 +249,30 @@ namespace Tests.Sylatro
             var v2 = Valija(4);
             string master = Nuevo("M");
             int td = Master(master, DateTime.Today.ToString("yyyy-MM-dd"));
-            int uld = Id();
-            string serie = Nuevo("PMC");
-            Servidores.Sql("insert into ULDs (ULD_ID, SerialNumber, Type, Awbout, Dayout, Status) values (@p0, @p1, 'PMC', '', '', 'Activo')", uld, serie);
+            var uld = Uld("");
             Ejecutar(async s =>
             {
-                await Entrar("admin", "admin123");
-                Courier c = await s.Principal();
-                s.Menu("accordionControlElement33");
-                PCM f = await Esperar(() => c.MdiChildren.OfType<PCM>().FirstOrDefault(x => x.Visible), "PMC");
-                var emb = Campo<LookUpEdit>(f, "cbEmbarque");
-                emb.EditValue = ((DataTable)emb.Properties.DataSource).Select("GuiaRuta like '" + master + "|%'")[0]["TransaccionID"];
-                var tipo = Campo<LookUpEdit>(f, "cbTipo");
-                tipo.EditValue = ((DataTable)tipo.Properties.DataSource).Rows[0]["TransaccionID"];
-                var u = Campo<LookUpEdit>(f, "luUDLS");
-                u.EditValue = ((DataTable)u.Properties.DataSource).Select("SerialNumber='" + serie + "'")[0]["ULD_ID"];
-                Console.WriteLine("SEL " + emb.Text + " " + tipo.Text + " " + u.Text);
+                PCM f = await Abrir<PCM>(s, "accordionControlElement33");
+                var embarque = Campo<LookUpEdit>(f, "cbEmbarque");
+                embarque.EditValue = ((DataTable)embarque.Properties.DataSource).Select("GuiaRuta = '" + master + "|E" + td + "'")[0]["TransaccionID"];
+                Campo<LookUpEdit>(f, "cbTipo").EditValue = "1";
+                Campo<LookUpEdit>(f, "luUDLS").EditValue = uld.id;
+                Assert.Equal(uld.serie, Campo<LookUpEdit>(f, "luUDLS").Text);
                 var tb = Campo<TextEdit>(f, "tbTracking");
-                tb.Text = v1.numero; Enter(tb);
-                await Hasta(() => Campo<LabelControl>(f, "lvalijas").Text == "1", "one bag");
-                tb.Text = v2.numero; Enter(tb);
-                await Hasta(() => Campo<LabelControl>(f, "lvalijas").Text == "2", "two bags");
-                Console.WriteLine("PESO " + Campo<LabelControl>(f, "LPESO").Text + " " + Campo<LabelControl>(f, "lPaquetes").Text);
+                Escanear(tb, v1.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "1", "the first bag");
+                Escanear(tb, v2.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "2", "the second bag");
+                Assert.Equal(("14.50", "2"), (Texto(f, "LPESO"), Texto(f, "lPaquetes")));
                 Clic(Campo<IButtonControl>(f, "simpleButton1"));
-                await Hasta(() => Campo<LabelControl>(f, "lvalijas").Text == "0", "cleared");
-                Console.WriteLine("ERR " + Campo<LabelControl>(f, "lError").Text);
+                await Hasta(() => Texto(f, "lvalijas") == "0", "the PMC saved");
             });
-            foreach (var q in new[] { "select * from PMC where TransaccionESID=@p0", "select d.* from PMCDetalle d join PMC p on p.TransaccionID=d.TransaccionID where p.TransaccionESID=@p0", "select * from Containers_Movements where ULD_ID=(select TransaccionID from PMC where TransaccionESID=@p0)", "select * from coContenedores where TransaccionESID=@p0", "select * from coEmbarqueDetalles where TransaccionID=@p0", "select * from ULDs where Awbout<>''" })
-                foreach (DataRow r in Servidores.Sql(q, td.ToString()).Rows) Console.WriteLine("ROW " + string.Join("|", r.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName + "=" + r[c])));
-        }
-
-        /// <summary>Answers XtraInputBox: types the text and presses OK.</summary>
-        static async Task Responder(string titulo, string texto)
-        {
-            Form f = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == titulo && x.Visible), titulo);
-            f.Controls.OfType<TextBox>().First().Text = texto;
-            f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            Assert.Equal(uld.serie + " " + td + " 1", Valor("select Numero || ' ' || TransaccionESID || ' ' || Tipo from PMC where TransaccionID=@p0", uld.id));
+            Assert.Equal(new[] { v1.numero, v2.numero }, Servidores.Sql("select Numero from PMCDetalle where TransaccionID=@p0 order by cast(TransaccionDetalleID as int)", uld.id).Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal("2", Valor("select count(*) from Containers_Movements where ULD_ID=@p0", uld.id));
+            Assert.Equal("2", Valor("select count(*) from coContenedores where TransaccionESID=@p0", td));
+            Assert.Equal(new[] { v1.numero, v2.numero }.OrderBy(x => x), Servidores.Sql("select Numero from coEmbarqueDetalles where TransaccionID=@p0 order by Numero", td).Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(master, Valor("select Awbout from ULDs where ULD_ID=@p0", uld.id));
         }
 
         [Fact]
@@ -156,39 +283,37 @@ namespace Tests.Sylatro
             var v3 = Valija(2);
             string master = Nuevo("M");
             int td = Master(master, DateTime.Today.ToString("yyyy-MM-dd"));
-            int uld = Id();
-            string serie = Nuevo("PMC");
-            Servidores.Sql("insert into ULDs (ULD_ID, SerialNumber, Type, Awbout, Dayout, Status) values (@p0, @p1, 'PMC', @p2, '', 'Activo')", uld, serie, master);
-            Servidores.Sql("insert into PMC (CompaniaID, OficinaID, TransaccionID, Numero, TransaccionESID, OficinaESID, AgregadoEn, AgregadoPor, Tipo) values ('01', 'MI', @p0, @p1, @p2, 'MI', getdate(), 'admin', '1')", uld, serie, td);
+            var uld = Uld(master);
+            // As PCM saved it: the PMC and its two bags, which went with the shipment.
+            Servidores.Sql("insert into PMC (CompaniaID, OficinaID, TransaccionID, Numero, TransaccionESID, OficinaESID, AgregadoEn, AgregadoPor, Tipo) values ('01', 'MI', @p0, @p1, @p2, 'MI', getdate(), 'admin', '1')", uld.id, uld.serie, td);
             foreach (var v in new[] { v1, v2 })
             {
-                Servidores.Sql("insert into PMCDetalle (CompaniaID, OficinaID, TransaccionID, TransaccionDetalleID, Numero, OficinaECID, ContenedorID, AgregadoEn, AgregadoPor) select '01', 'MI', @p0, '1', Numero, 'MI', TransaccionID, getdate(), 'admin' from coContenedores where Numero=@p1", uld, v.numero);
+                Servidores.Sql("insert into PMCDetalle (CompaniaID, OficinaID, TransaccionID, TransaccionDetalleID, Numero, OficinaECID, ContenedorID, AgregadoEn, AgregadoPor) select '01', 'MI', @p0, '1', Numero, 'MI', TransaccionID, getdate(), 'admin' from coContenedores where Numero=@p1", uld.id, v.numero);
                 Servidores.Sql("update coContenedores set TransaccionESID=@p0 where Numero=@p1", td, v.numero);
             }
             Ejecutar(async s =>
             {
-                await Entrar("admin", "admin123");
-                Courier c = await s.Principal();
-                s.Menu("accordionControlElement33");
-                PCM f = await Esperar(() => c.MdiChildren.OfType<PCM>().FirstOrDefault(x => x.Visible), "PMC");
+                PCM f = await Abrir<PCM>(s, "accordionControlElement33");
                 Clic(Campo<IButtonControl>(f, "simpleButton2"));
-                await Responder("ENTRAR NUMERO", serie);
+                Form pregunta = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "ENTRAR NUMERO" && x.Visible), "the PMC number asked");
+                pregunta.Controls.OfType<TextBox>().Single().Text = uld.serie;
+                pregunta.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
                 await Hasta(() => f.Estatus == "M", "the PMC loaded");
-                var emb = Campo<LookUpEdit>(f, "cbEmbarque");
-                Console.WriteLine("LOADED " + Campo<LabelControl>(f, "lvalijas").Text + " emb=" + emb.EditValue + " text=" + emb.Text + " uld=" + Campo<LookUpEdit>(f, "luUDLS").Text + "/" + Campo<LookUpEdit>(f, "luUDLS").EditValue + " tipo=" + Campo<LookUpEdit>(f, "cbTipo").Text);
+                Assert.Equal(("2", uld.serie, td.ToString(), "PMC"), (Texto(f, "lvalijas"), Campo<LookUpEdit>(f, "luUDLS").Text, Convert.ToString(Campo<LookUpEdit>(f, "cbEmbarque").EditValue), Campo<LookUpEdit>(f, "cbTipo").Text));
                 var tb = Campo<TextEdit>(f, "tbTracking");
                 Campo<CheckEdit>(f, "ceRemover").Checked = true;
-                tb.Text = v1.numero; Enter(tb);
-                await Hasta(() => Campo<LabelControl>(f, "lvalijas").Text == "1", "one bag left");
+                Escanear(tb, v1.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "1", "the bag removed");
+                Assert.Equal("0", Valor("select count(*) from PMCDetalle where Numero=@p0", v1.numero));
                 Campo<CheckEdit>(f, "ceRemover").Checked = false;
-                tb.Text = v3.numero; Enter(tb);
-                await Hasta(() => Campo<LabelControl>(f, "lvalijas").Text == "2", "a new bag");
+                Escanear(tb, v3.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "2", "a new bag");
                 Clic(Campo<IButtonControl>(f, "simpleButton1"));
-                await Task.Delay(1500);
-                Console.WriteLine("ERR " + Campo<LabelControl>(f, "lError").Text);
+                await Hasta(() => Servidores.Sql("select 1 from coEmbarqueDetalles where Numero=@p0", v3.numero).Rows.Count == 1, "the new bag saved");
             });
-            foreach (var q in new[] { "select * from PMC where TransaccionESID=@p0", "select d.* from PMCDetalle d join PMC p on p.TransaccionID=d.TransaccionID where p.TransaccionESID=@p0", "select c.Numero, c.TransaccionESID from coContenedores c where Numero in (@p1,@p2,@p3)", "select * from coEmbarqueDetalles where TransaccionID=@p0", "select * from ULDs where Awbout<>''" })
-                foreach (DataRow r in Servidores.Sql(q, td.ToString(), v1.numero, v2.numero, v3.numero).Rows) Console.WriteLine("ROW " + string.Join("|", r.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName + "=" + r[c])));
+            Assert.Equal(new[] { v2.numero, v3.numero }.OrderBy(x => x), Servidores.Sql("select Numero from PMCDetalle where TransaccionID=@p0 order by Numero", uld.id).Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(td.ToString(), Valor("select TransaccionESID from coContenedores where Numero=@p0", v3.numero));
+            Assert.Equal(master, Valor("select Awbout from ULDs where ULD_ID=@p0", uld.id));
         }
     }
 }
