@@ -64,12 +64,13 @@ namespace Tests.Sylatro
 
         static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(l => l.Visible), typeof(T).Name);
 
-        /// <summary>Clicks the look-up's only row and presses its choose button.</summary>
-        static async Task Elegir(Control busqueda)
+        /// <summary>Clicks the look-up's row whose column holds valor and presses its choose button.</summary>
+        static async Task Elegir(Control busqueda, string columna, object valor)
         {
-            var grid = Campo<GridControl>(busqueda, "gridControl1");
-            await Hasta(() => ((GridView)grid.MainView).RowCount == 1, "one row in " + busqueda.GetType().Name);
-            ClicFila(grid, 0);
+            var vista = (GridView)Campo<GridControl>(busqueda, "gridControl1").MainView;
+            Func<int> fila = () => Enumerable.Range(0, vista.RowCount).Where(i => Equals(vista.GetRowCellValue(i, columna)?.ToString(), valor.ToString())).DefaultIfEmpty(-1).First();
+            await Hasta(() => fila() >= 0, valor + " in " + busqueda.GetType().Name);
+            ClicFila(Campo<GridControl>(busqueda, "gridControl1"), fila());
             Clic(Campo<IButtonControl>(busqueda, "simpleButton1"));
         }
 
@@ -87,7 +88,7 @@ namespace Tests.Sylatro
             Boton(f, "barButtonItem5");
             var uc = await Flyout<ucEmbarque>();
             Escanear(Campo<TextEdit>(uc, "teBuscar"), master);
-            await Elegir(uc);
+            await Elegir(uc, "NUMERO_DOCUMENTO_MASTER", master);
         }
 
         [Fact]
@@ -95,7 +96,8 @@ namespace Tests.Sylatro
         {
             var v1 = Valija(10.5);
             var v2 = Valija(4);
-            string master = Nuevo("M");
+            string master = Nuevo("M"), suplidor = Nuevo("SU");
+            Servidores.Sql("insert into Suplidores (CompaniaID, SuplidorID, SuplidorNombre, CategoriaID, OficinaID, Estatus) values ('01', @p0, @p0, '02', 'MI', 'Activo')", suplidor);
             string cose = (long.Parse(Valor("select Numero from siSecuencias where Compania='01' and SecuenciaID='COSE'")) + 1).ToString();
             Ejecutar(async s =>
             {
@@ -118,12 +120,12 @@ namespace Tests.Sylatro
                 var embarcador = Campo<ButtonEdit>(f, "bEmbarcador");
                 embarcador.Text = "";
                 Accion(() => embarcador.PerformClick(embarcador.Properties.Buttons[0]));
-                await Elegir(await Flyout<UcsSuplidores>());
-                await Hasta(() => Texto(f, "lEmbarcador") == "S0004", "the shipper");
+                await Elegir(await Flyout<UcsSuplidores>(), "SuplidorID", suplidor);
+                await Hasta(() => Texto(f, "lEmbarcador") == suplidor, "the shipper");
                 var consignatario = Campo<ButtonEdit>(f, "bConsignatario");
                 consignatario.Text = "caribe";
                 Accion(() => consignatario.PerformClick(consignatario.Properties.Buttons[0]));
-                await Elegir(await Flyout<ucClientes>());
+                await Elegir(await Flyout<ucClientes>(), "idCliente", "CD1003");
                 await Hasta(() => Texto(f, "lConsignatario") == "CD1003", "the consignee");
                 Assert.Equal("IMPORTADORA CARIBE SRL", Campo<ButtonEdit>(f, "bNotificar").Text);
                 // Bill of lading.
@@ -139,11 +141,13 @@ namespace Tests.Sylatro
                 await Hasta(() => Texto(f, "lvalijas") == "2", "the second bag");
                 Assert.Equal("2", Texto(f, "lPaquetes"));
                 Boton(f, "barButtonItem1");
+                await Hasta(() => Texto(f, "lError") != "!!!PROCESADO!!!" || Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "MessageBoxForm"), "the save");
+                Assert.Equal("!!!PROCESADO!!!", Texto(f, "lError")); // Guardar shows its error here
                 Assert.Equal("Embarque " + cose + " guardado", await Mensaje());
                 await Hasta(() => Campo<TextEdit>(f, "tbGuiaRuta").Text == "", "the screen cleared");
 
                 DataRow e = Servidores.Sql("select * from coEmbarque where NUMERO_DOCUMENTO_MASTER=@p0", master).Rows.Cast<DataRow>().Single();
-                Assert.Equal(new object[] { cose, DateTime.Today.ToString("yyyy-MM-dd"), "UPS", "US", "MIA", "DO", "SDQ", "S0004", "CD1003", "CD1003", "2", "OCEAN" },
+                Assert.Equal(new object[] { cose, DateTime.Today.ToString("yyyy-MM-dd"), "UPS", "US", "MIA", "DO", "SDQ", suplidor, "CD1003", "CD1003", "2", "OCEAN" },
                     new[] { "Numero", "FECHA_DOCUMENTO", "TRANSPORTISTA", "PAIS_EMBARQUE", "PUERTO_EMBARQUE", "PAIS_DESTINO", "PUERTO_DESTINO", "EMBARCADOR", "CONSIGNATARIO", "NOTIFICAR", "CANTIDAD_BULTOS", "TipoMov" }.Select(c => e[c]));
                 string td = e["TransaccionID"].ToString();
                 Assert.Equal(new[] { v1.numero + " 10.50", v2.numero + " 4.00" }, Servidores.Sql("select Numero, Peso from coEmbarqueDetalles where TransaccionID=@p0 order by ContenedorID", td).Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
