@@ -92,10 +92,11 @@ namespace Tests.Sylatro
         }
 
         [Fact]
-        public void Shipment_PreparedFilledWithTwoBagsAndSaved_IsStoredAndReopens()
+        public void Shipment_PreparedFilledWithTwoBagsAndSaved_IsStoredReopensAndTakesOneMore()
         {
             var v1 = Valija(10.5);
             var v2 = Valija(4);
+            var v3 = Valija(1);
             string master = Nuevo("M"), suplidor = Nuevo("SU");
             Servidores.Sql("insert into Suplidores (CompaniaID, SuplidorID, SuplidorNombre, CategoriaID, OficinaID, Estatus) values ('01', @p0, @p0, '02', 'MI', 'Activo')", suplidor);
             string cose = (long.Parse(Valor("select Numero from siSecuencias where Compania='01' and SecuenciaID='COSE'")) + 1).ToString();
@@ -161,6 +162,13 @@ namespace Tests.Sylatro
                 Assert.Equal((master, cose, td, "2", "2", "6.58", "IMPORTADORA CARIBE SRL", "UPS"), (Campo<TextEdit>(f, "tbGuiaRuta").Text, Campo<BarStaticItem>(f, "barStaticItem1").Caption, Texto(f, "lTransaccionID"),
                     Texto(f, "lvalijas"), Texto(f, "lPaquetes"), Texto(f, "lPesoem"), Campo<ButtonEdit>(f, "bConsignatario").Text, Campo<LookUpEdit>(f, "cbTransportista").EditValue));
                 Assert.Equal(new[] { v1.numero, v2.numero }, Campo<List<EmbarqueDetalle>>(f, "LscontenedorES").Select(x => x.Numero));
+                // The opened shipment takes one more bag and is saved again (updated, same number).
+                Escanear(Campo<TextEdit>(f, "tbTracking"), v3.numero);
+                await Hasta(() => Texto(f, "lvalijas") == "3", "the third bag");
+                Boton(f, "barButtonItem1");
+                Assert.Equal("Embarque " + cose + " guardado", await Mensaje());
+                Assert.Equal(("1", "3"), (Valor("select count(*) from coEmbarque where NUMERO_DOCUMENTO_MASTER=@p0", master), Valor("select count(*) from coEmbarqueDetalles where TransaccionID=@p0", td)));
+                Assert.Equal(td, Valor("select TransaccionESID from coContenedores where Numero=@p0", v3.numero));
             });
         }
 
