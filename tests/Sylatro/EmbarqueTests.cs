@@ -91,6 +91,15 @@ namespace Tests.Sylatro
             await Elegir(uc, "NUMERO_DOCUMENTO_MASTER", master);
         }
 
+        /// <summary>Saves (barButtonItem1) and answers the message; Guardar puts its error in lError instead.</summary>
+        static async Task<string> Guardar(coEmbarque f)
+        {
+            Boton(f, "barButtonItem1");
+            await Hasta(() => Texto(f, "lError") != "!!!PROCESADO!!!" || Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "MessageBoxForm"), "the save");
+            Assert.Equal("!!!PROCESADO!!!", Texto(f, "lError"));
+            return await Mensaje();
+        }
+
         [Fact]
         public void Shipment_PreparedFilledWithTwoBagsAndSaved_IsStoredReopensAndTakesOneMore()
         {
@@ -141,10 +150,7 @@ namespace Tests.Sylatro
                 Escanear(tb, v2.numero);
                 await Hasta(() => Texto(f, "lvalijas") == "2", "the second bag");
                 Assert.Equal("2", Texto(f, "lPaquetes"));
-                Boton(f, "barButtonItem1");
-                await Hasta(() => Texto(f, "lError") != "!!!PROCESADO!!!" || Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "MessageBoxForm"), "the save");
-                Assert.Equal("!!!PROCESADO!!!", Texto(f, "lError")); // Guardar shows its error here
-                Assert.Equal("Embarque " + cose + " guardado", await Mensaje());
+                Assert.Equal("Embarque " + cose + " guardado", await Guardar(f));
                 await Hasta(() => Campo<TextEdit>(f, "tbGuiaRuta").Text == "", "the screen cleared");
 
                 DataRow e = Servidores.Sql("select * from coEmbarque where NUMERO_DOCUMENTO_MASTER=@p0", master).Rows.Cast<DataRow>().Single();
@@ -165,8 +171,7 @@ namespace Tests.Sylatro
                 // The opened shipment takes one more bag and is saved again (updated, same number).
                 Escanear(Campo<TextEdit>(f, "tbTracking"), v3.numero);
                 await Hasta(() => Texto(f, "lvalijas") == "3", "the third bag");
-                Boton(f, "barButtonItem1");
-                Assert.Equal("Embarque " + cose + " guardado", await Mensaje());
+                Assert.Equal("Embarque " + cose + " guardado", await Guardar(f));
                 Assert.Equal(("1", "3"), (Valor("select count(*) from coEmbarque where NUMERO_DOCUMENTO_MASTER=@p0", master), Valor("select count(*) from coEmbarqueDetalles where TransaccionID=@p0", td)));
                 Assert.Equal(td, Valor("select TransaccionESID from coContenedores where Numero=@p0", v3.numero));
             });
