@@ -176,10 +176,12 @@ insert into Suplidores (CompaniaID, SuplidorID, SuplidorNombre, RNC, Direccion, 
   ('01', 'S0003', 'EBAY', '', 'San Jose CA', '', '', '', '01', 'MI', 'Activo'),
   ('01', 'S0004', 'UPS', '', 'Atlanta GA', '', '', '', '02', 'MI', 'Activo');
 insert into Transportistas (CompaniaID, TransportistaID, TransportistaNombre, CategoriaID, OficinaID, ClienteID, SuplidorID, RemitenteID, AgenteID, ConsignatarioID, EmbarcadorID, Estatus) values
-  ('01', 'UPS', 'UPS', '02', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
-  ('01', 'FEDEX', 'FedEx', '02', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
-  ('01', 'USPS', 'USPS', '02', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
-  ('01', 'DHL', 'DHL', '02', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo');
+  ('01', 'UPS', 'UPS', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
+  ('01', 'FEDEX', 'FedEx', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
+  ('01', 'USPS', 'USPS', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
+  ('01', 'DHL', 'DHL', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo');
+-- The carriers as suppliers of category 05 (GetTranspostitabyName finds a scanned carrier there by name; its SuplidorID is the Transportistas key).
+insert into Suplidores (CompaniaID, SuplidorID, SuplidorNombre, CategoriaID, OficinaID, Estatus) values ('01', 'UPS', 'UPS', '05', 'MI', 'Activo'), ('01', 'FEDEX', 'FedEx', '05', 'MI', 'Activo'), ('01', 'USPS', 'USPS', '05', 'MI', 'Activo'), ('01', 'DHL', 'DHL', '05', 'MI', 'Activo');
 insert into Rutas (CompaniaID, RutaID, RutaNombre, Tipo, OficinaID) values ('01', 'R01', 'Santo Domingo', '', 'MI'), ('01', 'R02', 'Santiago', '', 'MI'), ('01', 'R03', 'Punta Cana', '', 'MI');
 insert into Productos (CompaniaID, ProductoID, ProductoNombre, OficinaID, CategoriaID, Secuencia, Deducir, UsarMedidas, Precio, Peso, GroupID, Estatus) values
   ('01', 'AEREO', 'Courier aereo', 'MI', '01', 'GV', '0', 0, 2.50, 1, '', 'Activo'),

@@ -1,0 +1,112 @@
+using System;
+using System.Data;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using sylaTro;
+using Xunit;
+using static Tests.Sylatro.Sesion;
+
+namespace Tests.Sylatro
+{
+    /// <summary>
+    /// DIGITACION (Form1, jobs 10-44 of the notes' inventory), opened from the menu as a user does,
+    /// against the stand-in servers.
+    /// </summary>
+    [Collection("Programa")]
+    public class Form1Tests
+    {
+        /// <summary>A new UPS tracking number (1Z and 16 characters).</summary>
+        static string Ups() => "1Z" + Guid.NewGuid().ToString("N").Substring(0, 16).ToUpper();
+
+        /// <summary>Logs in, chooses the label printer in the menu and opens DIGITACION.</summary>
+        static async Task<Form1> Abrir(Sesion s)
+        {
+            await Entrar("admin", "admin123");
+            await s.Principal();
+            string impresora = PrinterSettings.InstalledPrinters.Cast<string>().First();
+            Campo<ComboBoxEdit>(s.Courier, "cbPrintName").SelectedItem = impresora;
+            Campo<ComboBoxEdit>(s.Courier, "cbPrintNameFact").SelectedItem = impresora;
+            s.Menu("accordionControlElement2");
+            Form1 f = await Esperar(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(x => x.Visible), "Form1");
+            await Task.Delay(50);
+            return f;
+        }
+
+        static T C<T>(Form1 f, string nombre) => Campo<T>(f, nombre);
+
+        static void Traza(Form1 f, string paso) => System.IO.File.AppendAllText("/tmp/f1-trace.log", DateTime.Now.ToString("HH:mm:ss.fff ") + paso + " | lError=" + C<Control>(f, "lError").Text + " tracking=" + C<Control>(f, "tbTracking").Text + " cliente=" + C<Control>(f, "bCliente").Text + " sup=" + C<Control>(f, "bSuplidor").Text + " carrier=" + C<BaseEdit>(f, "cbTransportista").EditValue + " paq=" + Campo<Acceso>(f, "Log").ldPaquetes.Count + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Text + (x.GetType().Name == "MessageBoxForm" ? (string)x.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(x) : ""))) + "\n");
+
+        /// <summary>A key pressed in an editor (its inner box, as the keyboard reaches it).</summary>
+        static void Tecla(Control c, Keys k, char? caracter = null)
+        {
+            Control t = c.Controls.OfType<TextBox>().FirstOrDefault() ?? c;
+            Accion(() =>
+            {
+                if (!c.ContainsFocus) c.Focus();
+                var e = new KeyEventArgs(k);
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { e });
+                char ch = caracter ?? (k == Keys.Enter ? '\r' : '\0');
+                if (ch != '\0' && !e.SuppressKeyPress)
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { new KeyPressEventArgs(ch) });
+            });
+        }
+
+        /// <summary>Types a text into an editor and presses Enter.</summary>
+        static async Task Escribir(Control c, string texto)
+        {
+            Accion(() => { c.Focus(); c.Text = texto; });
+            Tecla(c, Keys.Enter);
+            await Task.Delay(100);
+        }
+
+        /// <summary>Scans a tracking and keys the client and one package line.</summary>
+        static async Task Paquete(Form1 f, string tracking, double peso, double fob, string cliente = null)
+        {
+            Traza(f, "start");
+            await Escribir(C<Control>(f, "tbTracking"), tracking);
+            Traza(f, "scanned " + new TrackingValidator().Transportistagetbytracking(tracking) + "/" + Campo<Acceso>(f, "Log").Utilidades.GetTranspostitabyName("05", "UPS", Campo<Acceso>(f, "Log")));
+            if (cliente != null)
+            {
+                Accion(() =>
+                {
+                    C<Control>(f, "bCliente").Text = cliente;
+                    C<BaseEdit>(f, "cbServicios").EditValue = "AEREO";
+                    C<BaseEdit>(f, "cbRutas").EditValue = "R01";
+                });
+                Accion(() => C<Control>(f, "cbEnvases").Focus());
+            }
+            Accion(() =>
+            {
+                C<BaseEdit>(f, "cbEnvases").EditValue = "BX";
+                C<Control>(f, "teDescripcion").Text = "Ropa";
+                C<Control>(f, "sePeso").Text = peso.ToString();
+                C<BaseEdit>(f, "seFobs").EditValue = (decimal)fob;
+            });
+            Traza(f, "line");
+            Tecla(C<Control>(f, "seFobs"), Keys.Enter);
+            await Task.Delay(100);
+            Traza(f, "added");
+        }
+
+        [Fact]
+        public void ScanTrackingClientTwoPackages_SavesTheWaybillAndItsPackages()
+        {
+            string t1 = Ups(), t2 = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Accion(() => C<SpinEdit>(f, "seCanM").Value = 2);
+                await Paquete(f, t1, 3, 40, "CD1001");
+                Assert.Equal("CD1001|S0004", C<Control>(f, "bCliente").Text + "|" + C<Control>(f, "bSuplidor").Text);
+                await Paquete(f, t2, 2, 10);
+                await Esperar(() => { Traza(f, "wait"); return Servidores.Sql("select count(*) from coguiaspaquetes where Tracking=@p0", t2).Rows[0][0].ToString() == "1" ? "" : null; }, "the waybill saved", 5);
+            });
+            DataRow g = Servidores.Sql("select g.recibeCodigo, g.EnviaCodigo, g.EstatusID, g.Peso, g.FOB, count(p.Paquete) n, sum(p.Peso) pp from coguias g join coguiaspaquetes p on p.GuiaID=g.TransaccionID and p.CompaniaID=g.CompaniaID where g.Tracking=@p0 group by g.recibeCodigo, g.EnviaCodigo, g.EstatusID, g.Peso, g.FOB", t1).Rows[0];
+            Assert.Equal(("CD1001", "S0004", "RecibidoMia", 5m, 50m, 2, 5m), ((string)g[0], (string)g[1], (string)g[2], Convert.ToDecimal(g[3]), Convert.ToDecimal(g[4]), Convert.ToInt32(g[5]), Convert.ToDecimal(g[6])));
+        }
+    }
+}
