@@ -155,7 +155,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'fb_media', 'media', 'Activo'),
   ('01', 'teDescripcion', '0', 'Activo');
 insert into siSecuencias (Compania, OficinaID, SecuenciaID, Numero, Mascarilla) values
-  ('01', 'MI', 'GV', 1000, ''), ('01', 'MI', 'GVWR', 5000, ''), ('01', 'MI', 'TR', 0, ''), ('01', 'MI', 'TD', 100, ''),
+  ('01', 'MI', 'GV', 1000, 'MI'), ('01', 'MI', 'GVWR', 5000, ''), ('01', 'MI', 'TR', 0, ''), ('01', 'MI', 'TD', 100, ''),
   ('01', 'MI', 'COEP', 200, ''), ('01', 'MI', 'COEPM', 300, ''), ('01', 'MI', 'COECS', 400, ''), ('01', 'MI', 'COSE', 500, ''),
   ('01', 'MI', 'CRT', 600, ''), ('01', 'MI', 'WR', 7000, ''), ('01', 'MI', 'LT', 0, ''), ('01', 'MI', 'SP', 0, ''), ('01', 'MI', 'TrK', 0, '');
 insert into gePaises (PaisID, PaisNombre, Medidas) values ('US', 'Estados Unidos', 0), ('DO', 'Republica Dominicana', 0), ('PA', 'Panama', 1), ('CR', 'Costa Rica', 1);

@@ -38,7 +38,7 @@ namespace Tests.Sylatro
 
         static T C<T>(Form1 f, string nombre) => Campo<T>(f, nombre);
 
-        static void Traza(Form1 f, string paso) => System.IO.File.AppendAllText("/tmp/f1-trace.log", DateTime.Now.ToString("HH:mm:ss.fff ") + paso + " | lError=" + C<Control>(f, "lError").Text + " tracking=" + C<Control>(f, "tbTracking").Text + " cliente=" + C<Control>(f, "bCliente").Text + " sup=" + C<Control>(f, "bSuplidor").Text + " carrier=" + C<BaseEdit>(f, "cbTransportista").EditValue + " paq=" + Campo<Acceso>(f, "Log").ldPaquetes.Count + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Text + (x.GetType().Name == "MessageBoxForm" ? (string)x.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(x) : ""))) + "\n");
+        static void Traza(Form1 f, string paso) => System.IO.File.AppendAllText("/tmp/f1-trace.log", DateTime.Now.ToString("HH:mm:ss.fff ") + paso + " | lError=" + C<Control>(f, "lError").Text + " tracking=" + C<Control>(f, "tbTracking").Text + " cliente=" + C<Control>(f, "bCliente").Text + " sup=" + C<Control>(f, "bSuplidor").Text + " carrier=" + C<BaseEdit>(f, "cbTransportista").EditValue + " paq=" + Campo<Acceso>(f, "Log").ldPaquetes.Count + " med=" + typeof(Form1).GetProperty("UsarMedidas", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)?.GetValue(f) + " foco=" + f.ActiveControl?.Name + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Text + (x.GetType().Name == "MessageBoxForm" ? (string)x.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(x) : ""))) + "\n");
 
         /// <summary>A key pressed in an editor (its inner box, as the keyboard reaches it).</summary>
         static void Tecla(Control c, Keys k, char? caracter = null)
@@ -89,7 +89,7 @@ namespace Tests.Sylatro
             Traza(f, "line");
             Tecla(C<Control>(f, "seFobs"), Keys.Enter);
             await Task.Delay(100);
-            Traza(f, "added");
+            Traza(f, "added fobs=" + C<BaseEdit>(f, "seFobs").EditValue + " env=" + C<BaseEdit>(f, "cbEnvases").EditValue + " peso=" + C<Control>(f, "sePeso").Text + " canm=" + C<SpinEdit>(f, "seCanM").Value + " grid=" + C<Control>(f, "gridControl1").Controls.OfType<DataGridView>().First().RowCount);
         }
 
         [Fact]
@@ -107,6 +107,35 @@ namespace Tests.Sylatro
             });
             DataRow g = Servidores.Sql("select g.recibeCodigo, g.EnviaCodigo, g.EstatusID, g.Peso, g.FOB, count(p.Paquete) n, sum(p.Peso) pp from coguias g join coguiaspaquetes p on p.GuiaID=g.TransaccionID and p.CompaniaID=g.CompaniaID where g.Tracking=@p0 group by g.recibeCodigo, g.EnviaCodigo, g.EstatusID, g.Peso, g.FOB", t1).Rows[0];
             Assert.Equal(("CD1001", "S0004", "RecibidoMia", 5m, 50m, 2, 5m), ((string)g[0], (string)g[1], (string)g[2], Convert.ToDecimal(g[3]), Convert.ToDecimal(g[4]), Convert.ToInt32(g[5]), Convert.ToDecimal(g[6])));
+        }
+    
+
+        static string Guia(string tracking) => Servidores.Sql("select g.Guia from coguias g join coguiaspaquetes p on p.GuiaID=g.TransaccionID and p.CompaniaID=g.CompaniaID where p.Tracking=@p0", tracking).Rows.Cast<DataRow>().Select(r => (string)r[0]).FirstOrDefault();
+
+        /// <summary>A waybill of one package, keyed and saved through the screen.</summary>
+        static async Task<string> Guardada(Form1 f, string tracking)
+        {
+            await Paquete(f, tracking, 3, 40, "CD1001");
+            return await Esperar(() => Guia(tracking), "the waybill of " + tracking, 10);
+        }
+
+        [Fact]
+        public void ScanningAPackageLabel_ReopensItsWaybill_AndSavingAddsTheNewLineAndLogsTheChange()
+        {
+            string t1 = Ups(), t2 = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                string guia = await Guardada(f, t1);
+                await Escribir(C<Control>(f, "tbTracking"), guia + "0001");
+                Traza(f, "reopened");
+                Assert.Equal(("CD1001", 1), (C<Control>(f, "bCliente").Text, Campo<Acceso>(f, "Log").ldPaquetes.Count));
+                await Paquete(f, t2, 2, 10);
+                Assert.Equal("Desea Imprimir la Etiqueta", await Mensaje());
+                await Hasta(() => Guia(t2) == guia, "the new line saved");
+            });
+            Assert.Equal(2, Servidores.Sql("select count(*) from coguiaspaquetes p join coguias g on p.GuiaID=g.TransaccionID where g.Tracking=@p0", t1).Rows[0][0]);
+            Assert.StartsWith("Guia : " + Guia(t1) + "\n" + Guia(t1) + " RecibeNombre:", (string)Servidores.Sql("select Registro from logs where Accion='M' and Pantalla='Digitacion' and Registro like @p0", "Guia : " + Guia(t1) + "%").Rows[0][0]);
         }
     }
 }

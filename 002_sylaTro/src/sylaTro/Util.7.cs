@@ -315,9 +315,9 @@ namespace sylaTro
         #region --- Waybills and packages ---
 
         private const string SelectGuia = "select {0}G.TransaccionID as idguia, G.Guia as guia, G.CompaniaID as idcompania, G.RecibeCodigo as idcliente, G.RecibeNombre, G.EnviaCodigo as suplidorid, G.EnviaNombre as suplidorNombre,"
-            + " G.IdRuta as idruta, G.ProductoID as idservicio, G.IdRazon as idrazon, G.Comentario as comentario, case when G.Retener=1 then '1' else '0' end as Retener, case when G.PrePago=1 then '1' else '0' end as PrePago,"
+            + " G.IdRuta as idruta, G.ProductoID as idservicio, G.IdRazon as idrazon, G.Comentario as comentario, case when G.Retener=1 then 'True' else 'False' end as Retener, case when G.PrePago=1 then '1' else '0' end as PrePago,"
             + " G.CategoriaID as Categoria, C.CategoriaID as ClienteCategoria, (select count(*) from coGuiasPaquetes X with(nolock) where X.CompaniaID=G.CompaniaID and X.OficinaID=G.OficinaID and X.GuiaID=G.TransaccionID) as Paquetes,"
-            + " P.Paquete as Paq, P.ContenedorID, P.Peso as peso, P.Descripcion as Contenido, P.Volumen, P.Tracking, G.TransportistaID as Transportista, P.EmbarqueSID as numeroec"
+            + " G.FOB as SeguroValorDeclardo, P.Paquete as Paq, P.ContenedorID, P.Peso as peso, P.Descripcion as Contenido, P.Volumen, P.Tracking, G.TransportistaID as Transportista, P.EmbarqueSID as numeroec"
             + " from coGuias G with(nolock) inner join coGuiasPaquetes P with(nolock) on P.CompaniaID=G.CompaniaID and P.OficinaID=G.OficinaID and P.GuiaID=G.TransaccionID"
             + " left join clientes C with(nolock) on C.CompaniaID=G.CompaniaID and C.ClienteID=G.RecibeCodigo where ";
 
@@ -348,7 +348,7 @@ namespace sylaTro
             return Primero<guias>(Consulta(a, string.Format(SelectGuia, "top 1 ") + "G.CompaniaID=@CompaniaID and (P.Paquete=@Paquete or P.Tracking=@Paquete)", Cia(a), ParametroSql("@Paquete", Paquete)));
         }
 
-        private const string SelectPaquete = "select Comentario as comentario, TipoPaqueteID as envase, GuiaID as idguia, Tracking, P3, cast(Piezas as int) as Piezas, Descripcion as descripcion, Peso, Largo, Ancho, Alto, Volumen, FOB, PaqueteNo as idguiaPaquetes, Paquete"
+        private const string SelectPaquete = "select Comentario as comentario, TipoPaqueteID as envase, GuiaID as idguia, Tracking, P3, cast(Piezas as int) as Piezas, Descripcion as descripcion, Peso, Largo, Ancho, Alto, Volumen, FOB, TransaccionID as idguiaPaquetes, PaqueteNo as PaqueteNO, Paquete"
             + " from coGuiasPaquetes with(nolock) where CompaniaID=@CompaniaID and ";
 
         /// <summary>
