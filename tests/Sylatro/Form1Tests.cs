@@ -137,5 +137,72 @@ namespace Tests.Sylatro
             Assert.Equal(2, Servidores.Sql("select count(*) from coguiaspaquetes p join coguias g on p.GuiaID=g.TransaccionID where g.Tracking=@p0", t1).Rows[0][0]);
             Assert.StartsWith("Guia : " + Guia(t1) + "\n" + Guia(t1) + " RecibeNombre:", (string)Servidores.Sql("select Registro from logs where Accion='M' and Pantalla='Digitacion' and Registro like @p0", "Guia : " + Guia(t1) + "%").Rows[0][0]);
         }
+    
+
+        /// <summary>The flyout control of type T, once it shows.</summary>
+        static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<DevExpress.XtraBars.Docking2010.Customization.FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(x => x.Visible), typeof(T).Name);
+
+        /// <summary>Searches a look-up flyout for texto and takes its first row.</summary>
+        static async Task Elegir<T>(string texto) where T : ucBusqueda
+        {
+            T uc = await Flyout<T>();
+            Control buscar = Campo<Control>(uc, "teBuscar");
+            Accion(() => buscar.Text = texto);
+            Tecla(buscar, Keys.Enter);
+            Clic(Campo<IButtonControl>(uc, "simpleButton1"));
+        }
+
+        /// <summary>Answers the next message box with r; returns its text.</summary>
+        static async Task<string> Responder(DialogResult r)
+        {
+            Form caja = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm"), "a message box");
+            string texto = (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
+            caja.DialogResult = r;
+            return texto;
+        }
+
+        /// <summary>Types texto into the input box titled titulo and presses OK.</summary>
+        static async Task Entrada(string titulo, string texto)
+        {
+            Form f = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == titulo && x.Visible), titulo);
+            f.Controls.OfType<TextBox>().First().Text = texto;
+            f.DialogResult = DialogResult.OK;
+        }
+
+        static void Boton(Form1 f, string item) => Accion(C<DevExpress.XtraBars.BarItem>(f, item).PerformClick);
+
+        [Fact]
+        public void Anular_VoidsTheChosenWaybillWithTheReasonTyped()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                string guia = await Guardada(f, t);
+                Boton(f, "barButtonItem10");
+                await Elegir<ucguias>(guia);
+                Assert.Equal("Desea Anular la Guia", await Responder(DialogResult.Yes));
+                await Entrada("Comentario Anulacion", "duplicada");
+                Assert.Equal("Guia Anulada", await Mensaje());
+            });
+            Assert.Equal("Anulado|Anulado", string.Join("|", Servidores.Sql("select g.EstatusID, p.EstatusID from coguias g join coguiaspaquetes p on p.GuiaID=g.TransaccionID where p.Tracking=@p0", t).Rows[0].ItemArray));
+        }
+
+        [Fact]
+        public void Reprint_LabelsAndWarehouseReceipt_OfTheChosenWaybill()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                string guia = await Guardada(f, t);
+                Boton(f, "barButtonItem4");
+                await Elegir<ucguias>(guia);
+                await Hasta(() => Servidores.Sql("select count(*) from logs where Registro=@p0", "Impresion de Etiqueta Guia : " + guia).Rows[0][0].ToString() == "1", "the label reprinted");
+                Boton(f, "Btwhr");
+                await Elegir<ucguias>(guia);
+                await Task.Delay(300);
+            });
+        }
     }
 }
