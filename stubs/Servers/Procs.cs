@@ -165,12 +165,20 @@ namespace Servers
                 db.Query("update coguiaspaquetes set EstatusID='Anulado' where CompaniaID=@0 and OficinaID=@1 and GuiaID=@2", AS(a, 0), AS(a, 1), AS(a, 2));
                 return Count(r.Count);
             },
-            // (compania, oficina, paquete, usuario): takes the package out of its bag
+            // (compania, oficina, paquete, usuario): takes the package out of its bag and out of its
+            // waybill, into a new one (next GV number, the old header copied) as its package 0001;
+            // the second result is the new waybill's number
             ["SP_DesconsolidarWR"] = (db, a) =>
             {
+                object guiaID = db.Scalar("select GuiaID from coguiaspaquetes where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
+                if (guiaID == null) return db.Value("Resultado", "No encontrado");
+                string guia = db.Next(AS(a, 0), AS(a, 1), "GV", true);
+                object id = db.Scalar("select ifnull(max(TransaccionID),0)+1 from coguias where CompaniaID=@0 and OficinaID=@1", AS(a, 0), AS(a, 1));
+                db.Query("insert into coguias select * from coguias where CompaniaID=@0 and OficinaID=@1 and TransaccionID=@2", AS(a, 0), AS(a, 1), guiaID);
+                db.Query("update coguias set TransaccionID=@0, Guia=@1, AgregadoPor=@2, AgregadoEn=getdate() where rowid=(select max(rowid) from coguias)", id, guia, AS(a, 3));
                 db.Query("delete from coContenedoresDetalles where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
-                var r = db.Query("update coguiaspaquetes set ContenedorID='0', OficinaECID='', EstatusID='RecibidoMia' where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
-                return db.Value("Resultado", r.Count > 0 ? "OK" : "No encontrado");
+                db.Query("update coguiaspaquetes set GuiaID=@2, Paquete=@3, PaqueteNo='0001', ContenedorID='0', OficinaECID='', EstatusID='RecibidoMia' where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2), id, guia + "0001");
+                return new[] { db.Value("Resultado", "OK").First(), db.Value("Guia", guia).First() };
             },
             // (compania, guia, tracking): open claims
             ["Sp_HDGetReclamaciones"] = (db, a) => One(db.Query("select count(*) as Reclamaciones from hdReclamaciones where CompaniaID=@0 and NumeroPadre in (@1, @2) and Estatus not in ('ANULADA','DECLINADA','RESUELTA')", AS(a, 0), AS(a, 1), AS(a, 2))),

@@ -204,5 +204,124 @@ namespace Tests.Sylatro
                 await Task.Delay(300);
             });
         }
+    
+
+        static Paquetes[] Lineas(Form1 f) => Campo<Acceso>(f, "Log").ldPaquetes.ToArray();
+
+        static void Fila(Form1 f, int fila) => C<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridView1").FocusedRowHandle = fila;
+
+        [Fact]
+        public void Lines_EditTakesALineBackIntoTheFields_RemoveDropsIt()
+        {
+            string t1 = Ups(), t2 = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Accion(() => C<SpinEdit>(f, "seCanM").Value = 3);
+                await Paquete(f, t1, 3, 40, "CD1001");
+                await Paquete(f, t2, 2, 10);
+                Fila(f, 0);
+                Accion(C<ToolStripMenuItem>(f, "editarToolStripMenuItem").PerformClick);
+                await Hasta(() => Lineas(f).Length == 1, "the line taken back");
+                Assert.Equal((t1, "3", 40m), (C<Control>(f, "tbTracking").Text, C<Control>(f, "sePeso").Text, C<SpinEdit>(f, "seFobs").Value));
+                Accion(() => C<SpinEdit>(f, "seFobs").Value = 45);
+                Tecla(C<Control>(f, "seFobs"), Keys.Enter);
+                await Hasta(() => Lineas(f).Length == 2, "the line back in the list");
+                Assert.Equal("0001|45", Lineas(f).Where(x => x.Tracking == t1).Select(x => x.PaqueteNO + "|" + x.FOB).Single());
+                Fila(f, Lineas(f).ToList().FindIndex(x => x.Tracking == t2));
+                Accion(C<ToolStripMenuItem>(f, "eliminarToolStripMenuItem").PerformClick);
+                await Hasta(() => Lineas(f).Length == 1 && Lineas(f)[0].Tracking == t1, "the line removed");
+            });
+        }
+
+        [Fact]
+        public void Desconsolidar_MovesThePackageIntoANewWaybillAndPrintsItsLabel()
+        {
+            string t1 = Ups(), t2 = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Accion(() => C<SpinEdit>(f, "seCanM").Value = 2);
+                await Paquete(f, t1, 3, 40, "CD1001");
+                await Paquete(f, t2, 2, 10);
+                string guia = await Esperar(() => Guia(t2), "the waybill");
+                await Escribir(C<Control>(f, "tbTracking"), guia + "0002");
+                await Hasta(() => Lineas(f).Length == 2, "the waybill reopened");
+                Fila(f, 1);
+                Accion(C<ToolStripMenuItem>(f, "desconsolidarWRToolStripMenuItem").PerformClick);
+                await Hasta(() => Guia(t2) != guia, "the package moved");
+                Assert.Equal(guia, Guia(t1));
+                await Hasta(() => Servidores.Sql("select count(*) from logs where Registro like 'Impresion de Etiqueta%'").Rows.Count > 0, "the label");
+            });
+            DataRow r = Servidores.Sql("select g.recibeCodigo, p.Paquete, g.Guia from coguiaspaquetes p join coguias g on g.TransaccionID=p.GuiaID and g.CompaniaID=p.CompaniaID where p.Tracking=@p0", t2).Rows[0];
+            Assert.Equal(("CD1001", (string)r[2] + "0001"), ((string)r[0], (string)r[1]));
+        }
+
+        [Fact]
+        public void CtrlT_GivesAParcelWithoutTrackingTheNextTrKNumberAndRecordsItsReception()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Control tb = C<Control>(f, "tbTracking");
+                Tecla(tb, Keys.Control | Keys.T);
+                await Hasta(() => tb.Text != "" && tb.Text != "N/A", "a number");
+                string primero = tb.Text;
+                Tecla(tb, Keys.Control | Keys.T);
+                await Hasta(() => tb.Text != primero, "the next number");
+                Assert.Equal(long.Parse(primero) + 1, long.Parse(tb.Text));
+                Assert.Equal("OTROS|Recibido", string.Join("|", Servidores.Sql("select TransportistaID, Estatus from coRecepcionesTracking where Tracking=@p0", tb.Text).Rows[0].ItemArray));
+            });
+        }
+
+        [Fact]
+        public void ScanRules_AProcessedTrackingIsRefused_AnEmptyOneAddsNoLine_AnUnknownClientIsCleared()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                string guia = await Guardada(f, t);
+                await Escribir(C<Control>(f, "tbTracking"), t);
+                Assert.Equal("Tracking Procesado Paquete :" + guia + "0001", await Mensaje());
+                Assert.Equal("N/A", C<Control>(f, "tbTracking").Text);
+                await Paquete(f, "", 2, 10);
+                Assert.Equal(("DEBE COMPLETAR EL TRACKING", 0), (C<Control>(f, "lError").Text, Lineas(f).Length));
+                await Escribir(C<Control>(f, "tbTracking"), Ups());
+                Accion(() => C<Control>(f, "bCliente").Text = "XX0000");
+                Accion(() => C<Control>(f, "cbEnvases").Focus());
+                await Hasta(() => C<Control>(f, "bCliente").Text == "", "the unknown client cleared");
+            });
+        }
+
+        [Fact]
+        public void FobAndWeightRules_ZeroAndOver200AreConfirmed_TheLimitWarns_ManualWeightHasAMinimum()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Accion(() => C<SpinEdit>(f, "seCanM").Value = 5);
+                await Paquete(f, t, 2, 0, "CD1001");
+                Assert.Equal("Seguro que desea continuar", await Responder(DialogResult.No));
+                await Hasta(() => C<Control>(f, "seFobs").ContainsFocus, "back on FOB");
+                Assert.Empty(Lineas(f));
+                Tecla(C<Control>(f, "seFobs"), Keys.Control | Keys.M);
+                await Entrada("Peso Manual", "0.4");
+                await Hasta(() => C<Control>(f, "sePeso").Text == "0.4", "the manual weight");
+                Accion(() => C<Control>(f, "sePeso").Focus());
+                await Hasta(() => C<Control>(f, "sePeso").Text == "1", "the minimum weight (PMinimo, PesoMinimo 1)");
+                Accion(() =>
+                {
+                    C<SpinEdit>(f, "seFobs").Value = 250;
+                    C<SpinEdit>(f, "seLargo").Value = 10; C<SpinEdit>(f, "seAncho").Value = 10; C<SpinEdit>(f, "seAlto").Value = 16.6m;
+                });
+                Tecla(C<Control>(f, "seFobs"), Keys.Enter);
+                Assert.Equal("Seguro que desea continuar", await Responder(DialogResult.Yes));
+                Assert.Equal("El Valor del Monto FOB Fue Execdido? Limite: 200", await Mensaje());
+                await Hasta(() => Lineas(f).Length == 1, "the line");
+                Assert.Equal(("1", 250.0, 10.0), (Lineas(f)[0].Peso, Lineas(f)[0].FOB, Math.Round(Lineas(f)[0].Volumen, 2)));
+            });
+        }
     }
 }
