@@ -284,7 +284,7 @@ namespace Tests.Sylatro
                 string guia = await Guardada(f, t);
                 await Escribir(C<Control>(f, "tbTracking"), t);
                 Assert.Equal("Tracking Procesado Paquete :" + guia + "0001", await Mensaje());
-                Assert.Equal("N/A", C<Control>(f, "tbTracking").Text);
+                await Hasta(() => C<Control>(f, "tbTracking").Text == "N/A", "the tracking refused");
                 await Paquete(f, "", 2, 10);
                 Assert.Equal(("DEBE COMPLETAR EL TRACKING", 0), (C<Control>(f, "lError").Text, Lineas(f).Length));
                 await Escribir(C<Control>(f, "tbTracking"), Ups());

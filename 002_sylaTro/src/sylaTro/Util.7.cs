@@ -361,11 +361,11 @@ namespace sylaTro
         }
 
         /// <summary>
-        /// One package of a waybill by its number within the waybill.
+        /// One package of a waybill by its idguiaPaquetes (the package row's TransaccionID).
         /// </summary>
         public Paquetes GetPaquete(string idguia, string idguiaPaquetes, Acceso a)
         {
-            return Primero<Paquetes>(Consulta(a, SelectPaquete + "GuiaID=@GuiaID and PaqueteNo=@PaqueteNo", Cia(a), ParametroSql("@GuiaID", idguia), ParametroSql("@PaqueteNo", idguiaPaquetes)));
+            return Primero<Paquetes>(Consulta(a, SelectPaquete + "GuiaID=@GuiaID and TransaccionID=@TransaccionID", Cia(a), ParametroSql("@GuiaID", idguia), ParametroSql("@TransaccionID", idguiaPaquetes)));
         }
 
         public Paquetes GetPaquetebyPaquete(string Paquete, Acceso a)
