@@ -323,5 +323,134 @@ namespace Tests.Sylatro
                 Assert.Equal(("1", 250.0, 10.0), (Lineas(f)[0].Peso, Lineas(f)[0].FOB, Math.Round(Lineas(f)[0].Volumen, 2)));
             });
         }
+    
+
+        [Fact]
+        public void ExtraServices_ChosenInTheFlyout_AreSavedWithTheWaybill()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Boton(f, "barButtonItem9");
+                Servicios sv = await Flyout<Servicios>();
+                Accion(() => Campo<SpinEdit>(sv, "seCantidad").Value = 2);
+                Clic(Campo<IButtonControl>(sv, "sbAgregar"));
+                await Guardada(f, t);
+            });
+            Assert.Equal("MARITIMO|2", string.Join("|", Servidores.Sql("select s.ProductoID, s.Cantidad from coGuiasProductos s join coguias g on g.TransaccionID=s.GuiaID and g.CompaniaID=s.CompaniaID where g.Tracking=@p0", t).Rows[0].ItemArray.Select(x => Convert.ToDecimal(x is string ? 0 : x) == 0 ? x.ToString() : Convert.ToDecimal(x).ToString("0"))));
+        }
+
+        [Fact]
+        public void NewClient_SavedFromTheFlyout_BecomesTheWaybillsClient()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Accion(() => C<Control>(f, "bClienteNombre").Text = "Ana Diaz");
+                Boton(f, "barButtonItem11");
+                ucAddCliente uc = await Flyout<ucAddCliente>();
+                Assert.Equal("Ana Diaz", Campo<Control>(uc, "teNombre").Text);
+                Accion(() => { Campo<Control>(uc, "teTelefono").Text = "809-555-3003"; Campo<BaseEdit>(uc, "cbRutas").EditValue = "R02"; Campo<BaseEdit>(uc, "cbServicios").EditValue = "AEREO"; });
+                Clic(Campo<IButtonControl>(uc, "sbGuardar"));
+                Assert.Equal("Datos Guardados", await Mensaje());
+                await Hasta(() => C<Control>(f, "bCliente").Text != "", "the new client shown");
+                string codigo = C<Control>(f, "bCliente").Text;
+                Assert.Equal(("ANA DIAZ", "R02", "AEREO"), (C<Control>(f, "bClienteNombre").Text, C<BaseEdit>(f, "cbRutas").EditValue, C<BaseEdit>(f, "cbServicios").EditValue));
+                Assert.Equal("Ana Diaz|809-555-3003", string.Join("|", Servidores.Sql("select ClienteNombre, Telefono from clientes where ClienteID=@p0", codigo).Rows[0].ItemArray));
+            });
+        }
+
+        [Fact]
+        public void Clear_DropsTheLinesAndTheEntry()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Accion(() => C<SpinEdit>(f, "seCanM").Value = 3);
+                await Paquete(f, Ups(), 3, 40, "CD1001");
+                Assert.Single(Lineas(f));
+                Boton(f, "barButtonItem5");
+                await Hasta(() => Lineas(f).Length == 0 && C<Control>(f, "bCliente").Text == "", "the entry cleared");
+            });
+        }
+
+        [Fact]
+        public void SeaMode_SwitchesToPalletsAndBack()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Boton(f, "barButtonItem14");
+                Assert.Equal("Maritimo Activado", await Mensaje());
+                await Hasta(() => C<Control>(f, "labelControl21").Text == "Total Paletas:", "sea mode");
+                Boton(f, "barButtonItem14");
+                Assert.Equal("Paqueteria Activado", await Mensaje());
+                await Hasta(() => C<Control>(f, "labelControl21").Text == "Cantidad Mul:", "parcel mode");
+            });
+        }
+
+        [Fact]
+        public void CountryFilter_SetsTheChosenCountry()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Boton(f, "barButtonItem16");
+                ucFiltrosPais uc = await Flyout<ucFiltrosPais>();
+                Clic(Campo<IButtonControl>(uc, "simpleButton1"));
+                await Hasta(() => C<Control>(f, "lpaisID").Text != "", "the country");
+                Assert.Equal(Servidores.Sql("select PaisNombre from gePaises where PaisID=@p0", C<Control>(f, "lpaisID").Text).Rows[0][0], C<Control>(f, "lPaisNC").Text);
+            });
+        }
+
+        [Fact]
+        public void NuloLookUp_ListsTheVoidedWaybillOfANumber()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                await Guardada(f, t);
+                Servidores.Sql("update coguias set EstatusID='Anulado' where Tracking=@p0", t);
+                Boton(f, "barButtonItem18");
+                await Entrada("Entre el Mio Nulo", t);
+                xNulo uc = await Flyout<xNulo>();
+                var g = Campo<DevExpress.XtraGrid.GridControl>(uc, "gridControl1");
+                Assert.Equal(Guia(t), ((DataTable)g.DataSource).Rows.Cast<DataRow>().Single()["Guia"]);
+                Clic(Campo<IButtonControl>(uc, "simpleButton2"));
+            });
+        }
+
+        [Fact]
+        public void OpenClaims_OfTheReopenedWaybillAreShown()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                string guia = await Guardada(f, t);
+                Servidores.Sql("insert into hdReclamaciones (CompaniaID, Numero, NumeroPadre, Estatus, Descripcion, Fecha) values ('01', @p1, @p0, 'ABIERTA', 'Llego roto', getdate())", guia, Nuevo());
+                await Escribir(C<Control>(f, "tbTracking"), guia + "0001");
+                await Hasta(() => Lineas(f).Length == 1, "the waybill reopened");
+                Clic(C<IButtonControl>(f, "simpleButton28"));
+                ucReclamacionText uc = await Flyout<ucReclamacionText>();
+                Assert.Equal("1", Campo<Control>(uc, "memoEdit1").Text);
+            });
+        }
+
+        static string Nuevo() => Guid.NewGuid().ToString("N").Substring(0, 10);
+
+        [Fact]
+        public void Inactivity_LogsTheUserOutAndAsksForTheLoginAgain()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Accion(() => C<Timer>(f, "timer1").Interval = 100);
+                await Entrar("admin", "admin123");
+                await Hasta(() => Campo<Acceso>(f, "Log").Logueado, "logged in again");
+            });
+        }
     }
 }
