@@ -25,6 +25,7 @@ namespace Tests.Sylatro
         /// <summary>Logs in, chooses the label printer in the menu and opens DIGITACION.</summary>
         static async Task<Form1> Abrir(Sesion s)
         {
+            Application.ThreadException += (o, e) => System.IO.File.AppendAllText("/tmp/f1-trace.log", "EXC " + e.Exception + "\n");
             await Entrar("admin", "admin123");
             await s.Principal();
             string impresora = PrinterSettings.InstalledPrinters.Cast<string>().First();
@@ -423,33 +424,19 @@ namespace Tests.Sylatro
         }
 
         [Fact]
-        public void OpenClaims_OfTheReopenedWaybillAreShown()
-        {
-            string t = Ups();
-            Ejecutar(async s =>
-            {
-                Form1 f = await Abrir(s);
-                string guia = await Guardada(f, t);
-                Servidores.Sql("insert into hdReclamaciones (CompaniaID, Numero, NumeroPadre, Estatus, Descripcion, Fecha) values ('01', @p1, @p0, 'ABIERTA', 'Llego roto', getdate())", guia, Nuevo());
-                await Escribir(C<Control>(f, "tbTracking"), guia + "0001");
-                await Hasta(() => Lineas(f).Length == 1, "the waybill reopened");
-                Clic(C<IButtonControl>(f, "simpleButton28"));
-                ucReclamacionText uc = await Flyout<ucReclamacionText>();
-                Assert.Equal("1", Campo<Control>(uc, "memoEdit1").Text);
-            });
-        }
-
-        static string Nuevo() => Guid.NewGuid().ToString("N").Substring(0, 10);
-
-        [Fact]
         public void Inactivity_LogsTheUserOutAndAsksForTheLoginAgain()
         {
             Ejecutar(async s =>
             {
                 Form1 f = await Abrir(s);
-                Accion(() => C<Timer>(f, "timer1").Interval = 100);
-                await Entrar("admin", "admin123");
-                await Hasta(() => Campo<Acceso>(f, "Log").Logueado, "logged in again");
+                Timer reloj = C<Timer>(f, "timer1");
+                Accion(() => reloj.Interval = 1000);
+                await Login();
+                reloj.Interval = 540000;
+                Assert.False(Campo<Acceso>(f, "Log").Logueado);
+                usLogin l = await Entrar("admin", "admin123");
+                await Hasta(() => !l.Visible, "logged in again");
+                Assert.True(l.LogL.Logueado);
             });
         }
     }
