@@ -25,7 +25,6 @@ namespace Tests.Sylatro
         /// <summary>Logs in, chooses the label printer in the menu and opens DIGITACION.</summary>
         static async Task<Form1> Abrir(Sesion s)
         {
-            Application.ThreadException += (o, e) => System.IO.File.AppendAllText("/tmp/f1-trace.log", "EXC " + e.Exception + "\n");
             await Entrar("admin", "admin123");
             await s.Principal();
             string impresora = PrinterSettings.InstalledPrinters.Cast<string>().First();
@@ -38,8 +37,6 @@ namespace Tests.Sylatro
         }
 
         static T C<T>(Form1 f, string nombre) => Campo<T>(f, nombre);
-
-        static void Traza(Form1 f, string paso) => System.IO.File.AppendAllText("/tmp/f1-trace.log", DateTime.Now.ToString("HH:mm:ss.fff ") + paso + " | lError=" + C<Control>(f, "lError").Text + " tracking=" + C<Control>(f, "tbTracking").Text + " cliente=" + C<Control>(f, "bCliente").Text + " sup=" + C<Control>(f, "bSuplidor").Text + " carrier=" + C<BaseEdit>(f, "cbTransportista").EditValue + " paq=" + Campo<Acceso>(f, "Log").ldPaquetes.Count + " med=" + typeof(Form1).GetProperty("UsarMedidas", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)?.GetValue(f) + " foco=" + f.ActiveControl?.Name + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Text + (x.GetType().Name == "MessageBoxForm" ? (string)x.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(x) : ""))) + "\n");
 
         /// <summary>A key pressed in an editor (its inner box, as the keyboard reaches it).</summary>
         static void Tecla(Control c, Keys k, char? caracter = null)
@@ -67,9 +64,7 @@ namespace Tests.Sylatro
         /// <summary>Scans a tracking and keys the client and one package line.</summary>
         static async Task Paquete(Form1 f, string tracking, double peso, double fob, string cliente = null)
         {
-            Traza(f, "start");
             await Escribir(C<Control>(f, "tbTracking"), tracking);
-            Traza(f, "scanned " + new TrackingValidator().Transportistagetbytracking(tracking) + "/" + Campo<Acceso>(f, "Log").Utilidades.GetTranspostitabyName("05", "UPS", Campo<Acceso>(f, "Log")));
             if (cliente != null)
             {
                 Accion(() =>
@@ -87,10 +82,8 @@ namespace Tests.Sylatro
                 C<Control>(f, "sePeso").Text = peso.ToString();
                 C<BaseEdit>(f, "seFobs").EditValue = (decimal)fob;
             });
-            Traza(f, "line");
             Tecla(C<Control>(f, "seFobs"), Keys.Enter);
             await Task.Delay(100);
-            Traza(f, "added fobs=" + C<BaseEdit>(f, "seFobs").EditValue + " env=" + C<BaseEdit>(f, "cbEnvases").EditValue + " peso=" + C<Control>(f, "sePeso").Text + " canm=" + C<SpinEdit>(f, "seCanM").Value + " grid=" + C<Control>(f, "gridControl1").Controls.OfType<DataGridView>().First().RowCount);
         }
 
         [Fact]
@@ -104,7 +97,7 @@ namespace Tests.Sylatro
                 await Paquete(f, t1, 3, 40, "CD1001");
                 Assert.Equal("CD1001|S0004", C<Control>(f, "bCliente").Text + "|" + C<Control>(f, "bSuplidor").Text);
                 await Paquete(f, t2, 2, 10);
-                await Esperar(() => { Traza(f, "wait"); return Servidores.Sql("select count(*) from coguiaspaquetes where Tracking=@p0", t2).Rows[0][0].ToString() == "1" ? "" : null; }, "the waybill saved", 5);
+                await Esperar(() => Guia(t2), "the waybill saved");
             });
             DataRow g = Servidores.Sql("select g.recibeCodigo, g.EnviaCodigo, g.EstatusID, g.Peso, g.FOB, count(p.Paquete) n, sum(p.Peso) pp from coguias g join coguiaspaquetes p on p.GuiaID=g.TransaccionID and p.CompaniaID=g.CompaniaID where g.Tracking=@p0 group by g.recibeCodigo, g.EnviaCodigo, g.EstatusID, g.Peso, g.FOB", t1).Rows[0];
             Assert.Equal(("CD1001", "S0004", "RecibidoMia", 5m, 50m, 2, 5m), ((string)g[0], (string)g[1], (string)g[2], Convert.ToDecimal(g[3]), Convert.ToDecimal(g[4]), Convert.ToInt32(g[5]), Convert.ToDecimal(g[6])));
@@ -129,7 +122,6 @@ namespace Tests.Sylatro
                 Form1 f = await Abrir(s);
                 string guia = await Guardada(f, t1);
                 await Escribir(C<Control>(f, "tbTracking"), guia + "0001");
-                Traza(f, "reopened");
                 Assert.Equal(("CD1001", 1), (C<Control>(f, "bCliente").Text, Campo<Acceso>(f, "Log").ldPaquetes.Count));
                 await Paquete(f, t2, 2, 10);
                 Assert.Equal("Desea Imprimir la Etiqueta", await Mensaje());
@@ -339,7 +331,8 @@ namespace Tests.Sylatro
                 Clic(Campo<IButtonControl>(sv, "sbAgregar"));
                 await Guardada(f, t);
             });
-            Assert.Equal("MARITIMO|2", string.Join("|", Servidores.Sql("select s.ProductoID, s.Cantidad from coGuiasProductos s join coguias g on g.TransaccionID=s.GuiaID and g.CompaniaID=s.CompaniaID where g.Tracking=@p0", t).Rows[0].ItemArray.Select(x => Convert.ToDecimal(x is string ? 0 : x) == 0 ? x.ToString() : Convert.ToDecimal(x).ToString("0"))));
+            DataRow r = Servidores.Sql("select s.ProductoID, s.Cantidad from coGuiasProductos s join coguias g on g.TransaccionID=s.GuiaID and g.CompaniaID=s.CompaniaID where g.Tracking=@p0", t).Rows[0];
+            Assert.Equal(("MARITIMO", 2m), ((string)r[0], Convert.ToDecimal(r[1])));
         }
 
         [Fact]
@@ -437,6 +430,34 @@ namespace Tests.Sylatro
                 usLogin l = await Entrar("admin", "admin123");
                 await Hasta(() => !l.Visible, "logged in again");
                 Assert.True(l.LogL.Logueado);
+            });
+        }
+    
+
+        [Fact]
+        public void LabelLayout_OpensTheDesignerOnTheWrLabel()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Boton(f, "barButtonItem15");
+                var d = await Esperar(() => Application.OpenForms.OfType<DevExpress.XtraReports.UserDesigner.XRDesignForm>().FirstOrDefault(x => x.Visible), "the label designer");
+                Assert.Equal(new xtEtiquetasWR().DisplayName, d.Text);
+                d.Close();
+            });
+        }
+
+        [Fact]
+        public void Photos_WithNoCameraTheFlyoutOpensAndReturnsNoPhoto()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Boton(f, "barButtonItem8");
+                WebCamControl w = await Flyout<WebCamControl>();
+                Assert.Null(Campo<DevExpress.XtraEditors.Camera.CameraControl>(w, "cameraControl1").Device);
+                Accion(() => w.ReturnFotos(new System.Collections.Generic.List<Fotos>()));
+                await Hasta(() => !w.Visible, "the flyout closed");
             });
         }
     }
