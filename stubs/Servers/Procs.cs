@@ -181,18 +181,20 @@ namespace Servers
                 db.Query("update coguiaspaquetes set EstatusID='Anulado' where CompaniaID=@0 and OficinaID=@1 and GuiaID=@2", AS(a, 0), AS(a, 1), AS(a, 2));
                 return Count(r.Count);
             },
-            // (compania, oficina, paquete, usuario): the package leaves its waybill for a new one (a copy of
-            // the waybill under the next GV number) as its package 0001; answers Resultado, then the new Guia
+            // (compania, oficina, paquete, usuario): takes the package out of its bag and out of its
+            // waybill, into a new one (next GV number, the old header copied) as its package 0001;
+            // the second result is the new waybill's number
             ["SP_DesconsolidarWR"] = (db, a) =>
             {
                 object guiaID = db.Scalar("select GuiaID from coguiaspaquetes where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
-                if (guiaID == null) return One(Table(new[] { "Resultado" }));
+                if (guiaID == null) return db.Value("Resultado", "No encontrado");
                 string guia = db.Next(AS(a, 0), AS(a, 1), "GV", true);
-                object id = db.Scalar("select ifnull(max(TransaccionID),0)+1 from coguias where CompaniaID=@0", AS(a, 0));
-                string cols = string.Join(", ", db.Query("select name from pragma_table_info('coguias') where name not in ('TransaccionID','Guia')").Rows.Select(r => Str(r[0])));
-                db.Query("insert into coguias (TransaccionID, Guia, " + cols + ") select @2, @3, " + cols + " from coguias where CompaniaID=@0 and TransaccionID=@1", AS(a, 0), guiaID, id, guia);
-                db.Query("update coguiaspaquetes set GuiaID=@2, Paquete=@3 || '0001', PaqueteNo='0001' where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2), id, guia);
-                return new[] { Table(new[] { "Resultado" }, new object[] { "OK" }), Table(new[] { "Guia" }, new object[] { guia }) };
+                object id = db.Scalar("select ifnull(max(TransaccionID),0)+1 from coguias where CompaniaID=@0 and OficinaID=@1", AS(a, 0), AS(a, 1));
+                db.Query("insert into coguias select * from coguias where CompaniaID=@0 and OficinaID=@1 and TransaccionID=@2", AS(a, 0), AS(a, 1), guiaID);
+                db.Query("update coguias set TransaccionID=@0, Guia=@1, AgregadoPor=@2, AgregadoEn=getdate() where rowid=(select max(rowid) from coguias)", id, guia, AS(a, 3));
+                db.Query("delete from coContenedoresDetalles where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2));
+                db.Query("update coguiaspaquetes set GuiaID=@2, Paquete=@3, PaqueteNo='0001', ContenedorID='0', OficinaECID='', EstatusID='RecibidoMia' where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2), id, guia + "0001");
+                return new[] { db.Value("Resultado", "OK").First(), db.Value("Guia", guia).First() };
             },
             // (compania, guia, tracking): open claims
             ["Sp_HDGetReclamaciones"] = (db, a) => One(db.Query("select count(*) as Reclamaciones from hdReclamaciones where CompaniaID=@0 and NumeroPadre in (@1, @2) and Estatus not in ('ANULADA','DECLINADA','RESUELTA')", AS(a, 0), AS(a, 1), AS(a, 2))),
