@@ -101,8 +101,9 @@ namespace Servers
             // the shipments (masters) a bag can go to: TransaccionID and "master|number" as GuiaRuta; tipo AIR/Ocean against TipoMov
             ["sp_GetGuiaRutaV2"] = (db, a) => One(db.Query("select TransaccionID, ifnull(NUMERO_DOCUMENTO_MASTER,'') || '|' || ifnull(Numero,'') as GuiaRuta from coEmbarque where CompaniaID=@0 and (@1='' or ifnull(TipoMov,'')='' or upper(TipoMov)=upper(@1)) order by TransaccionID desc", AS(a, 0), AS(a, 1))),
             ["sp_GetGuiaRutaV2M"] = (db, a) => One(db.Query("select TransaccionID, ifnull(NUMERO_DOCUMENTO_MASTER,'') || '|' || ifnull(Numero,'') as GuiaRuta from coEmbarque where CompaniaID=@0 order by TransaccionID desc", AS(a, 0))),
-            // (compania, oficina, embarque): packages received and not yet packed
-            ["sp_GetPaquetesMultiPendientes"] = (db, a) => One(db.Query("select Paquete, Tracking, Descripcion, Peso, ClienteID, EstatusID from coguiaspaquetes where CompaniaID=@0 and OficinaID=@1 and ifnull(ContenedorID,'0') in ('0','') and ifnull(EstatusID,'') not in ('Anulado','Empacado')", AS(a, 0), AS(a, 1))),
+            // (compania, oficina, embarque): pieces not yet packed of the waybills of which another piece is already in a bag (of that shipment when given)
+            ["sp_GetPaquetesMultiPendientes"] = (db, a) => One(db.Query("select Paquete, Tracking, Descripcion, Peso, ClienteID, EstatusID from coguiaspaquetes p where CompaniaID=@0 and OficinaID=@1 and ifnull(ContenedorID,'0') in ('0','') and ifnull(EstatusID,'') not in ('Anulado','Empacado')"
+                + " and exists (select 1 from coguiaspaquetes o where o.CompaniaID=p.CompaniaID and o.OficinaID=p.OficinaID and o.GuiaID=p.GuiaID and ifnull(o.ContenedorID,'0') not in ('0','') and (@2='' or o.EmbarqueSID=@2))", AS(a, 0), AS(a, 1), AS(a, 2))),
             // (compania, oficina, transaccion del embarque, '')
             ["SP_coTotalContenedoresES"] = (db, a) => One(db.Query("select count(*) from coEmbarqueDetalles where CompaniaID=@0 and TransaccionID=@1", AS(a, 0), AS(a, 2))),
             ["SP_coTotalPaquetesEC"] = (db, a) => One(db.Query("select count(*) from coContenedoresDetalles d join coContenedores c on c.CompaniaID=d.CompaniaID and c.TransaccionID=d.TransaccionID where c.CompaniaID=@0 and (c.Numero=@1 or c.TransaccionID=@1)", AS(a, 0), AS(a, 2))),

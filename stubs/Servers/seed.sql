@@ -86,7 +86,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'PMinimo', '1', 'Activo'),
   ('01', 'PRedondeoUP', '0', 'Activo'),
   ('01', 'PaqueteReferencia', '0', 'Activo'),
-  ('01', 'PasaraCarga', '0', 'Activo'),
+  ('01', 'PasaraCarga', 'CARGA', 'Activo'),
   ('01', 'PassAirbox', '', 'Activo'),
   ('01', 'PedircopiaEC', '0', 'Activo'),
   ('01', 'PesoAlerta', '100', 'Activo'),
@@ -199,3 +199,6 @@ insert into coEmbarque (CompaniaID, OficinaID, TransaccionID, Numero, NUMERO_DOC
 insert into coServicios (CompaniaID, idServicio, ServicioNombre, Estatus) values ('01', 'AEREO', 'Courier aereo', 'Activo'), ('01', 'MARITIMO', 'Carga maritima', 'Activo'), ('01', 'EXPRESS', 'Express', 'Activo');
 insert into coTipoDePaquetes (CompaniaID, IdTipoDePaquete, TipoDePaqueteNombre, Tipo, UsarMedidas) values ('01', 'BX', 'Caja', 'P', 0), ('01', 'EN', 'Sobre', 'P', 0), ('01', 'PK', 'Paquete', 'P', 0), ('01', 'PL', 'Paleta', 'P', 1);
 insert into coRazones (CompaniaID, IdRazon, RazonNombre, Estatus) values ('01', '1', 'Documentacion pendiente', 'Activo'), ('01', '2', 'Alto valor', 'Activo');
+-- the bag screen's sounds (coEmpaque reads them by action); the files are the placeholders in media
+insert into coSonidos (CompaniaID, ID, Nombre, Objeto, Accion, Estatus) values ('01', '1', 'Error.wav', 'coEmpaque', 'Embarcado', 'Activo'), ('01', '2', 'Error.wav', 'coEmpaque', 'Categoria', 'Activo'), ('01', '3', 'Error.wav', 'coEmpaque', 'Contenido', 'Activo'),
+  ('01', '4', 'Retenido.wav', 'coEmpaque', 'PasaraCarga', 'Activo'), ('01', '5', 'Procesado.wav', 'coEmpaque', 'PAQM', 'Activo'), ('01', '6', 'Retenido.wav', 'coEmpaque', 'FOB', 'Activo');

@@ -317,7 +317,8 @@ namespace sylaTro
         private const string SelectGuia = "select {0}G.TransaccionID as idguia, G.Guia as guia, G.CompaniaID as idcompania, G.RecibeCodigo as idcliente, G.RecibeNombre, G.EnviaCodigo as suplidorid, G.EnviaNombre as suplidorNombre,"
             + " G.IdRuta as idruta, G.ProductoID as idservicio, G.IdRazon as idrazon, G.Comentario as comentario, case when G.Retener=1 then '1' else '0' end as Retener, case when G.PrePago=1 then '1' else '0' end as PrePago,"
             + " G.CategoriaID as Categoria, C.CategoriaID as ClienteCategoria, (select count(*) from coGuiasPaquetes X with(nolock) where X.CompaniaID=G.CompaniaID and X.OficinaID=G.OficinaID and X.GuiaID=G.TransaccionID) as Paquetes,"
-            + " P.Paquete as Paq, P.ContenedorID, P.Peso as peso, P.Descripcion as Contenido, P.Volumen, P.Tracking, G.TransportistaID as Transportista, P.EmbarqueSID as numeroec"
+            + " P.Paquete as Paq, isnull(P.ContenedorID,'0') as ContenedorID, P.Peso as peso, P.Descripcion as Contenido, P.Volumen, P.Tracking, G.TransportistaID as Transportista, G.FOB as SeguroValorDeclardo,"
+            + " (select max(K.Numero) from coContenedores K where K.CompaniaID=P.CompaniaID and K.TransaccionID=P.ContenedorID) as numeroec, (select max(D.AgregadoPor) from coContenedoresDetalles D where D.CompaniaID=P.CompaniaID and D.Paquete=P.Paquete) as ContenedorAgregadoPor"
             + " from coGuias G with(nolock) inner join coGuiasPaquetes P with(nolock) on P.CompaniaID=G.CompaniaID and P.OficinaID=G.OficinaID and P.GuiaID=G.TransaccionID"
             + " left join clientes C with(nolock) on C.CompaniaID=G.CompaniaID and C.ClienteID=G.RecibeCodigo where ";
 
@@ -380,7 +381,7 @@ namespace sylaTro
         public DataSet GetPaquetesPendientes(Acceso a, string Servicio = "")
         {
             return Consulta(a, "select P.Paquete, cast(P.Peso as varchar(30)) as Peso, cast(P.Piezas as int) as Piezas from coGuiasPaquetes P with(nolock) inner join coGuias G with(nolock) on G.CompaniaID=P.CompaniaID and G.OficinaID=P.OficinaID and G.TransaccionID=P.GuiaID"
-                + " where P.CompaniaID=@CompaniaID and P.OficinaID=@OficinaID and isnull(P.ContenedorID,'')='' and (@Servicio='' or G.ProductoID=@Servicio) order by P.Paquete",
+                + " where P.CompaniaID=@CompaniaID and P.OficinaID=@OficinaID and isnull(P.ContenedorID,'0') in ('0','') and (@Servicio='' or G.ProductoID=@Servicio) order by P.Paquete",
                 Cia(a), ParametroSql("@OficinaID", a.OficinaID), ParametroSql("@Servicio", Servicio));
         }
 
