@@ -105,7 +105,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'PushSDKOne', '0', 'Activo'),
   ('01', 'RalteNiaValijaAutomatica', '0', 'Activo'),
   ('01', 'RecortarTracking', '0', 'Activo'),
-  ('01', 'RemoverContenedorEmbarque', '0', 'Activo'),
+  ('01', 'RemoverContenedorEmbarque', 'REMVAL', 'Activo'),
   ('01', 'RepEtiquetas', 'Etiquetas.rpt', 'Activo'),
   ('01', 'RepEtiquetasEC', 'EtiquetasEC.rpt', 'Activo'),
   ('01', 'RepEtiquetasPCM', 'EtiquetasPCM.rpt', 'Activo'),

@@ -354,8 +354,8 @@ namespace sylaTro
                            + "' + char(39)";
                     if (Util.GetOficinaFiltroC(Log.CompaniaID, Log.OficinaID, Log))
                     {
-                        filtros = "'clienteNombre LIKE ' + char(39) + '%" + idFiltro.Replace(" ", "%") +
-                            "%' + char(39) + '   or " +
+                        filtros = "'(clienteNombre LIKE ' + char(39) + '%" + idFiltro.Replace(" ", "%") +
+                            "%' + char(39) + '   or ' + " +
                             "'idCliente LIKE ' + char(39) + '%" + idFiltro + "%'  + char(39) + ') and CompaniaID=' + char(39) + '" + Log.CompaniaID
                             + "' + char(39) + " +
                             "'and idRuta=' + char(39) + '" + Log.OficinaID + "'  + char(39)";
