@@ -1,10 +1,14 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Docking2010.Customization;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using sylaTro;
 using Xunit;
 using static Tests.Sylatro.Sesion;
@@ -12,14 +16,17 @@ using static Tests.Sylatro.Sesion;
 namespace Tests.Sylatro
 {
     /// <summary>
-    /// VALIJAS (coEmpaque, jobs 51-58): bags filled by seal and closed, through the menu's screen.
+    /// VALIJAS (coEmpaque, jobs 51-58 of the notes): bags filled by seal, closed, opened again, moved,
+    /// charged and recovered, through the screen the menu opens; the packages are waybills as Form1
+    /// saves them.
     /// </summary>
     [Collection("Programa")]
     public class ValijasTests
     {
         static readonly Random azar = new Random();
+        static Exception fallo;
 
-        /// <summary>A waybill as Form1 saves it, with its packages (guia + 0001, 0002 ...); returns the package numbers.</summary>
+        /// <summary>A waybill as Form1 saves it (coguias, coguiaspaquetes), its packages guia+0001...; contenedor: the bag they are already in.</summary>
         static string[] Guia(int paquetes, string contenedor = "0")
         {
             string guia = "MI" + azar.Next(10000000, 99999999);
@@ -34,59 +41,100 @@ namespace Tests.Sylatro
             }).ToArray();
         }
 
+        static string Sello() => "S" + azar.Next(1000000, 9999999);
+
         /// <summary>Types into an editor and presses Enter.</summary>
         static void Teclear(Control editor, string texto) => Accion(() =>
         {
             editor.Text = texto;
-            Control caja = editor.Controls.OfType<TextBox>().First();
-            try { typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(caja, new object[] { new KeyEventArgs(Keys.Return) }); }
-            catch (Exception e) { Console.WriteLine("DEBUG " + e); }
-            Console.WriteLine("DEBUG lError=" + Campo<Control>(editor.FindForm(), "lError").Text);
+            try { typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor.Controls.OfType<TextBox>().First(), new object[] { new KeyEventArgs(Keys.Return) }); }
+            catch (TargetInvocationException e) { fallo = e.InnerException; }
         });
 
+        /// <summary>Waits for a condition of the screen; an error raised by a keyed action ends the wait.</summary>
+        static Task Ver(Func<bool> condicion, string que) => Hasta(() => fallo != null ? throw new Exception(que, fallo) : condicion(), que);
+
+        static void Boton(coEmpaque f, string item) => Accion(Campo<BarButtonItem>(f, item).PerformClick);
+
+        /// <summary>The Yes of the next Yes/No box; returns its text.</summary>
+        static async Task<string> Si()
+        {
+            Form caja = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm"), "a question");
+            caja.DialogResult = DialogResult.Yes;
+            return (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
+        }
+
+        static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(c => c.Visible), typeof(T).Name);
+
+        /// <summary>Logs in, opens VALIJAS and ticks the packages' category (General).</summary>
         static async Task<coEmpaque> Abrir(Sesion s)
         {
+            fallo = null;
             await Entrar("admin", "admin123");
             await s.Principal();
-            s.Log.cbPrintName = s.Log.cbPrintNameFact = "Etiquetas";
+            s.Log.cbPrintName = s.Log.cbPrintNameFact = "Etiquetas"; // this PC's printers (Configuracion)
             s.Menu("accordionControlElement3");
             var f = await Esperar(() => Application.OpenForms.OfType<coEmpaque>().FirstOrDefault(), "VALIJAS");
             await Hasta(() => Campo<LookUpEdit>(f, "cbEmbarque").Properties.DataSource != null, "the masters");
-            Accion(() => Campo<CheckedComboBoxEdit>(f, "cbCategoria").EditValue = "01"); // the packages' category, ticked
+            Accion(() => Campo<CheckedComboBoxEdit>(f, "cbCategoria").EditValue = "01");
             return f;
         }
 
-        static void Master(coEmpaque f, object transaccion) => Accion(() => Campo<LookUpEdit>(f, "cbEmbarque").EditValue = transaccion);
+        static string Texto(coEmpaque f, string control) => Campo<Control>(f, control).Text;
+
+        /// <summary>Picks the master, types the seal and scans the packages in.</summary>
+        static async Task Llenar(coEmpaque f, object master, string sello, params string[] paquetes)
+        {
+            Accion(() => Campo<LookUpEdit>(f, "cbEmbarque").EditValue = master);
+            Teclear(Campo<Control>(f, "tbsello"), sello);
+            foreach (string p in paquetes)
+            {
+                int antes = int.Parse(Texto(f, "lPaquetes"));
+                Teclear(Campo<Control>(f, "tbTracking"), p);
+                await Ver(() => Texto(f, "lPaquetes") == (antes + 1).ToString(), "scanned " + p + " (" + Texto(f, "lError") + ")");
+            }
+        }
+
+        /// <summary>Opens a saved bag through the bag list (by its seal), as the screen's "open" button does.</summary>
+        static async Task AbrirValija(coEmpaque f, string sello)
+        {
+            Boton(f, "barButtonItem5");
+            var lista = await Flyout<ucValijas>();
+            Teclear(Campo<Control>(lista, "teBuscar"), sello);
+            await Hasta(() => Campo<GridView>(lista, "gridView1").RowCount == 1, "the bag listed");
+            Clic(Campo<IButtonControl>(lista, "simpleButton1"));
+            await Ver(() => Texto(f, "lEstatus") == "M", "the bag opened");
+        }
 
         static DataTable Valija(string sello) => Servidores.Sql("select c.TransaccionID, c.Numero, c.TransaccionESID, c.Cantidad, d.Paquete from coContenedores c left join coContenedoresDetalles d on d.CompaniaID=c.CompaniaID and d.TransaccionID=c.TransaccionID where c.Sello1=@p0 order by d.Paquete", sello);
 
-        [Fact]
-        public void Bag_BySeal_TakesPackagesInAndOut_AndIsSavedOnClose()
+        static string Master()
         {
-            string[] a = Guia(1), b = Guia(1), c = Guia(1);
-            string sello = "S" + azar.Next(100000, 999999);
+            string id = Servidores.Sql("select max(TransaccionID)+1 from coEmbarque").Rows[0][0].ToString();
+            Servidores.Sql("insert into coEmbarque (CompaniaID, OficinaID, TransaccionID, Numero, NUMERO_DOCUMENTO_MASTER, FECHA_DOCUMENTO, Tipo, Peso, EstatusID, AgregadoPor, AgregadoEn) values ('01', 'MI', @p0, 'ES-' || @p0, '000-' || @p0, getdate(), 'Aereo', 0, 'Abierto', 'admin', getdate())", id);
+            return id;
+        }
+
+        [Fact]
+        public void Bag_BySeal_TwoInOneOut_IsSavedOnClose_AndOpensAgain()
+        {
+            string a = Guia(1)[0], b = Guia(1)[0], sello = Sello();
             Ejecutar(async s =>
             {
                 var f = await Abrir(s);
-                Master(f, 1);
-                Control tracking = Campo<Control>(f, "tbTracking");
-                Teclear(Campo<Control>(f, "tbsello"), sello);
-                foreach (string p in new[] { a[0], b[0], c[0] })
-                {
-                    Teclear(tracking, p);
-                    await Hasta(() => Campo<Control>(f, "lPaquetes").Text == (Array.IndexOf(new[] { a[0], b[0], c[0] }, p) + 1).ToString(), "scanned " + p);
-                }
+                await Llenar(f, 1L, sello, a, b);
                 Accion(() => Campo<RadioGroup>(f, "radioGroup1").SelectedIndex = 1);
-                Teclear(tracking, c[0]);
-                await Hasta(() => Campo<Control>(f, "lPaquetes").Text == "2", "taken out");
-                Accion(() => Campo<RadioGroup>(f, "radioGroup1").SelectedIndex = 0);
-                Campo<DevExpress.XtraBars.BarButtonItem>(f, "barButtonItem1").PerformClick();
-                await Hasta(() => Valija(sello).Rows.Count == 2, "the bag saved");
+                Teclear(Campo<Control>(f, "tbTracking"), b);
+                await Ver(() => Texto(f, "lPaquetes") == "1", "taken out");
+                Boton(f, "barButtonItem1");
+                await Ver(() => Texto(f, "lEstatus") == "A" && Texto(f, "lPaquetes") == "0", "the bag closed");
+                await AbrirValija(f, sello);
+                Assert.Equal(new[] { a }, ((System.Collections.Generic.List<contenedores>)Campo<DevExpress.XtraGrid.GridControl>(f, "gridControl1").DataSource).Select(x => x.Paquete));
             });
             DataTable v = Valija(sello);
-            Assert.Equal(new[] { a[0], b[0] }, v.Rows.Cast<DataRow>().Select(r => r["Paquete"].ToString()).ToArray());
-            Assert.Equal(("1", "2"), (v.Rows[0]["TransaccionESID"].ToString(), v.Rows[0]["Cantidad"].ToString()));
-            Assert.Equal(v.Rows[0]["TransaccionID"].ToString(), Servidores.Sql("select ContenedorID from coguiaspaquetes where Paquete=@p0", a[0]).Rows[0][0].ToString());
+            Assert.Equal((a, "1", "1"), (v.Rows[0]["Paquete"].ToString(), v.Rows[0]["TransaccionESID"].ToString(), v.Rows[0]["Cantidad"].ToString()));
+            Assert.Equal(v.Rows[0]["TransaccionID"].ToString(), Servidores.Sql("select ContenedorID from coguiaspaquetes where Paquete=@p0", a).Rows[0][0].ToString());
+            Assert.Equal("RecibidoMia", Servidores.Sql("select EstatusID from coguiaspaquetes where Paquete=@p0", b).Rows[0][0].ToString());
         }
     }
 }
