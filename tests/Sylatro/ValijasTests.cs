@@ -106,6 +106,15 @@ namespace Tests.Sylatro
             await Ver(() => Texto(f, "lEstatus") == "M", "the bag opened");
         }
 
+        /// <summary>Fills a bag and closes it, then opens it again from the bag list.</summary>
+        static async Task Guardada(coEmpaque f, object master, string sello, params string[] paquetes)
+        {
+            await Llenar(f, master, sello, paquetes);
+            Boton(f, "barButtonItem1");
+            await Ver(() => Texto(f, "lEstatus") == "A" && Texto(f, "lPaquetes") == "0", "the bag closed");
+            await AbrirValija(f, sello);
+        }
+
         static DataTable Valija(string sello) => Servidores.Sql("select c.TransaccionID, c.Numero, c.TransaccionESID, c.Cantidad, d.Paquete from coContenedores c left join coContenedoresDetalles d on d.CompaniaID=c.CompaniaID and d.TransaccionID=c.TransaccionID where c.Sello1=@p0 order by d.Paquete", sello);
 
         static string Master()
@@ -135,6 +144,50 @@ namespace Tests.Sylatro
             Assert.Equal((a, "1", "1"), (v.Rows[0]["Paquete"].ToString(), v.Rows[0]["TransaccionESID"].ToString(), v.Rows[0]["Cantidad"].ToString()));
             Assert.Equal(v.Rows[0]["TransaccionID"].ToString(), Servidores.Sql("select ContenedorID from coguiaspaquetes where Paquete=@p0", a).Rows[0][0].ToString());
             Assert.Equal("RecibidoMia", Servidores.Sql("select EstatusID from coguiaspaquetes where Paquete=@p0", b).Rows[0][0].ToString());
+        }
+    
+        [Fact]
+        public void Bag_MovesToAnotherMaster_ThenIsRemovedFromIt()
+        {
+            string a = Guia(1)[0], sello = Sello(), otro = Master();
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                await Guardada(f, 1L, sello, a);
+                var master = Campo<LookUpEdit>(f, "cbEmbarque");
+                Accion(() => master.EditValue = long.Parse(otro));
+                Accion(() => typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(master, new object[] { EventArgs.Empty }));
+                Assert.StartsWith("Esta seguro que desea cambiar a la master", await Si());
+                await Hasta(() => Servidores.Sql("select count(*) from logs where Accion='Cambio' and Registro like @p0", "%" + sello + "%").Rows[0][0].ToString() == "1", "the change logged");
+                Boton(f, "barButtonItem1");
+                await Ver(() => Valija(sello).Rows[0]["TransaccionESID"].ToString() == otro, "moved");
+                await AbrirValija(f, sello);
+                Clic(Campo<IButtonControl>(f, "simpleButton5"));
+                Assert.StartsWith("Esta seguro que desea quitar de la master", await Si());
+                Assert.Equal("Realizada con Exito", await Mensaje());
+            });
+            Assert.Equal("0", Valija(sello).Rows[0]["TransaccionESID"].ToString());
+        }
+
+        [Fact]
+        public void Charges_AreAddedToEveryPackageOfTheBag()
+        {
+            string[] g = Guia(2);
+            string sello = Sello();
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                await Guardada(f, 1L, sello, g);
+                Boton(f, "barButtonItem10");
+                var productos = Campo<GridView>(f, "gridView3");
+                await Hasta(() => productos.RowCount > 0, "the products");
+                Accion(() => productos.SetRowCellValue(0, "Precio", 5));
+                Clic(Campo<IButtonControl>(f, "simpleButton3"));
+                Assert.Equal("CARGOS AGREGADOS", await Mensaje());
+            });
+            DataTable c = Servidores.Sql("select P.ProductoID, P.Precio, P.Comentario from coGuiasProductos P join coguias G on G.TransaccionID=P.GuiaID where G.Guia=@p0", g[0].Substring(0, 10));
+            Assert.Equal(2, c.Rows.Count);
+            Assert.Equal(("5", Valija(sello).Rows[0]["TransaccionID"].ToString()), (Convert.ToDecimal(c.Rows[0]["Precio"]).ToString("0"), c.Rows[0]["Comentario"].ToString()));
         }
     }
 }
