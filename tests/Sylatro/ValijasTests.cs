@@ -64,6 +64,14 @@ namespace Tests.Sylatro
             return (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
         }
 
+        /// <summary>The text of the next message box, once the box has closed.</summary>
+        static async Task<string> Aviso()
+        {
+            string texto = await Mensaje();
+            await Hasta(() => !Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "MessageBoxForm"), "the box closed");
+            return texto;
+        }
+
         static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(c => c.Visible), typeof(T).Name);
 
         /// <summary>Logs in, opens VALIJAS and ticks the packages' category (General).</summary>
@@ -188,6 +196,120 @@ namespace Tests.Sylatro
             DataTable c = Servidores.Sql("select P.ProductoID, P.Precio, P.Comentario from coGuiasProductos P join coguias G on G.TransaccionID=P.GuiaID where G.Guia=@p0", g[0].Substring(0, 10));
             Assert.Equal(2, c.Rows.Count);
             Assert.Equal(("5", Valija(sello).Rows[0]["TransaccionID"].ToString()), (Convert.ToDecimal(c.Rows[0]["Precio"]).ToString("0"), c.Rows[0]["Comentario"].ToString()));
+        }
+    
+        [Fact]
+        public void ChangeSeal_SavesTheBagAndTakesTheNextSeal_ThenANewBagStarts()
+        {
+            string a = Guia(1)[0], sello = Sello();
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                await Llenar(f, 1L, sello, a);
+                Clic(Campo<IButtonControl>(f, "simpleButton6"));
+                Assert.StartsWith("Esta seguro que desea Cambiar el Sello", await Si());
+                string siguiente = Servidores.Sql("select Numero+1 from siSecuencias where SecuenciaID='COECS'").Rows[0][0].ToString();
+                await Ver(() => Texto(f, "tbsello") == siguiente, "the next seal");
+                Assert.Equal(a, Valija(sello).Rows[0]["Paquete"].ToString());
+                Boton(f, "barButtonItem2");
+                await Ver(() => Texto(f, "tbsello") == "", "a new bag");
+            });
+        }
+
+        [Fact]
+        public void Backup_RecoversAnInterruptedRun()
+        {
+            string[] g = Guia(2);
+            string archivo = Path.Combine(Path.GetTempPath(), "backup-EmpaquePaquetes-" + g[0] + ".txt");
+            File.WriteAllLines(archivo, g);
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                Boton(f, "barButtonItem6");
+                Form dialogo = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm"), "the file dialog");
+                object abrir = Campo<object>(dialogo, "owner");
+                Campo<Control>(abrir, "fileNameComboBox").Text = archivo;
+                Campo<Button>(abrir, "openSaveButton").PerformClick();
+                await Ver(() => Texto(f, "lPaquetes") == "2", "the packages recovered");
+            });
+            File.Delete(archivo);
+        }
+
+        [Fact]
+        public void Dispatch_IsConfirmedByScanningTheBagsSeal()
+        {
+            string a = Guia(1)[0], sello = Sello();
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                await Guardada(f, 1L, sello, a);
+                Boton(f, "barButtonItem11");
+                var despacho = await Flyout<xConfirmacionDespacho>();
+                Teclear(Campo<Control>(despacho, "teValija"), sello);
+                await Hasta(() => Campo<Control>(despacho, "lConfirmadas").Text.StartsWith("1 /"), "the bag ticked");
+                Clic(Campo<IButtonControl>(despacho, "simpleButton1"));
+                Assert.Equal("1 VALIJAS DESPACHADAS", await Mensaje());
+            });
+            Assert.Equal("Despachado", Servidores.Sql("select EstatusID from coContenedores where Sello1=@p0", sello).Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void Rule_APackageAlreadyInAnotherBag_IsRefused()
+        {
+            string a = Guia(1, "77")[0];
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                Accion(() => Campo<LookUpEdit>(f, "cbEmbarque").EditValue = 1L);
+                Teclear(Campo<Control>(f, "tbsello"), Sello());
+                Teclear(Campo<Control>(f, "tbTracking"), a);
+                await Ver(() => Texto(f, "lError").StartsWith("PAQUETE EMPACADO EN LA VALIJA #:"), "refused");
+                Assert.Equal("0", Texto(f, "lPaquetes"));
+            });
+        }
+
+        [Fact]
+        public void Rule_AMultiPiecePackageWithPiecesPending_HoldsTheCloseUntilTheyAreFoundOrTheUserSaves()
+        {
+            string[] g = Guia(2);
+            string c = Guia(1)[0], sello = Sello();
+            Servidores.Sql("update coguiaspaquetes set ContenedorID='77' where Paquete=@p0", g[0]); // its first piece went in an earlier bag
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                await Llenar(f, 1L, sello, c);
+                Boton(f, "barButtonItem1");
+                var pendientes = await Flyout<ucPaquetesMultiplePendiente>();
+                Assert.Contains(g[1], ((DataTable)Campo<DevExpress.XtraGrid.GridControl>(pendientes, "gridControl1").DataSource).Rows.Cast<DataRow>().Select(r => r["Paquete"].ToString()));
+                Clic(Campo<IButtonControl>(pendientes, "simpleButton2")); // Localizar Paquetes
+                Assert.Equal("Debe Localizar paquetes", await Aviso());
+                Assert.Equal(0, Valija(sello).Rows.Count);
+                Teclear(Campo<Control>(f, "tbTracking"), g[1]);
+                await Ver(() => Texto(f, "lPaquetes") == "2", "the piece found");
+                Boton(f, "barButtonItem1");
+                Clic(Campo<IButtonControl>(await Flyout<ucPaquetesMultiplePendiente>(), "simpleButton1")); // Guardar Valija: the list comes from what is saved
+                await Ver(() => Valija(sello).Rows.Count == 2, "the bag saved");
+            });
+        }
+
+        [Fact]
+        public void Rule_AnEmptySeal_IsAskedFor_AndASavedSealIsNotSavedAgain()
+        {
+            string a = Guia(1)[0], b = Guia(1)[0], sello = Sello();
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                Accion(() => Campo<LookUpEdit>(f, "cbEmbarque").EditValue = 1L);
+                Teclear(Campo<Control>(f, "tbTracking"), a);
+                Assert.Equal("DEBE DEBE DIGITAR EL SELLO", await Aviso());
+                await Llenar(f, 1L, sello, a);
+                Boton(f, "barButtonItem1");
+                await Ver(() => Valija(sello).Rows.Count == 1 && Texto(f, "lPaquetes") == "0", "the bag closed");
+                await Llenar(f, 1L, sello, b);
+                Boton(f, "barButtonItem1");
+                Assert.Equal("SELLO YA GUARDADO EN EL SISTEMA", await Mensaje());
+            });
+            Assert.Equal(1, Valija(sello).Rows.Count);
         }
     }
 }
