@@ -35,7 +35,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'ClienteLikeFinal', '0', 'Activo'),
   ('01', 'ClienteLikeFinal0', '0', 'Activo'),
   ('01', 'ClienteNoCambiarNombre', '0', 'Activo'),
-  ('01', 'CoFServicio', '0', 'Activo'),
+  ('01', 'CoFServicio', 'AEREO', 'Activo'),
   ('01', 'ComandoBalanza', 'W', 'Activo'),
   ('01', 'ContString', 'Data Source=127.0.0.1,14330;Initial Catalog=sylaTro;User ID=sa;Password=standin', 'Activo'),
   ('01', 'CostaRica', '0', 'Activo'),
@@ -86,7 +86,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'PMinimo', '1', 'Activo'),
   ('01', 'PRedondeoUP', '0', 'Activo'),
   ('01', 'PaqueteReferencia', '0', 'Activo'),
-  ('01', 'PasaraCarga', '0', 'Activo'),
+  ('01', 'PasaraCarga', 'CARGA', 'Activo'),
   ('01', 'PassAirbox', '', 'Activo'),
   ('01', 'PedircopiaEC', '0', 'Activo'),
   ('01', 'PesoAlerta', '100', 'Activo'),
@@ -105,7 +105,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'PushSDKOne', '0', 'Activo'),
   ('01', 'RalteNiaValijaAutomatica', '0', 'Activo'),
   ('01', 'RecortarTracking', '0', 'Activo'),
-  ('01', 'RemoverContenedorEmbarque', '0', 'Activo'),
+  ('01', 'RemoverContenedorEmbarque', 'REMVAL', 'Activo'),
   ('01', 'RepEtiquetas', 'Etiquetas.rpt', 'Activo'),
   ('01', 'RepEtiquetasEC', 'EtiquetasEC.rpt', 'Activo'),
   ('01', 'RepEtiquetasPCM', 'EtiquetasPCM.rpt', 'Activo'),
@@ -116,7 +116,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'ScanAndSave', '0', 'Activo'),
   ('01', 'SelloObligatorio', '0', 'Activo'),
   ('01', 'ShoplineApi', '0', 'Activo'),
-  ('01', 'SinValidarSello', '0', 'Activo'),
+  ('01', 'SinValidarSello', '', 'Activo'),
   ('01', 'SizeLab', '0', 'Activo'),
   ('01', 'SizeLabBase64', '0', 'Activo'),
   ('01', 'SizeLabPass', '0', 'Activo'),
@@ -206,3 +206,6 @@ insert into wrReturns (CompaniaID, OficinaID, TransaccionID, Guia, ClienteID, Fe
 insert into coServicios (CompaniaID, idServicio, ServicioNombre, Estatus) values ('01', 'AEREO', 'Courier aereo', 'Activo'), ('01', 'MARITIMO', 'Carga maritima', 'Activo'), ('01', 'EXPRESS', 'Express', 'Activo');
 insert into coTipoDePaquetes (CompaniaID, IdTipoDePaquete, TipoDePaqueteNombre, Tipo, UsarMedidas) values ('01', 'BX', 'Caja', 'P', 0), ('01', 'EN', 'Sobre', 'P', 0), ('01', 'PK', 'Paquete', 'P', 0), ('01', 'PL', 'Paleta', 'P', 1);
 insert into coRazones (CompaniaID, IdRazon, RazonNombre, Estatus) values ('01', '1', 'Documentacion pendiente', 'Activo'), ('01', '2', 'Alto valor', 'Activo');
+-- the bag screen's sounds (coEmpaque reads them by action); the files are the placeholders in media
+insert into coSonidos (CompaniaID, ID, Nombre, Objeto, Accion, Estatus) values ('01', '1', 'Error.wav', 'coEmpaque', 'Embarcado', 'Activo'), ('01', '2', 'Error.wav', 'coEmpaque', 'Categoria', 'Activo'), ('01', '3', 'Error.wav', 'coEmpaque', 'Contenido', 'Activo'),
+  ('01', '4', 'Retenido.wav', 'coEmpaque', 'PasaraCarga', 'Activo'), ('01', '5', 'Procesado.wav', 'coEmpaque', 'PAQM', 'Activo'), ('01', '6', 'Retenido.wav', 'coEmpaque', 'FOB', 'Activo');
