@@ -124,17 +124,18 @@ namespace Tests.Sylatro
                 foreach (Type t in typeof(Courier).Assembly.GetTypes())
                     t.GetProperty("Abierto", BindingFlags.Public | BindingFlags.Static)?.SetValue(null, false);
                 SynchronizationContext.SetSynchronizationContext(contexto);
-                Task fin = null;
-                contexto.Post(_ => fin = Terminar(guion(s), e => error = e), null);
+                bool terminado = false;
+                contexto.Post(_ => Terminar(guion(s), e => error = e, () => terminado), null);
                 try
                 {
                     s.Courier = new Courier(new Acceso());
                     // As Application.Run(form) does, but with no main form: Mono posts the end of
                     // the loop to the main form's window, lost once the window is gone.
                     s.Courier.Show();
-                    if (fin == null || !fin.IsCompleted) Application.Run();
+                    Application.Run();
                 }
                 catch (Exception e) { error = error ?? ExceptionDispatchInfo.Capture(e); }
+                terminado = true;
                 hecho.Set();
             });
             if (!hecho.Wait(TimeSpan.FromMinutes(5))) throw new TimeoutException("the program did not end; open: " + string.Join(", ", Abiertas().Select(f => f.GetType().Name + " '" + f.Text + "'")));
@@ -142,14 +143,15 @@ namespace Tests.Sylatro
             return s;
         }
 
-        static async Task Terminar(Task guion, Action<ExceptionDispatchInfo> fallo)
+        static async Task Terminar(Task guion, Action<ExceptionDispatchInfo> fallo, Func<bool> terminado)
         {
             try { await guion; }
             catch (Exception e) { fallo(ExceptionDispatchInfo.Capture(e)); }
             // Once a message box the script answered has closed, so that the end reaches the
-            // program's own loop and not the box's.
+            // program's own loop and not the box's; again until that loop has ended (an exit taken
+            // by a loop inside it, or by Courier's own FormClosing, ends only that one).
             await Task.Delay(200);
-            Application.Exit();
+            while (!terminado()) { contexto.Post(_ => Application.Exit(), null); await Task.Delay(200); }
         }
 
         /// <summary>Waits, between messages, until buscar finds something.</summary>
@@ -186,7 +188,7 @@ namespace Tests.Sylatro
         /// A user's action: it runs from the message loop, after the script goes on to wait, so
         /// that a window it opens modally can be waited for and answered.
         /// </summary>
-        public static void Accion(Action a) => SynchronizationContext.Current.Post(_ => a(), null);
+        public static void Accion(Action a) => contexto.Post(_ => a(), null);
 
         public static void Clic(IButtonControl b) => Accion(b.PerformClick);
 

@@ -13,6 +13,9 @@ namespace sylaTro
     public sealed class ContextoUI : SynchronizationContext
     {
         readonly Control control = new Control();
+        // Mono's loop at times sleeps through the wake-up of a post from another thread (after a sound
+        // has played): a timer makes it look at its queue again.
+        readonly System.Windows.Forms.Timer despertar = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
 
         /// <summary>Made on the UI thread.</summary>
         public ContextoUI() { control.CreateControl(); }
@@ -22,10 +25,18 @@ namespace sylaTro
             object target = (state as System.Delegate)?.Target;
             object maquina = target?.GetType().GetField("m_stateMachine", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(target);
             if (maquina != null && maquina.GetType().Assembly.GlobalAssemblyCache) ThreadPool.QueueUserWorkItem(_ => d(state));
-            else control.BeginInvoke(d, state);
+            else control.BeginInvoke((MethodInvoker)(() => Ejecutar(d, state)));
         }
 
-        public override void Send(SendOrPostCallback d, object state) => control.Invoke(d, state);
+        // Under this context, also where Mono runs the callback under the poster's execution context.
+        void Ejecutar(SendOrPostCallback d, object state)
+        {
+            var anterior = Current;
+            SetSynchronizationContext(this);
+            try { d(state); } finally { SetSynchronizationContext(anterior); }
+        }
+
+        public override void Send(SendOrPostCallback d, object state) => control.Invoke((MethodInvoker)(() => Ejecutar(d, state)));
 
         public override SynchronizationContext CreateCopy() => this;
     }
