@@ -234,9 +234,8 @@ namespace Tests.Sylatro
                 await Boton(f, "barButtonItem6");
                 Form dialogo = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm"), "the file dialog");
                 object abrir = Campo<object>(dialogo, "owner");
-                await Task.Delay(500); // Mono's dialog lists its folder in the background first
                 Campo<Control>(abrir, "fileNameComboBox").Text = archivo;
-                Accion(Campo<Button>(abrir, "openSaveButton").PerformClick);
+                Campo<Button>(abrir, "openSaveButton").PerformClick();
                 await Ver(() => Texto(f, "lPaquetes") == "2", "the packages recovered");
             });
             File.Delete(archivo);
