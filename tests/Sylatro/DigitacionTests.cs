@@ -64,21 +64,6 @@ namespace Tests.Sylatro
 
         static Form Caja() => Application.OpenForms.Cast<Form>().FirstOrDefault(m => m.GetType().Name == "MessageBoxForm");
 
-        /// <summary>Answers the next message box (Yes/No) and returns its text.</summary>
-        static async Task<string> Responder(DialogResult respuesta)
-        {
-            Form caja = await Esperar(Caja, "a message box");
-            string texto = (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
-            caja.DialogResult = respuesta;
-            return texto;
-        }
-
-        static async Task<T> Flyout<T>() where T : Control
-        {
-            var d = await Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().FirstOrDefault(x => x.FlyoutControl is T && x.Visible), typeof(T).Name);
-            return (T)d.FlyoutControl;
-        }
-
         /// <summary>Client by code, supplier by name: each Enter fills its pair.</summary>
         static async Task ClienteSuplidor(Form f, string cliente, string nombre)
         {
@@ -180,7 +165,7 @@ namespace Tests.Sylatro
                 Campo<Control>(f, "sePeso").Text = "9";
                 Teclear(f, "tbTracking", t2);
                 if (f is dxWarehouse) { await Hasta(() => s.Log.ldPaquetes.Count == 1, "the package"); Clic(Campo<SimpleButton>(f, "simpleButton3")); }
-                Assert.Equal("Desea Imprimir la Etiqueta", await Responder(DialogResult.Yes));
+                Assert.Equal("Desea Imprimir la Etiqueta", await Mensaje(DialogResult.Yes));
                 await Listo(() => s.Log.ldPaquetes.Count == 0, "the waybill updated");
             });
             Assert.Equal(new object[] { "CD1002", "MARIA GOMEZ" }, Sql("select recibeCodigo, RecibeNombre from " + guias + " where TransaccionID=@p0", id).Rows[0].ItemArray);
@@ -207,7 +192,7 @@ namespace Tests.Sylatro
                 await Listo(() => Campo<Control>(f, "bCliente").Text == "CD1002", "the client chosen");
                 Assert.Equal(("MARIA GOMEZ", "R01", "AEREO"), (Campo<Control>(f, "bClienteNombre").Text, Campo<LookUpEdit>(f, "cbRutas").EditValue, Campo<LookUpEdit>(f, "cbServicios").EditValue));
                 Teclear(f, "bSuplidorNombre", nombre);
-                Assert.Equal("Desea Crear el Suplidor", await Responder(DialogResult.Yes));
+                Assert.Equal("Desea Crear el Suplidor", await Mensaje(DialogResult.Yes));
                 var alta = await Flyout<Suplidores>();
                 Campo<Control>(alta, "teSuplidor").Text = nombre;
                 Clic(Campo<SimpleButton>(alta, "simpleButton1"));

@@ -62,8 +62,6 @@ namespace Tests.Sylatro
 
         static string Texto(object form, string label) => Campo<Control>(form, label).Text;
 
-        static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(l => l.Visible), typeof(T).Name);
-
         /// <summary>Clicks the look-up's row whose column holds valor and presses its choose button.</summary>
         static async Task Elegir(Control busqueda, string columna, object valor)
         {

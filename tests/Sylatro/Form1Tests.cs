@@ -132,9 +132,6 @@ namespace Tests.Sylatro
         }
     
 
-        /// <summary>The flyout control of type T, once it shows.</summary>
-        static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<DevExpress.XtraBars.Docking2010.Customization.FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(x => x.Visible), typeof(T).Name);
-
         /// <summary>Searches a look-up flyout for texto and takes its first row.</summary>
         static async Task Elegir<T>(string texto) where T : ucBusqueda
         {
@@ -143,15 +140,6 @@ namespace Tests.Sylatro
             Accion(() => buscar.Text = texto);
             Tecla(buscar, Keys.Enter);
             Clic(Campo<IButtonControl>(uc, "simpleButton1"));
-        }
-
-        /// <summary>Answers the next message box with r; returns its text.</summary>
-        static async Task<string> Responder(DialogResult r)
-        {
-            Form caja = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm"), "a message box");
-            string texto = (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
-            caja.DialogResult = r;
-            return texto;
         }
 
         /// <summary>Types texto into the input box titled titulo and presses OK.</summary>
@@ -174,7 +162,7 @@ namespace Tests.Sylatro
                 string guia = await Guardada(f, t);
                 Boton(f, "barButtonItem10");
                 await Elegir<ucguias>(guia);
-                Assert.Equal("Desea Anular la Guia", await Responder(DialogResult.Yes));
+                Assert.Equal("Desea Anular la Guia", await Mensaje(DialogResult.Yes));
                 await Entrada("Comentario Anulacion", "duplicada");
                 Assert.Equal("Guia Anulada", await Mensaje());
             });
@@ -296,7 +284,7 @@ namespace Tests.Sylatro
                 Form1 f = await Abrir(s);
                 Accion(() => C<SpinEdit>(f, "seCanM").Value = 5);
                 await Paquete(f, t, 2, 0, "CD1001");
-                Assert.Equal("Seguro que desea continuar", await Responder(DialogResult.No));
+                Assert.Equal("Seguro que desea continuar", await Mensaje(DialogResult.No));
                 await Hasta(() => C<Control>(f, "seFobs").ContainsFocus, "back on FOB");
                 Assert.Empty(Lineas(f));
                 Tecla(C<Control>(f, "seFobs"), Keys.Control | Keys.M);
@@ -310,7 +298,7 @@ namespace Tests.Sylatro
                     C<SpinEdit>(f, "seLargo").Value = 10; C<SpinEdit>(f, "seAncho").Value = 10; C<SpinEdit>(f, "seAlto").Value = 16.6m;
                 });
                 Tecla(C<Control>(f, "seFobs"), Keys.Enter);
-                Assert.Equal("Seguro que desea continuar", await Responder(DialogResult.Yes));
+                Assert.Equal("Seguro que desea continuar", await Mensaje(DialogResult.Yes));
                 Assert.Equal("El Valor del Monto FOB Fue Execdido? Limite: 200", await Mensaje());
                 await Hasta(() => Lineas(f).Length == 1, "the line");
                 Assert.Equal(("1", 250.0, 10.0), (Lineas(f)[0].Peso, Lineas(f)[0].FOB, Math.Round(Lineas(f)[0].Volumen, 2)));

@@ -172,7 +172,13 @@ namespace Tests.Sylatro
         static IEnumerable<Form> Abiertas() => Application.OpenForms.Cast<Form>().ToArray();
 
         /// <summary>The login flyout, once it shows.</summary>
-        public static Task<usLogin> Login() => Esperar(() => Abiertas().OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<usLogin>().FirstOrDefault(l => l.Visible), "the login");
+        public static Task<usLogin> Login() => Esperar(EnFlyout<usLogin>, "the login");
+
+        /// <summary>The control of type T in a flyout that shows, or null.</summary>
+        public static T EnFlyout<T>() where T : Control => Abiertas().OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(c => c.Visible);
+
+        /// <summary>Waits for a flyout that shows a T.</summary>
+        public static Task<T> Flyout<T>() where T : Control => Esperar(EnFlyout<T>, typeof(T).Name);
 
         /// <summary>Types user and password into the login and presses Entrar.</summary>
         public static async Task<usLogin> Entrar(string usuario, string clave)
@@ -192,12 +198,12 @@ namespace Tests.Sylatro
 
         public static void Clic(IButtonControl b) => Accion(b.PerformClick);
 
-        /// <summary>The text of the next message box; the box is closed with OK.</summary>
-        public static async Task<string> Mensaje()
+        /// <summary>The text of the next message box; the box is closed with respuesta.</summary>
+        public static async Task<string> Mensaje(DialogResult respuesta = DialogResult.OK)
         {
             Form caja = await Esperar(() => Abiertas().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"), "a message box");
             string texto = (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
-            caja.DialogResult = DialogResult.OK;
+            caja.DialogResult = respuesta;
             return texto;
         }
 

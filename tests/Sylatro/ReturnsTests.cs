@@ -37,8 +37,6 @@ namespace Tests.Sylatro
             return (id, guia);
         }
 
-        static T Flyout<T>() where T : Control => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(x => x.Visible);
-
         static void Boton(object form, string item) { BarItem b = Campo<BarItem>(form, item); Accion(b.PerformClick); }
 
         static void Menu(object form, string item) { ToolStripItem m = Campo<ToolStripItem>(form, item); Accion(m.PerformClick); }
@@ -48,15 +46,6 @@ namespace Tests.Sylatro
 
         static void Enter(TextEdit t) =>
             Accion(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Campo<TextBox>(t, "Box"), new object[] { new KeyEventArgs(Keys.Return) }));
-
-        /// <summary>Answers the next message box; returns its text.</summary>
-        static async Task<string> Responder(DialogResult respuesta)
-        {
-            Form caja = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"), "a message box");
-            string texto = (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
-            caja.DialogResult = respuesta;
-            return texto;
-        }
 
         /// <summary>Chooses the file in the open-file dialog that shows.</summary>
         static async Task Archivo(string ruta)
@@ -86,7 +75,7 @@ namespace Tests.Sylatro
         static async Task Abrir(returns f, string numero)
         {
             Boton(f, "barButtonItem2");
-            ucReturns u = await Esperar(Flyout<ucReturns>, "ucReturns");
+            ucReturns u = await Flyout<ucReturns>();
             var buscar = Campo<TextEdit>(u, "teBuscar");
             buscar.Text = numero;
             Enter(buscar);
@@ -113,7 +102,7 @@ namespace Tests.Sylatro
                 nombre.Controls.OfType<TextBox>().First().Text = "Factura";
                 nombre.Controls.OfType<Button>().First(x => x.Text == "OK").PerformClick();
                 Boton(f, "barButtonItem11");
-                WebCamControl cam = await Esperar(Flyout<WebCamControl>, "the webcam");
+                WebCamControl cam = await Flyout<WebCamControl>();
                 Clic(Campo<IButtonControl>(cam, "simpleButton2"));
                 Assert.Equal("Foto Tomada", await Mensaje());
                 Clic(Campo<IButtonControl>(cam, "simpleButton1"));
@@ -134,7 +123,7 @@ namespace Tests.Sylatro
 
                 string[] antes = Directory.GetFiles("Datos", "Etiquetas_*.pdf");
                 Boton(f, "barEditItem1");
-                Assert.Equal("Desea Imprimir la Etiqueta", await Responder(DialogResult.Yes));
+                Assert.Equal("Desea Imprimir la Etiqueta", await Mensaje(DialogResult.Yes));
                 await Hasta(() => Campo<BarStaticItem>(f, "barStaticItem1").Caption == "", "the screen cleared");
                 string pdf = Directory.GetFiles("Datos", "Etiquetas_*.pdf").Except(antes).Single();
                 Assert.Contains("Parameters: 01|MI|" + r.guia + "|", File.ReadAllText(pdf));
@@ -143,7 +132,7 @@ namespace Tests.Sylatro
                 await Abrir(f, r.guia);
                 await Hasta(() => Campo<Acceso>(f, "Log").ldPaquetes.Count == 1, "the return again");
                 Boton(f, "barButtonItem13");
-                ucAdjuntos adj = await Esperar(Flyout<ucAdjuntos>, "the attachments");
+                ucAdjuntos adj = await Flyout<ucAdjuntos>();
                 Assert.Equal(2, Campo<IList>(adj, "lfootos").Count);
                 Application.OpenForms.OfType<FlyoutDialog>().First(d => d.FlyoutControl == adj).DialogResult = DialogResult.Cancel;
             });
@@ -224,10 +213,10 @@ namespace Tests.Sylatro
             {
                 returns f = await Pantalla<returns>(s, "accordionControlElement20");
                 await Abrir(f, "RT-NO-EXISTE");
-                ucReturns u = Flyout<ucReturns>();
+                ucReturns u = EnFlyout<ucReturns>();
                 Assert.Equal(0, ((GridView)Campo<DevExpress.XtraGrid.GridControl>(u, "gridControl1").MainView).RowCount);
                 Clic(Campo<IButtonControl>(u, "simpleButton2"));
-                await Hasta(() => Flyout<ucReturns>() == null, "the search closed");
+                await Hasta(() => EnFlyout<ucReturns>() == null, "the search closed");
                 Assert.Equal("", Campo<BarStaticItem>(f, "barStaticItem1").Caption ?? "");
                 Campo<Control>(f, "bCliente").Text = "CD1001";
                 Campo<LookUpEdit>(f, "cbServicios").EditValue = "AEREO";
@@ -279,7 +268,7 @@ namespace Tests.Sylatro
             {
                 Receiving rc = await Pantalla<Receiving>(s, "accordionControlElement8");
                 Clic(Campo<IButtonControl>(rc, "btnSuplidor"));
-                Suplidores sp = await Esperar(Flyout<Suplidores>, "Suplidores");
+                Suplidores sp = await Flyout<Suplidores>();
                 Campo<Control>(sp, "teSuplidor").Text = via;
                 Clic(Campo<IButtonControl>(sp, "simpleButton1"));
                 Assert.Equal("Datos Guardados", await Mensaje());

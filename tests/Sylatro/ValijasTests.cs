@@ -62,14 +62,6 @@ namespace Tests.Sylatro
             Accion(b.PerformClick);
         }
 
-        /// <summary>The Yes of the next Yes/No box; returns its text.</summary>
-        static async Task<string> Si()
-        {
-            Form caja = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm"), "a question");
-            caja.DialogResult = DialogResult.Yes;
-            return (string)caja.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caja);
-        }
-
         /// <summary>The text of the next message box, once the box has closed.</summary>
         static async Task<string> Aviso()
         {
@@ -77,8 +69,6 @@ namespace Tests.Sylatro
             await Hasta(() => !Application.OpenForms.Cast<Form>().Any(x => x.GetType().Name == "MessageBoxForm"), "the box closed");
             return texto;
         }
-
-        static Task<T> Flyout<T>() where T : Control => Esperar(() => Application.OpenForms.OfType<FlyoutDialog>().Select(d => d.FlyoutControl).OfType<T>().FirstOrDefault(c => c.Visible), typeof(T).Name);
 
         /// <summary>Logs in, opens VALIJAS and ticks the packages' category (General).</summary>
         static async Task<coEmpaque> Abrir(Sesion s)
@@ -171,13 +161,13 @@ namespace Tests.Sylatro
                 var master = Campo<LookUpEdit>(f, "cbEmbarque");
                 Accion(() => master.EditValue = long.Parse(otro));
                 Accion(() => typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(master, new object[] { EventArgs.Empty }));
-                Assert.StartsWith("Esta seguro que desea cambiar a la master", await Si());
+                Assert.StartsWith("Esta seguro que desea cambiar a la master", await Mensaje(DialogResult.Yes));
                 await Hasta(() => Servidores.Sql("select count(*) from logs where Accion='Cambio' and Registro like @p0", "%" + sello + "%").Rows[0][0].ToString() == "1", "the change logged");
                 await Boton(f, "barButtonItem1");
                 await Ver(() => Valija(sello).Rows[0]["TransaccionESID"].ToString() == otro, "moved");
                 await AbrirValija(f, sello);
                 Clic(Campo<IButtonControl>(f, "simpleButton5"));
-                Assert.StartsWith("Esta seguro que desea quitar de la master", await Si());
+                Assert.StartsWith("Esta seguro que desea quitar de la master", await Mensaje(DialogResult.Yes));
                 Assert.Equal("Realizada con Exito", await Mensaje());
             });
             Assert.Equal("0", Valija(sello).Rows[0]["TransaccionESID"].ToString());
@@ -213,7 +203,7 @@ namespace Tests.Sylatro
                 var f = await Abrir(s);
                 await Llenar(f, 1L, sello, a);
                 Clic(Campo<IButtonControl>(f, "simpleButton6"));
-                Assert.StartsWith("Esta seguro que desea Cambiar el Sello", await Si());
+                Assert.StartsWith("Esta seguro que desea Cambiar el Sello", await Mensaje(DialogResult.Yes));
                 string siguiente = Servidores.Sql("select Numero+1 from siSecuencias where SecuenciaID='COECS'").Rows[0][0].ToString();
                 await Ver(() => Texto(f, "tbsello") == siguiente, "the next seal");
                 Assert.Equal(a, Valija(sello).Rows[0]["Paquete"].ToString());
