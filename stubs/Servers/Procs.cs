@@ -198,8 +198,8 @@ namespace Servers
                 db.Query("update coguiaspaquetes set GuiaID=@2, Paquete=@3, PaqueteNo='0001', ContenedorID='0', OficinaECID='', EstatusID='RecibidoMia' where CompaniaID=@0 and Paquete=@1", AS(a, 0), AS(a, 2), id, guia + "0001");
                 return new[] { db.Value("Resultado", "OK").First(), db.Value("Guia", guia).First() };
             },
-            // (compania, guia, tracking): open claims
-            ["Sp_HDGetReclamaciones"] = (db, a) => One(db.Query("select count(*) as Reclamaciones from hdReclamaciones where CompaniaID=@0 and NumeroPadre in (@1, @2) and Estatus not in ('ANULADA','DECLINADA','RESUELTA')", AS(a, 0), AS(a, 1), AS(a, 2))),
+            // (compania, guia, tracking): the open claims' text, one line each (the program shows it)
+            ["Sp_HDGetReclamaciones"] = (db, a) => One(db.Query("select group_concat(Numero || ': ' || ifnull(Descripcion, ''), char(13, 10)) as Reclamaciones from hdReclamaciones where CompaniaID=@0 and NumeroPadre in (@1, @2) and Estatus not in ('ANULADA','DECLINADA','RESUELTA') having count(*) > 0", AS(a, 0), AS(a, 1), AS(a, 2))),
             // (compania, oficina, numero)
             ["sp_DelPMCDetails"] = (db, a) => db.Write("delete from PMCDetalle where CompaniaID=@0 and OficinaID=@1 and Numero=@2", AS(a, 0), AS(a, 1), AS(a, 2)),
             ["sp_ProductoGroupStock"] = (db, a) => db.Value("Existencia", 0L),

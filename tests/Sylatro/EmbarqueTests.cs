@@ -46,7 +46,6 @@ namespace Tests.Sylatro
             return td;
         }
 
-        static void Parametro(string id, string valor) => Servidores.Sql("update companiaparametros set ParametroValor=@p1 where CompaniaID='01' and ParametroID=@p0", id, valor);
 
         static string Valor(string sql, params object[] p) => Convert.ToString(Servidores.Sql(sql, p).Rows[0][0]);
 

@@ -170,6 +170,31 @@ namespace Tests.Sylatro
         }
 
         [Fact]
+        public void Modificar_OpensTheChosenWaybillWithItsClaimsAndWrTicket_AndSavesTheChange()
+        {
+            string t = Ups();
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                string guia = await Guardada(f, t);
+                Servidores.Sql("insert into hdReclamaciones (CompaniaID, Numero, NumeroPadre, Estatus, Descripcion) values ('01', 'HD1', @p0, 'ABIERTA', 'Caja mojada')", guia);
+                Boton(f, "barButtonItem2");
+                await Elegir<ucguias>(guia);
+                await Hasta(() => Lineas(f).Length == 1, "the waybill opened");
+                Assert.Equal(("CD1001", true, true), (C<Control>(f, "bCliente").Text, C<Control>(f, "simpleButton27").Visible, C<Control>(f, "simpleButton28").Visible));
+                Clic(C<IButtonControl>(f, "simpleButton28"));
+                Assert.Equal("HD1: Caja mojada", Campo<Control>(await Flyout<ucReclamacionText>(), "memoEdit1").Text);
+                Clic(Campo<IButtonControl>(EnFlyout<ucReclamacionText>(), "sbCerrar"));
+                Clic(C<IButtonControl>(f, "simpleButton27"));
+                Assert.Equal("se imprimio ticket", await Mensaje());
+                Accion(() => C<Control>(f, "memoEdit1").Text = "fragil");
+                Boton(f, "barEditItem1");
+                Assert.Equal("Desea Imprimir la Etiqueta", await Mensaje(DialogResult.No));
+                await Hasta(() => (string)Servidores.Sql("select Comentario from coguias where Guia=@p0", guia).Rows[0][0] == "fragil", "the change saved");
+            });
+        }
+
+        [Fact]
         public void Reprint_LabelsAndWarehouseReceipt_OfTheChosenWaybill()
         {
             string t = Ups();
@@ -321,6 +346,102 @@ namespace Tests.Sylatro
             });
             DataRow r = Servidores.Sql("select s.ProductoID, s.Cantidad from coGuiasProductos s join coguias g on g.TransaccionID=s.GuiaID and g.CompaniaID=s.CompaniaID where g.Tracking=@p0", t).Rows[0];
             Assert.Equal(("MARITIMO", 2m), ((string)r[0], Convert.ToDecimal(r[1])));
+        }
+
+        [Fact]
+        public void Supplier_AnUnknownNameIsCreatedWhenCrearSuplidorIsOn()
+        {
+            string nombre = "Tienda " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Parametro("CrearSuplidor", "1");
+            try
+            {
+                Ejecutar(async s =>
+                {
+                    Form1 f = await Abrir(s);
+                    await Escribir(C<Control>(f, "bSuplidorNombre"), nombre);
+                    Assert.Equal("Desea Crear el Suplidor", await Mensaje(DialogResult.Yes));
+                    Suplidores alta = await Flyout<Suplidores>();
+                    Campo<Control>(alta, "teSuplidor").Text = nombre;
+                    Clic(Campo<IButtonControl>(alta, "simpleButton1"));
+                    Assert.Equal("Datos Guardados", await Mensaje());
+                    await Hasta(() => C<Control>(f, "bSuplidor").Text != "", "the new supplier");
+                    Assert.Equal(C<Control>(f, "bSuplidor").Text, Servidores.Sql("select SuplidorID from Suplidores where SuplidorNombre=@p0", nombre).Rows[0][0]);
+                });
+            }
+            finally { Parametro("CrearSuplidor", "0"); }
+        }
+
+        [Fact]
+        public void Attachments_AFileChosenBeforeSaving_IsStoredWithTheWaybill_AndListedAgain()
+        {
+            string t = Ups(), archivo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "factura-" + t + ".pdf");
+            System.IO.File.WriteAllText(archivo, "%PDF-1.4");
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Boton(f, "barButtonItem6");
+                await Archivo(archivo);
+                await Entrada("Digite el Nombre", "Factura");
+                string guia = await Guardada(f, t);
+                await Hasta(() => Servidores.Sql("select 1 from Adjuntos where ClienteID=@p0 and Descripcion='Factura' and FileExt='.pdf'", guia).Rows.Count == 1, "the file stored");
+                await Escribir(C<Control>(f, "tbTracking"), guia + "0001");
+                Boton(f, "barButtonItem7");
+                ucAdjuntos adj = await Flyout<ucAdjuntos>();
+                Assert.Equal(1, Campo<System.Collections.IList>(adj, "lfootos").Count);
+                Application.OpenForms.OfType<DevExpress.XtraBars.Docking2010.Customization.FlyoutDialog>().First(d => d.FlyoutControl == adj).DialogResult = DialogResult.Cancel;
+            });
+            System.IO.File.Delete(archivo);
+        }
+
+        [Fact]
+        public void Scanner_NotConnected_GivesNoDocuments()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                // The scan button asks this on a worker thread and reports an empty list as "Escaner No
+                // conectado" from there; Mono's X11 driver does not survive a window of a second thread.
+                Assert.Empty(tScanner.GetImages(s.Log, f.Handle.ToInt32(), C<global::AxFiScnLib.AxFiScn>(f, "axFiScn1")));
+            });
+        }
+
+        [Fact]
+        public void MagayaExcel_RowsWithAnInvoiceAndNotesAreImported()
+        {
+            string codigo = Guid.NewGuid().ToString("N").Substring(0, 10);
+            string libro = Libro(new[] { "code", "No_FACTURA", "SHIPPER", "CONSIGNEE", "TOTAL_PALLETS", "TOTAL_PCS", "TOTAL_WEIGHT", "NOTAS" },
+                new[] { codigo, "F-1", "ACME", "JUAN PEREZ", "0", "4", "120", "fragil" },
+                new[] { codigo, "F-2", "ACME", "JUAN PEREZ", "2", "1", "10", "" },
+                new[] { codigo, " ", "ACME", "JUAN PEREZ", "2", "1", "10", "nota" });
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                Boton(f, "barButtonItem13");
+                await Archivo(libro);
+                Assert.Equal("Datos Procesados", await Mensaje());
+            });
+            System.IO.File.Delete(libro);
+            Assert.Equal("F-1|ACME|JUAN PEREZ|1|4|120|fragil", string.Join("|", Servidores.Sql("select No_FACTURA, SHIPPER, CONSIGNEE, TOTAL_PALLETS, TOTAL_PCS, TOTAL_WEIGHT, NOTAS from ImportData where code=@p0", codigo).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray))));
+        }
+
+        /// <summary>An .xlsx of one sheet holding the rows as text (the first row is the header).</summary>
+        static string Libro(params string[][] filas)
+        {
+            string ruta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "magaya-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            const string rels = "http://schemas.openxmlformats.org/package/2006/relationships", doc = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            using (var zip = new System.IO.Compression.ZipArchive(System.IO.File.Create(ruta), System.IO.Compression.ZipArchiveMode.Create))
+            {
+                void Parte(string nombre, string xml) { using (var w = new System.IO.StreamWriter(zip.CreateEntry(nombre).Open())) w.Write(xml); }
+                Parte("[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/>"
+                    + "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+                Parte("_rels/.rels", "<Relationships xmlns=\"" + rels + "\"><Relationship Id=\"r1\" Type=\"" + doc + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+                Parte("xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + doc + "\"><sheets><sheet name=\"Hoja1\" sheetId=\"1\" r:id=\"r1\"/></sheets></workbook>");
+                Parte("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + rels + "\"><Relationship Id=\"r1\" Type=\"" + doc + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+                Parte("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>"
+                    + string.Concat(filas.Select((fila, i) => "<row r=\"" + (i + 1) + "\">" + string.Concat(fila.Select((c, j) => "<c r=\"" + (char)('A' + j) + (i + 1) + "\" t=\"inlineStr\"><is><t xml:space=\"preserve\">" + System.Security.SecurityElement.Escape(c) + "</t></is></c>")) + "</row>"))
+                    + "</sheetData></worksheet>");
+            }
+            return ruta;
         }
 
         [Fact]

@@ -15,12 +15,26 @@ using System.Windows.Forms;
 using DevExpress.XtraBars.Docking2010.Customization;
 using sylaTro;
 using Xunit;
+using Xunit.Abstractions;
 
 // WinForms under Mono is driven from one thread at a time: the tests do not run side by side.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Tests.Sylatro.ProgramaPrimero", "Tests")]
 
 namespace Tests.Sylatro
 {
+    /// <summary>
+    /// The program's tests run first. Mono's X11 driver belongs to the thread that first makes a
+    /// control, and it posts the end of a message loop with no main form (Application.Exit) to that
+    /// thread; a test making a Form on the runner's thread beforehand would keep the sessions'
+    /// loop from ever ending.
+    /// </summary>
+    public sealed class ProgramaPrimero : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> colecciones) =>
+            colecciones.OrderBy(c => c.DisplayName == "Programa" ? 0 : 1);
+    }
+
     /// <summary>
     /// The program's servers for the tests that run it: the stand-ins of stubs/Servers on
     /// 127.0.0.1, started once (or used as they are when they already listen).
@@ -206,6 +220,18 @@ namespace Tests.Sylatro
             caja.DialogResult = respuesta;
             return texto;
         }
+
+        /// <summary>Chooses the file in the open-file dialog that shows.</summary>
+        public static async Task Archivo(string ruta)
+        {
+            Form d = await Esperar(() => Abiertas().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible), "the file dialog");
+            object dlg = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+            Campo<ComboBox>(dlg, "fileNameComboBox").Text = ruta;
+            Campo<Button>(dlg, "openSaveButton").PerformClick();
+        }
+
+        /// <summary>Sets a company parameter of the seed (read by the next login).</summary>
+        public static void Parametro(string id, string valor) => Servidores.Sql("update companiaparametros set ParametroValor=@p1 where CompaniaID='01' and ParametroID=@p0", id, valor);
 
         /// <summary>Waits until the login is over and the main window shows.</summary>
         public Task<Courier> Principal() => Esperar(() => Courier != null && Courier.Visible ? Courier : null, "the main window");

@@ -47,15 +47,6 @@ namespace Tests.Sylatro
         static void Enter(TextEdit t) =>
             Accion(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Campo<TextBox>(t, "Box"), new object[] { new KeyEventArgs(Keys.Return) }));
 
-        /// <summary>Chooses the file in the open-file dialog that shows.</summary>
-        static async Task Archivo(string ruta)
-        {
-            Form d = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible), "the file dialog");
-            object dlg = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
-            Campo<ComboBox>(dlg, "fileNameComboBox").Text = ruta;
-            Campo<Button>(dlg, "openSaveButton").PerformClick();
-        }
-
         static string Imagen(string nombre)
         {
             string ruta = Path.Combine(Path.GetTempPath(), nombre);

@@ -222,10 +222,7 @@ namespace Tests.Sylatro
             {
                 var f = await Abrir(s);
                 await Boton(f, "barButtonItem6");
-                Form dialogo = await Esperar(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm"), "the file dialog");
-                object abrir = Campo<object>(dialogo, "owner");
-                Campo<Control>(abrir, "fileNameComboBox").Text = archivo;
-                Campo<Button>(abrir, "openSaveButton").PerformClick();
+                await Archivo(archivo);
                 await Ver(() => Texto(f, "lPaquetes") == "2", "the packages recovered");
             });
             File.Delete(archivo);
@@ -264,7 +261,7 @@ namespace Tests.Sylatro
             });
         }
 
-        [Fact(Skip = "passes alone and with its class, but as the first test of a cold full run the program's loop does not end after it (nested flyout/message loops); left to the lead")]
+        [Fact]
         public void Rule_AMultiPiecePackageWithPiecesPending_HoldsTheCloseUntilTheyAreFoundOrTheUserSaves()
         {
             string[] g = Guia(2);

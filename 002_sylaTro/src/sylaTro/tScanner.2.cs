@@ -9,7 +9,8 @@ namespace sylaTro
     {
         /// <summary>
         /// Scans the documents in the feeder to files in a new folder under fb_rootD (or the temp
-        /// folder) and returns their paths, oldest first; an empty list when nothing was scanned.
+        /// folder) and returns their paths, oldest first; an empty list when nothing was scanned or no
+        /// scanner is there.
         /// </summary>
         public static List<string> GetImages(Acceso Log, int Handle, AxFiScnLib.AxFiScn axFiScn1)
         {
@@ -21,7 +22,15 @@ namespace sylaTro
 
             ModuleScan.blnFjtwn = true;
             ModuleScan.blnOpenScanner = true;
-            OpenScanner(axFiScn1, Handle);
+            try
+            {
+                OpenScanner(axFiScn1, Handle);
+            }
+            catch (System.Windows.Forms.AxHost.InvalidActiveXStateException)
+            {
+                // The scanner's control is not installed: no scanner, as when OpenScanner fails.
+                ModuleScan.blnOpenScanner = false;
+            }
             if (ModuleScan.blnOpenScanner)
             {
                 // The driver numbers the pages by replacing the # signs.
