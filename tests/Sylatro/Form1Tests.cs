@@ -170,6 +170,22 @@ namespace Tests.Sylatro
         }
 
         [Fact]
+        public void Scan_ATrackingWithAPreAlertAndAnInstruction_FillsTheEntryAndNamesTheInstruction()
+        {
+            string t = Ups();
+            Servidores.Sql("insert into coPreAlertas (IdCompania, Tracking, IdCliente, Descripcion, Suplidor, FOB, Servicio, LinkAnexo, AgregadoEn) values ('01', @p0, 'CD1002', 'Libros', 'AMAZON', '35', 'AEREO', '', getdate())", t);
+            Servidores.Sql("insert into EmbarqueInstrucciones (CompaniaID, idsucursal, TransaccionID, idCliente, Tracking, TipoInstruccionID, Nota, Realizado, Estatus, Fecha) values ('01', 'MI', @p0, 'CD1002', @p1, '02', 'Nota', '0', 'Activo', getdate())", 900000 + new Random().Next(99999), t);
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                await Escribir(C<Control>(f, "tbTracking"), t);
+                await Hasta(() => C<Control>(f, "bCliente").Text == "CD1002", "the pre-alert's client");
+                Assert.Equal(("Libros", 35m, "S0002", "AEREO"), (C<Control>(f, "teDescripcion").Text, Convert.ToDecimal(C<BaseEdit>(f, "seFobs").EditValue), C<Control>(f, "bSuplidor").Text, C<BaseEdit>(f, "cbServicios").EditValue));
+                Assert.Equal("REEMPACAR", C<Control>(f, "lError").Text); // seed: MostarInstrucionDG 0, the name and sound only
+            });
+        }
+
+        [Fact]
         public void Modificar_OpensTheChosenWaybillWithItsClaimsAndWrTicket_AndSavesTheChange()
         {
             string t = Ups();
