@@ -57,10 +57,6 @@ namespace Tests.Sylatro
             Accion(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) }));
         }
 
-        static void Boton(object form, string item) { BarItem b = Campo<BarItem>(form, item); Accion(b.PerformClick); }
-
-        static string Texto(object form, string label) => Campo<Control>(form, label).Text;
-
         /// <summary>Clicks the look-up's row whose column holds valor and presses its choose button.</summary>
         static async Task Elegir(Control busqueda, string columna, object valor)
         {

@@ -150,8 +150,6 @@ namespace Tests.Sylatro
             f.DialogResult = DialogResult.OK;
         }
 
-        static void Boton(Form1 f, string item) => Accion(C<DevExpress.XtraBars.BarItem>(f, item).PerformClick);
-
         [Fact]
         public void Anular_VoidsTheChosenWaybillWithTheReasonTyped()
         {

@@ -212,6 +212,12 @@ namespace Tests.Sylatro
 
         public static void Clic(IButtonControl b) => Accion(b.PerformClick);
 
+        /// <summary>A click on a ribbon (bar) button of a form.</summary>
+        public static void Boton(object form, string item) { var b = Campo<DevExpress.XtraBars.BarItem>(form, item); Accion(b.PerformClick); }
+
+        /// <summary>The text a control of a form shows.</summary>
+        public static string Texto(object form, string control) => Campo<Control>(form, control).Text;
+
         /// <summary>The text of the next message box; the box is closed with respuesta.</summary>
         public static async Task<string> Mensaje(DialogResult respuesta = DialogResult.OK)
         {

@@ -37,8 +37,6 @@ namespace Tests.Sylatro
             return (id, guia);
         }
 
-        static void Boton(object form, string item) { BarItem b = Campo<BarItem>(form, item); Accion(b.PerformClick); }
-
         static void Menu(object form, string item) { ToolStripItem m = Campo<ToolStripItem>(form, item); Accion(m.PerformClick); }
 
         static void Tecla(Control c, char k) =>

@@ -84,8 +84,6 @@ namespace Tests.Sylatro
             return f;
         }
 
-        static string Texto(coEmpaque f, string control) => Campo<Control>(f, control).Text;
-
         /// <summary>Picks the master, types the seal and scans the packages in.</summary>
         static async Task Llenar(coEmpaque f, object master, string sello, params string[] paquetes)
         {
