@@ -22,9 +22,18 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'BloqueoModificacionEMBRolID', '', 'Activo'),
   ('01', 'BottonPreAlerta', '0', 'Activo'),
   ('01', 'CalcVolumen', '0', 'Activo'),
+  ('01', 'CambiarNombreCancelar', '', 'Activo'),
+  ('01', 'CambiarNombreCant', '', 'Activo'),
+  ('01', 'CambiarNombreCategoriaEp', 'Categoria', 'Activo'),
+  ('01', 'CambiarNombreCodigoCliente', '', 'Activo'),
+  ('01', 'CambiarNombreFOB', '', 'Activo'),
+  ('01', 'CambiarNombrePaqueteEp', '', 'Activo'),
+  ('01', 'CambiarNombrePiezas', '', 'Activo'),
   ('01', 'CambiarRuta', '0', 'Activo'),
   ('01', 'CambiarServicio', '0', 'Activo'),
   ('01', 'CambiarTituloDigitacion', 'DIGITACION', 'Activo'),
+  ('01', 'CambiarTituloRecpcionDatosPq', '', 'Activo'),
+  ('01', 'CambiarTituloRecpcionPq', '', 'Activo'),
   ('01', 'CambiarTituloSalidaEmbarque', 'SALIDA DE EMBARQUE', 'Activo'),
   ('01', 'CambiarTituloValija', 'VALIJAS', 'Activo'),
   ('01', 'CambiarTracking', '0', 'Activo'),
@@ -37,6 +46,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'ClienteNoCambiarNombre', '0', 'Activo'),
   ('01', 'CoFServicio', 'AEREO', 'Activo'),
   ('01', 'ComandoBalanza', 'W', 'Activo'),
+  ('01', 'Conmysql', '', 'Activo'),
   ('01', 'ContString', 'Data Source=127.0.0.1,14330;Initial Catalog=sylaTro;User ID=sa;Password=standin', 'Activo'),
   ('01', 'CostaRica', '0', 'Activo'),
   ('01', 'CrearSuplidor', '0', 'Activo'),
@@ -82,6 +92,13 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'NoCambiarSello', '0', 'Activo'),
   ('01', 'NoObtenerDatosSello', '0', 'Activo'),
   ('01', 'NumeroXServicio', '0', 'Activo'),
+  ('01', 'OcultaAplicaSeguro', '0', 'Activo'),
+  ('01', 'OcultaFacturaComercial', '0', 'Activo'),
+  ('01', 'OcultaGeneraFactura', '0', 'Activo'),
+  ('01', 'OcultaPiezas', '0', 'Activo'),
+  ('01', 'OcultaPrepago', '0', 'Activo'),
+  ('01', 'OcultaRetener', '0', 'Activo'),
+  ('01', 'OcultaValorDeclarado', '0', 'Activo'),
   ('01', 'OcultarCamposEp', '0', 'Activo'),
   ('01', 'PMinimo', '1', 'Activo'),
   ('01', 'PRedondeoUP', '0', 'Activo'),
@@ -110,6 +127,7 @@ insert into companiaparametros (CompaniaID, ParametroID, ParametroValor, Estatus
   ('01', 'RepEtiquetasEC', 'EtiquetasEC.rpt', 'Activo'),
   ('01', 'RepEtiquetasPCM', 'EtiquetasPCM.rpt', 'Activo'),
   ('01', 'RepFacturaGenerica', 'FacturaGenerica.rpt', 'Activo'),
+  ('01', 'SEDUsuario', '', 'Activo'),
   ('01', 'SMSActivo', '1', 'Activo'),
   ('01', 'SMSPass', 'demo', 'Activo'),
   ('01', 'SMSUSer', 'demo', 'Activo'),
@@ -160,13 +178,15 @@ insert into siSecuencias (Compania, OficinaID, SecuenciaID, Numero, Mascarilla) 
   ('01', 'MI', 'CRT', 600, ''), ('01', 'MI', 'WR', 7000, ''), ('01', 'MI', 'LT', 0, ''), ('01', 'MI', 'SP', 0, ''), ('01', 'MI', 'TrK', 0, '');
 insert into gePaises (PaisID, PaisNombre, Medidas) values ('US', 'Estados Unidos', 0), ('DO', 'Republica Dominicana', 0), ('PA', 'Panama', 1), ('CR', 'Costa Rica', 1);
 insert into gePuertos (PuertoID, PuertoNombre, PaisID, Tipo) values ('MIA', 'Miami', 'US', 'A'), ('SDQ', 'Santo Domingo', 'DO', 'A'), ('PTY', 'Panama', 'PA', 'A'), ('HAI', 'Rio Haina', 'DO', 'M');
-insert into Categoria (CategoriaID, CategoriaNombre, Retener, Estatus) values ('01', 'General', 0, 'Activo'), ('02', 'Electronicos', 0, 'Activo'), ('03', 'Alto valor', 1, 'Activo');
+-- NORMAL: the category DIGITACION, VALIJAS and Returns select by that name when they load or clear
+insert into Categoria (CategoriaID, CategoriaNombre, Retener, Estatus) values ('01', 'General', 0, 'Activo'), ('02', 'Electronicos', 0, 'Activo'), ('03', 'Alto valor', 1, 'Activo'), ('04', 'NORMAL', 0, 'Activo');
 insert into SuplidorCategorias (CompaniaID, CategoriaID, CategoriaNombre, Estatus) values ('01', '01', 'Tiendas', 'Activo'), ('01', '02', 'Transportistas', 'Activo'), ('01', '05', 'Interno', 'Activo');
 insert into coContenidos (CompaniaID, ContenidoID, Contenido, CategoriaID, Estatus) values ('01', 'ROPA', 'Ropa', '01', 'Activo'), ('01', 'CALZ', 'Calzado', '01', 'Activo'), ('01', 'ELEC', 'Electronicos', '02', 'Activo'), ('01', 'DOCS', 'Documentos', '01', 'Activo'), ('01', 'JOY', 'Joyeria', '03', 'Activo');
 insert into coInstruccionTipos (TipoID, TipoNombre, Permitir, Salida, Estatus) values ('01', 'Retener', '0', '0', 'Activo'), ('02', 'Reempacar', '1', '1', 'Activo'), ('03', 'Entregar urgente', '1', '1', 'Activo');
--- the sound each instruction type plays on the receiving screens (files in fb_media)
-insert into coSonidos (CompaniaID, ID, Nombre, Objeto, Accion, Estatus) values ('01', '1', 'Retenido.wav', 'Recepcion', '01', 'Activo'), ('01', '2', 'Procesado.wav', 'Recepcion', '02', 'Activo'), ('01', '3', 'Procesado.wav', 'Recepcion', '03', 'Activo');
-insert into Estatus (CompaniaID, EstatusID, EstatusNombre, Tipo) values ('01', 'RecibidoMia', 'Recibido Miami', 'P'), ('01', 'Empacado', 'Empacado', 'P'), ('01', 'Embarcado', 'Embarcado', 'P'), ('01', 'Anulado', 'Anulado', 'P'), ('01', 'Abierto', 'Abierto', 'T'), ('01', 'Cerrado', 'Cerrado', 'T');
+-- the sound each instruction type plays on the receiving screens (files in fb_media); DarEntrada: a tracking not yet received (TrackingRecibido)
+insert into coSonidos (CompaniaID, ID, Nombre, Objeto, Accion, Estatus) values ('01', '1', 'Retenido.wav', 'Recepcion', '01', 'Activo'), ('01', '2', 'Procesado.wav', 'Recepcion', '02', 'Activo'), ('01', '3', 'Procesado.wav', 'Recepcion', '03', 'Activo'),
+  ('01', '4', 'Error.wav', 'Recepcion', 'DarEntrada', 'Activo');
+insert into Estatus (CompaniaID, EstatusID, EstatusNombre, Tipo) values ('01', 'RecibidoMia', 'Recibido Miami', 'P'), ('01', 'Empacado', 'Empacado', 'P'), ('01', 'Embarcado', 'Embarcado', 'P'), ('01', 'Anulado', 'Anulado', 'P'), ('01', 'Abierto', 'Abierto', 'T'), ('01', 'Cerrado', 'Cerrado', 'T'), ('01', 'Proceso', 'En proceso', 'T');
 insert into CABULTOS (Clase, Descripcion) values ('BX', 'Caja'), ('EN', 'Sobre'), ('PK', 'Paquete'), ('PL', 'Paleta');
 insert into clientes (CompaniaID, ClienteID, ClienteNombre, RNC, ProductoID, Direccion, Lugar, Telefono, Telefono2, Celular, Email, IdRuta, CategoriaID, Etiqueta, CondicionID, Camara, LimiteCredito, PaisID, OficinaID, Estatus) values
   ('01', 'CD1001', 'Juan Perez', '00100000001', 'AEREO', 'Calle 2 #10', 'Santo Domingo', '809-555-1001', '', '809-555-2001', 'juan@example.com', 'R01', '01', 1, 'CO', '0', 0, 'DO', 'MI', 'Activo'),
@@ -177,11 +197,13 @@ insert into Suplidores (CompaniaID, SuplidorID, SuplidorNombre, RNC, Direccion, 
   ('01', 'S0002', 'AMAZON', '', 'Seattle WA', '', '', '', '01', 'MI', 'Activo'),
   ('01', 'S0003', 'EBAY', '', 'San Jose CA', '', '', '', '01', 'MI', 'Activo'),
   ('01', 'S0004', 'UPS', '', 'Atlanta GA', '', '', '', '02', 'MI', 'Activo');
+-- OTROS: the carrier DIGITACION selects by id for a tracking of no known carrier; no supplier, as none is meant
 insert into Transportistas (CompaniaID, TransportistaID, TransportistaNombre, CategoriaID, OficinaID, ClienteID, SuplidorID, RemitenteID, AgenteID, ConsignatarioID, EmbarcadorID, Estatus) values
   ('01', 'UPS', 'UPS', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
   ('01', 'FEDEX', 'FedEx', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
   ('01', 'USPS', 'USPS', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
-  ('01', 'DHL', 'DHL', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo');
+  ('01', 'DHL', 'DHL', '05', 'MI', 'CD1003', 'S0004', 'S0004', 'AG01', 'CD1003', 'EMB01', 'Activo'),
+  ('01', 'OTROS', 'Otros', '05', 'MI', '', '', '', '', '', '', 'Activo');
 -- The carriers as suppliers of category 05 (GetTranspostitabyName finds a scanned carrier there by name; its SuplidorID is the Transportistas key).
 insert into Suplidores (CompaniaID, SuplidorID, SuplidorNombre, CategoriaID, OficinaID, Estatus) values ('01', 'UPS', 'UPS', '05', 'MI', 'Activo'), ('01', 'FEDEX', 'FedEx', '05', 'MI', 'Activo'), ('01', 'USPS', 'USPS', '05', 'MI', 'Activo'), ('01', 'DHL', 'DHL', '05', 'MI', 'Activo');
 insert into Rutas (CompaniaID, RutaID, RutaNombre, Tipo, OficinaID) values ('01', 'R01', 'Santo Domingo', '', 'MI'), ('01', 'R02', 'Santiago', '', 'MI'), ('01', 'R03', 'Punta Cana', '', 'MI');
@@ -204,8 +226,12 @@ insert into coEmbarque (CompaniaID, OficinaID, TransaccionID, Numero, NUMERO_DOC
 insert into coguias (CompaniaID, OficinaID, TransaccionID, Guia, Fecha, EnviaCodigo, EnviaNombre, recibeCodigo, RecibeNombre, productoID, CategoriaID, EstatusID, AgregadoPor, AgregadoEn) values ('01', 'MI', 900001, 'RT900001', getdate(), 'S0002', 'AMAZON', 'CD1002', 'Maria Gomez', 'AEREO', '01', 'RecibidoMia', 'admin', getdate());
 insert into wrReturns (CompaniaID, OficinaID, TransaccionID, Guia, ClienteID, Fecha, EstatusID, AgregadoPor, EnviaCodigo, EnviaNombre, ProductoID, CategoriaID, FOB, TransportistaID, Comentario, PrePago) values ('01', 'MI', 900001, 'RT900001', 'CD1002', getdate(), 'Pendiente', 'admin', 'S0002', 'AMAZON', 'AEREO', '01', 0, 'UPS', 'Devolucion al suplidor', 0);
 insert into coServicios (CompaniaID, idServicio, ServicioNombre, Estatus) values ('01', 'AEREO', 'Courier aereo', 'Activo'), ('01', 'MARITIMO', 'Carga maritima', 'Activo'), ('01', 'EXPRESS', 'Express', 'Activo');
-insert into coTipoDePaquetes (CompaniaID, IdTipoDePaquete, TipoDePaqueteNombre, Tipo, UsarMedidas) values ('01', 'BX', 'Caja', 'P', 0), ('01', 'EN', 'Sobre', 'P', 0), ('01', 'PK', 'Paquete', 'P', 0), ('01', 'PL', 'Paleta', 'P', 1);
+-- package types (P: DIGITACION, WAREHOUSE, Returns) and bag types (C: the Envase of VALIJAS)
+insert into coTipoDePaquetes (CompaniaID, IdTipoDePaquete, TipoDePaqueteNombre, Tipo, UsarMedidas) values ('01', 'BX', 'Caja', 'P', 0), ('01', 'EN', 'Sobre', 'P', 0), ('01', 'PK', 'Paquete', 'P', 0), ('01', 'PL', 'Paleta', 'P', 1),
+  ('01', 'SC', 'Saco', 'C', 0), ('01', 'VA', 'Valija', 'C', 0), ('01', 'CJ', 'Caja', 'C', 0);
 insert into coRazones (CompaniaID, IdRazon, RazonNombre, Estatus) values ('01', '1', 'Documentacion pendiente', 'Activo'), ('01', '2', 'Alto valor', 'Activo');
--- the bag screen's sounds (coEmpaque reads them by action); the files are the placeholders in media
+-- the bag screen's sounds (coEmpaque reads them by action); the files are the placeholders in media.
+-- A retained package whose category is not ticked plays the sound whose action is its category id (coEmpaque.5.cs:311).
 insert into coSonidos (CompaniaID, ID, Nombre, Objeto, Accion, Estatus) values ('01', '1', 'Error.wav', 'coEmpaque', 'Embarcado', 'Activo'), ('01', '2', 'Error.wav', 'coEmpaque', 'Categoria', 'Activo'), ('01', '3', 'Error.wav', 'coEmpaque', 'Contenido', 'Activo'),
-  ('01', '4', 'Retenido.wav', 'coEmpaque', 'PasaraCarga', 'Activo'), ('01', '5', 'Procesado.wav', 'coEmpaque', 'PAQM', 'Activo'), ('01', '6', 'Retenido.wav', 'coEmpaque', 'FOB', 'Activo');
+  ('01', '4', 'Retenido.wav', 'coEmpaque', 'PasaraCarga', 'Activo'), ('01', '5', 'Procesado.wav', 'coEmpaque', 'PAQM', 'Activo'), ('01', '6', 'Retenido.wav', 'coEmpaque', 'FOB', 'Activo'),
+  ('01', '7', 'Retenido.wav', 'coEmpaque', '01', 'Activo'), ('01', '8', 'Retenido.wav', 'coEmpaque', '02', 'Activo'), ('01', '9', 'Retenido.wav', 'coEmpaque', '03', 'Activo'), ('01', '10', 'Retenido.wav', 'coEmpaque', '04', 'Activo');
