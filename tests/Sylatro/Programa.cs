@@ -227,6 +227,9 @@ namespace Tests.Sylatro
             return texto;
         }
 
+        /// <summary>How many message loops the caller runs in: a modal window runs its own inside the one that opened it.</summary>
+        public static int Bucles() => new StackTrace().GetFrames().Count(f => f.GetMethod().Name == "RunLoop" && f.GetMethod().DeclaringType == typeof(Application));
+
         /// <summary>Chooses the file in the open-file dialog that shows.</summary>
         public static async Task Archivo(string ruta)
         {

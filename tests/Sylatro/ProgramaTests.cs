@@ -146,6 +146,10 @@ namespace Tests.Sylatro
                     Assert.Same(c, f.MdiParent);
                     s.Menu(elemento);
                     Assert.Equal("debe Cerrar la Pantalla", await Mensaje());
+                    // The next entry is clicked once the box's loop has ended, as a user can only do:
+                    // opened from inside it, Form1 failed in Mono's MDI code and the program ended.
+                    int dentro = Bucles();
+                    await Hasta(() => Bucles() < dentro, "the message box closed");
                     Assert.Single(c.MdiChildren, x => x.GetType() == tipo);
                     f.Close();
                 }

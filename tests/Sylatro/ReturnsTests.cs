@@ -138,6 +138,7 @@ namespace Tests.Sylatro
             Ejecutar(async s =>
             {
                 returns f = await Pantalla<returns>(s, "accordionControlElement20");
+                Campo<ComboBoxEdit>(s.Courier, "cbPrintName").SelectedItem = "Etiquetas"; // the split package's label is printed
                 await Abrir(f, r.guia);
                 var v = Campo<GridView>(f, "gridView1");
                 await Hasta(() => v.RowCount == 3, "three lines");
