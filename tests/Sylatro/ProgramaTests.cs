@@ -122,6 +122,16 @@ namespace Tests.Sylatro
             Assert.False(s.Log.Logueado);
         }
 
+        /// <summary>The texts of a form's controls and the captions of its bar items.</summary>
+        static string[] Captions(Form f)
+        {
+            Func<Control, System.Collections.Generic.IEnumerable<string>> textos = null;
+            textos = c => new[] { c.Text }.Concat(c.Controls.Cast<Control>().SelectMany(textos));
+            var barras = f.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Where(x => typeof(DevExpress.XtraBars.BarItem).IsAssignableFrom(x.FieldType)).Select(x => ((DevExpress.XtraBars.BarItem)x.GetValue(f))?.Caption ?? "");
+            return textos(f).Concat(barras).ToArray();
+        }
+
         [Fact]
         public void Menu_OpensEachScreenAsOneMdiChild()
         {
@@ -144,6 +154,9 @@ namespace Tests.Sylatro
                     s.Menu(elemento);
                     Form f = await Esperar(() => c.MdiChildren.FirstOrDefault(x => x.GetType() == tipo && x.Visible), tipo.Name);
                     Assert.Same(c, f.MdiParent);
+                    // The company's settings name Form1's captions (a missing one reads "null"); VALIJAS chooses NORMAL.
+                    if (f is Form1) Assert.DoesNotContain(Captions(f), t => t.Contains("null"));
+                    if (f is coEmpaque && Campo<CheckedComboBoxEdit>(f, "cbCategoria") is var cat) Assert.Equal("NORMAL", cat.Properties.GetDisplayText(cat.EditValue));
                     s.Menu(elemento);
                     Assert.Equal("debe Cerrar la Pantalla", await Mensaje());
                     // The next entry is clicked once the box's loop has ended, as a user can only do:
