@@ -184,6 +184,32 @@ namespace Tests.Sylatro
         }
 
         [Fact]
+        public void Contenido_PickedFromItsListWithEnter_GivesTheDescriptionAndItsCategory()
+        {
+            Ejecutar(async s =>
+            {
+                Form1 f = await Abrir(s);
+                await Escribir(C<Control>(f, "tbTracking"), Ups());
+                Accion(() => C<Control>(f, "bCliente").Text = "CD1001");
+                var cb = C<LookUpEdit>(f, "cbContenido");
+                Tecla(cb, Keys.F4);
+                await Hasta(() => cb.IsPopupOpen, "the Contenido list");
+                var lista = (DataGridView)((ToolStripControlHost)Campo<ToolStripDropDown>(cb, "drop").Items[0]).Control.Controls[0];
+                DataGridViewRow calzado = lista.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == "Calzado");
+                Assert.NotNull(calzado);
+                Accion(() =>
+                {
+                    lista.CurrentCell = calzado.Cells[0];
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lista, new object[] { new KeyEventArgs(Keys.Enter) });
+                });
+                await Hasta(() => !cb.IsPopupOpen, "the list closed");
+                Tecla(cb, Keys.Enter);
+                await Hasta(() => C<Control>(f, "teDescripcion").Text == "Calzado", "the description");
+                Assert.Equal("01", C<BaseEdit>(f, "cbCategoria").EditValue);
+            });
+        }
+
+        [Fact]
         public void Modificar_OpensTheChosenWaybillWithItsClaimsAndWrTicket_AndSavesTheChange()
         {
             string t = Ups();

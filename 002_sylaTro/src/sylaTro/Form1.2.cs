@@ -363,6 +363,9 @@ namespace sylaTro {
                                             DataCollection.Add(dr[1].ToString());
                                         }
                                         this.teDescripcion.AutoCompleteCustomSource = DataCollection;
+                                        this.cbContenido.Properties.DataSource = dss.Tables[0];
+                                        this.cbContenido.Properties.DisplayMember = "Contenido";
+                                        this.cbContenido.Properties.ValueMember = "ContenidoID";
                                     }));
 
                                 }
@@ -375,6 +378,9 @@ namespace sylaTro {
                                         DataCollection.Add(dr[1].ToString());
                                     }
                                     this.teDescripcion.AutoCompleteCustomSource = DataCollection;
+                                    this.cbContenido.Properties.DataSource = dss.Tables[0];
+                                    this.cbContenido.Properties.DisplayMember = "Contenido";
+                                    this.cbContenido.Properties.ValueMember = "ContenidoID";
                                 }
                             }
                             dss = Log.Utilidades.getSuplidoreslist(Log);
