@@ -197,11 +197,8 @@ namespace Tests.Sylatro
                 var lista = (DataGridView)((ToolStripControlHost)Campo<ToolStripDropDown>(cb, "drop").Items[0]).Control.Controls[0];
                 DataGridViewRow calzado = lista.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == "Calzado");
                 Assert.NotNull(calzado);
-                Accion(() =>
-                {
-                    lista.CurrentCell = calzado.Cells[0];
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lista, new object[] { new KeyEventArgs(Keys.Enter) });
-                });
+                Accion(() => lista.CurrentCell = calzado.Cells[0]);
+                Tecla(lista, Keys.Enter);
                 await Hasta(() => !cb.IsPopupOpen, "the list closed");
                 Tecla(cb, Keys.Enter);
                 await Hasta(() => C<Control>(f, "teDescripcion").Text == "Calzado", "the description");
