@@ -23,11 +23,12 @@ namespace Cognex.ImageLib
 			width = 0;
 			grayScale = null;
 
-			System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(fileName);
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(fileName))
+			{
 			this.width = bitmap.Width;
 			this.height = bitmap.Height;
 
-			// Both sides must be 25 to 5000 pixels; the bitmap is not disposed when this throws.
+			// Both sides must be 25 to 5000 pixels; the bitmap is disposed when this throws.
 			if (width < 25 || width > 5000)
 			{
 				throw new ArgumentOutOfRangeException("width", "Image width must be between " + 25 + " and " + 5000 + " pixels");
@@ -110,6 +111,7 @@ namespace Cognex.ImageLib
 						}
 					}
 					break;
+			}
 			}
 		}
 
