@@ -309,7 +309,7 @@ public static partial class DbNameTranslationManager
         /// </summary>
         private static void Searchcontrolcon(Control c, IReadOnlyDictionary<string, string> dict)
     {
-        var oldText = DbNameTranslationManager.GetTextOrCaption(c);
+        var oldText = SafeGetTextOrCaption(c);
 
         if (!string.IsNullOrWhiteSpace(oldText)) 
         {
