@@ -114,6 +114,12 @@ public static class RalteniaRuntimeConfiguration
             if (Cache.TryGetValue(key, out existing) && existing != null && !NeedsRefresh(existing))
                 return existing;
 
+            // Another caller may have failed a refresh while this one was waiting; honour its back-off.
+            if (existing != null && !IsExpired(existing) &&
+                RefreshRetryNotBeforeUtc.TryGetValue(key, out retryNotBefore) &&
+                retryNotBefore > DateTimeOffset.UtcNow)
+                return existing;
+
             Func<Task> refresher;
             if (!Refreshers.TryGetValue(key, out refresher) || refresher == null)
             {
