@@ -49,12 +49,15 @@ namespace DevExpress.XtraSplashScreen
     public class SplashScreenManager : Component
     {
         static WaitForm form;
+        /// <summary>The manager of the wait form shown by the static calls; null while none is shown.</summary>
+        public static SplashScreenManager Default { get; protected set; }
         public static void ShowDefaultWaitForm(string caption, string description)
         {
             if (form == null || form.IsDisposed) form = new DefaultWaitForm();
             form.SetCaption(caption); form.SetDescription(description);
             form.Show();
             form.Refresh();
+            Default = new SplashScreenManager();
         }
         public static void CloseDefaultWaitForm() => CloseForm();
         public static void CloseDefaultSplashScreen() => CloseForm();
@@ -62,6 +65,7 @@ namespace DevExpress.XtraSplashScreen
         {
             var f = form;
             form = null;
+            Default = null;
             if (f != null && !f.IsDisposed) { f.Close(); f.Dispose(); }
         }
     }

@@ -412,7 +412,7 @@ namespace RecepcionMiami
         }
 
         /// <summary>
-        /// Both this method and imprimirseSeleccionada show the wait form. cargaIniciada ensures
+        /// This method shows the wait form unless imprimirseSeleccionada already shows it. cargaIniciada ensures
         /// this method closes its own form only if the preview has not already closed it, and the
         /// empty catch absorbs errors from closing twice.
         /// </summary>
@@ -421,7 +421,8 @@ namespace RecepcionMiami
             bool cargaIniciada = false;
             try
             {
-                SplashScreenManager.ShowDefaultWaitForm("Espere", "Preparando el reporte");
+                if (SplashScreenManager.Default == null)
+                    SplashScreenManager.ShowDefaultWaitForm("Espere", "Preparando el reporte");
                 cargaIniciada = true;
                 RecepcionImpresion recepcion = ConsultarRecepcionParaImprimir(tracking);
 
