@@ -210,7 +210,9 @@ namespace sylaTro
             {
                 // Photos are skipped when no waybill number was found, but the content and status
                 // calls below still run and then throw for the empty number.
-                respuestaLote.RespuestaFotos = SubirFotosLote(guia, rutasFotos);
+                var respuestaFotos = SubirFotosLote(guia, rutasFotos);
+                if (respuestaLote != null)
+                    respuestaLote.RespuestaFotos = respuestaFotos;
             }
             // Throws if contenido is blank, after the waybill and photos have already been sent.
             ActualizarContenido(guia, contenido);
