@@ -565,6 +565,7 @@ namespace sylaTro
             catch (Exception expEmp)
             {
                 DevExpress.XtraSplashScreen.SplashScreenManager.CloseDefaultSplashScreen();
+                MessageBox.Show("Error al guardar los datos: " + expEmp.Message);
             }
 
 
