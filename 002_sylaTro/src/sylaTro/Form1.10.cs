@@ -611,12 +611,12 @@ namespace sylaTro
                         else
                         {
                             double fobalerta = double.Parse(PL("FobAlerta").ToString());
-                            // This compares seFOB, the running total, not totalFOB, and the
-                            // message shows the threshold rather than the amount typed. A
+                            // This compares totalFOB, the new total, and the message shows the
+                            // amount typed. A
                             // FobAlerta of zero or less turns the prompt off.
-                            if ((double.Parse(seFOB.Value.ToString()) > fobalerta) && (fobalerta > 0))
+                            if ((totalFOB > fobalerta) && (fobalerta > 0))
                             {
-                                DialogResult mensaje = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + fobalerta.ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
+                                DialogResult mensaje = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + double.Parse(seFobs.EditValue.ToString()).ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
                                 if (mensaje == DialogResult.Yes)
                                 {
                                     GuardarPaquetes();
