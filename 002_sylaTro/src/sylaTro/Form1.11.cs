@@ -114,12 +114,12 @@ namespace sylaTro
 
                                 Clientes c = Log.Utilidades.GetClientesV1(guiasc.idcliente, Log, "");
                                 ChangeDatas(c);
-                                var Ruta = cbRutas.Properties.GetDisplayValueByKeyValue(guiasc.idruta).ToString();
+                                var Ruta = cbRutas.Properties.GetDisplayValueByKeyValue(guiasc.idruta)?.ToString();
                                 cbRutas.EditValue = cbRutas.Properties.GetKeyValueByDisplayText(Ruta);
                                 bool p = false;
                                 bool.TryParse(guiasc.PrePago, out p);
                                 cePRePago.Checked = p;
-                                var servicio = cbServicios.Properties.GetDisplayValueByKeyValue(guiasc.idservicio).ToString();
+                                var servicio = cbServicios.Properties.GetDisplayValueByKeyValue(guiasc.idservicio)?.ToString();
                                 cbServicios.EditValue = cbServicios.Properties.GetKeyValueByDisplayText(servicio);
                                 cbCategoria.SetEditValue(guiasc.Categoria);
                                 listBoxControl1.Items.Clear();
@@ -218,7 +218,7 @@ namespace sylaTro
                                     string recving = Log.Utilidades.TrackingRecivido(tbTracking.Text, Log);
                                     if (recving != tbTracking.Text && PL("TrackingRecibido") == "1" && !(tbTracking.Text == "" || tbTracking.Text == "N/A"))
                                     {
-                                        serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == "DarEntrada").FirstOrDefault().Nombre;
+                                        serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == "DarEntrada").FirstOrDefault()?.Nombre;
                                         if (System.IO.File.Exists(serror))
                                         {
                                             Error = new System.Media.SoundPlayer(serror);
@@ -280,11 +280,12 @@ namespace sylaTro
                                                 string Pass = PL("SizeLabPass");
                                                 SizeLabDimensionerAPI sizelabAPI = new SizeLabDimensionerAPI();
                                                 sizelabAPI.SetToken(User, Pass);
+                                                string trackingSizeLab = tbTracking.Text;
                                                 if (PL("SizeLabBase64") == "1")
                                                 {
-                                                    tbTracking.Text = Util.Base64Encode(tbTracking.Text);
+                                                    trackingSizeLab = Util.Base64Encode(tbTracking.Text);
                                                 }
-                                                SizeLabs_ApiResponse.SizeLabsApiResponse res = sizelabAPI.GetData(tbTracking.Text);
+                                                SizeLabs_ApiResponse.SizeLabsApiResponse res = sizelabAPI.GetData(trackingSizeLab);
                                                 if (res.Id != null)
                                                 {
                                                     decimal decimalHeight = 0;
@@ -390,7 +391,7 @@ namespace sylaTro
                                                 string sonido = Log.Utilidades.TrackingInstruccionTipoID(tbTracking.Text, Log);
                                                 if (PL("MostarInstrucionDG") == "1")
                                                 {
-                                                    serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault().Nombre;
+                                                    serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault()?.Nombre;
                                                     lError.Text = Log.Utilidades.coInstruccionTipoNombre(sonido, Log).ToUpper();
                                                     if (System.IO.File.Exists(serror))
                                                     {
@@ -403,7 +404,7 @@ namespace sylaTro
                                                 }
                                                 else
                                                 {
-                                                    serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault().Nombre;
+                                                    serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault()?.Nombre;
                                                     lError.Text = Log.Utilidades.coInstruccionTipoNombre(sonido, Log).ToUpper();
                                                     if (System.IO.File.Exists(serror))
                                                     {
@@ -430,11 +431,12 @@ namespace sylaTro
                                                     string Pass = PL("SizeLabPass");
                                                     SizeLabDimensionerAPI sizelabAPI = new SizeLabDimensionerAPI();
                                                     sizelabAPI.SetToken(User, Pass);
+                                                    string trackingSizeLab = tbTracking.Text;
                                                     if (PL("SizeLabBase64") == "1")
                                                     {
-                                                        tbTracking.Text = Util.Base64Encode(tbTracking.Text);
+                                                        trackingSizeLab = Util.Base64Encode(tbTracking.Text);
                                                     }
-                                                    SizeLabs_ApiResponse.SizeLabsApiResponse res = sizelabAPI.GetData(tbTracking.Text);
+                                                    SizeLabs_ApiResponse.SizeLabsApiResponse res = sizelabAPI.GetData(trackingSizeLab);
                                                     if (res.Id != null)
                                                     {
                                                         decimal decimalHeight = 0;
@@ -568,7 +570,7 @@ namespace sylaTro
                                                     {
                                                         if (sonido != "")
                                                         {
-                                                            serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault().Nombre;
+                                                            serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault()?.Nombre;
                                                             lError.Text = Log.Utilidades.coInstruccionTipoNombre(sonido, Log).ToUpper();
                                                             if (System.IO.File.Exists(serror))
                                                             {
@@ -582,7 +584,7 @@ namespace sylaTro
                                                     }
                                                     else
                                                     {
-                                                        serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault().Nombre;
+                                                        serror = PL("fb_media") + '/' + lSonidos.Where(x => x.Accion == sonido).FirstOrDefault()?.Nombre;
                                                         lError.Text = Log.Utilidades.coInstruccionTipoNombre(sonido, Log).ToUpper();
                                                         if (System.IO.File.Exists(serror))
                                                         {
