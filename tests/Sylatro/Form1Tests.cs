@@ -104,6 +104,28 @@ namespace Tests.Sylatro
         }
     
 
+        [Fact]
+        public void Seal_TwoWaybillsPackedIntoOneBag_BothCountInItsTotals()
+        {
+            string sello = "SE" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper(), t1 = Ups(), t2 = Ups();
+            DataRow Bolsa() => Servidores.Sql("select TransaccionID, Cantidad from coContenedores where Sello1=@p0", sello).Rows.Cast<DataRow>().SingleOrDefault();
+            Parametro("RalteNiaValijaAutomatica", "1");
+            try
+            {
+                Ejecutar(async s =>
+                {
+                    Form1 f = await Abrir(s);
+                    await Escribir(C<TextEdit>(f, "tbEmpaque"), sello);
+                    await Guardada(f, t1);
+                    await Esperar(Bolsa, "the bag of the seal");
+                    await Guardada(f, t2);
+                    await Hasta(() => Convert.ToInt32(Bolsa()["Cantidad"]) == 2, "the second waybill counted in the bag");
+                });
+            }
+            finally { Parametro("RalteNiaValijaAutomatica", "0"); }
+            Assert.Equal(Bolsa()["TransaccionID"].ToString(), Servidores.Sql("select ContenedorID from coguiaspaquetes where Tracking=@p0", t2).Rows[0][0].ToString());
+        }
+
         static string Guia(string tracking) => Servidores.Sql("select g.Guia from coguias g join coguiaspaquetes p on p.GuiaID=g.TransaccionID and p.CompaniaID=g.CompaniaID where p.Tracking=@p0", tracking).Rows.Cast<DataRow>().Select(r => (string)r[0]).FirstOrDefault();
 
         /// <summary>A waybill of one package, keyed and saved through the screen.</summary>

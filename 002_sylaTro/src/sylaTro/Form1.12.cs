@@ -183,7 +183,7 @@ namespace sylaTro
                 cliente = clienteID;
                 Clientes cf = new Clientes();
 
-                var id = LenCliente(bCliente.Text);
+                var id = LenCliente(clienteID);
 
                 var consolidate = PL("ClienteLikeFinal") == "1" ? true : false;
                 var punt = PL("ClienteLikeFinal0") == "1" ? true : false;
@@ -493,6 +493,11 @@ namespace sylaTro
                         Log.Utilidades.ExecSqlDirect("", "M", StoreActualiarEstatus, "01");
 
                         var res2 = GuardarDetallePaq(sellos.TransaccionID, Tracking, Log.CompaniaID, Log.OficinaID);
+
+                        var StoreActualiaTotalesPaq = "[dbo].[sp_UpdateContenedorPaquetesEC] '" +
+                                        sellos.TransaccionID + "','" + compania +
+                                           "'";
+                        Log.Utilidades.ExecSqlDirect("", "M", StoreActualiaTotalesPaq, "01");
                     }
                 }
                 else
@@ -504,6 +509,11 @@ namespace sylaTro
                     Log.Utilidades.ExecSqlDirect("", "M", StoreActualiarEstatus, "01");
 
                     var res2 = GuardarDetallePaq(sellos.TransaccionID, Tracking, Log.CompaniaID, Log.OficinaID);
+
+                    var StoreActualiaTotalesPaq = "[dbo].[sp_UpdateContenedorPaquetesEC] '" +
+                                        sellos.TransaccionID + "','" + compania +
+                                           "'";
+                    Log.Utilidades.ExecSqlDirect("", "M", StoreActualiaTotalesPaq, "01");
                 }
             }
         }
