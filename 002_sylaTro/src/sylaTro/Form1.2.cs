@@ -300,10 +300,28 @@ namespace sylaTro {
                             // held in the shared list from an earlier call are no longer bound to
                             // the grid.
                             Log.ldPaquetes = new List<Paquetes>();
-                            bindingSource1.DataSource = Log.ldPaquetes;
+                            if (this.InvokeRequired)
+                            {
+                                this.Invoke(new MethodInvoker(() => {
+                                    bindingSource1.DataSource = Log.ldPaquetes;
+                                }));
+                            }
+                            else
+                            {
+                                bindingSource1.DataSource = Log.ldPaquetes;
+                            }
                             DataSet dss = new DataSet();
                             GetPoliticas(lparametros);
-                            barButtonItem8.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                            if (this.InvokeRequired)
+                            {
+                                this.Invoke(new MethodInvoker(() => {
+                                    barButtonItem8.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                                }));
+                            }
+                            else
+                            {
+                                barButtonItem8.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+                            }
                             dss = Log.Utilidades.GetRutas(Log);
                             // When GetRowData returns false, the combo keeps whatever data source
                             // and selection it already had.
