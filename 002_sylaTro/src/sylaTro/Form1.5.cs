@@ -179,7 +179,7 @@ namespace sylaTro
                             values.Add("7", guias_.Contenido);
                             values.Add("8", guias_.Tracking);
                             values.Add("9", guias_.peso);
-                            values.Add("10", guias_.peso);
+                            values.Add("10", guias_.Volumen);
                             Celular = Celular.Contains("+") ? Celular.Replace("(", "").Replace(")", "").Replace(" ", "").Replace("-", "") : "+" + Celular.Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "");
                             Celular = Celular.Contains("+1") ? Celular : Celular.Replace("+", "+1");
                             PhoneNumber to = new PhoneNumber("whatsapp:" + Celular);
