@@ -626,6 +626,10 @@ namespace sylaTro
         }
         private void Wb_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (e.Cancelled || e.Error != null)
+            {
+                return;
+            }
             string path = pathurprealerta;
             FileInfo info = new FileInfo(path);
 
