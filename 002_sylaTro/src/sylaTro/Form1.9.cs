@@ -461,6 +461,7 @@ namespace sylaTro
                     }
                     for (int i = 0; i < rutaimgs.Count; i++)
                     {
+                        f = new Fotos();
                         f.Paths = rutaimgs[i];
                         f.Nombre = nombre;
                         f.ID = IDADJunto;
@@ -794,6 +795,8 @@ namespace sylaTro
                 }
             });
 
+            excelReader.Dispose();
+            stream.Dispose();
             return result;
         }
 
