@@ -35,9 +35,8 @@ namespace sylaTro
             if (!string.IsNullOrEmpty(tracking))
             {
                
-                // Tracking matches as a substring here, but the Realizar button later matches it
-                // exactly, so a row found by this lookup may not be found again when marking it
-                // done.
+                // Tracking matches as a substring; the Realizar button repeats this lookup, pinned
+                // to the TransaccionID shown.
                 SQL = "select * from EmbarqueInstrucciones where (Tracking like '%" + SqlTexto(tracking) + "%')";
             }
             if (!string.IsNullOrEmpty(ClienteID))
@@ -183,9 +182,9 @@ namespace sylaTro
             if (!string.IsNullOrEmpty(lTracking.Text))
             {
 
-                // Exact match, unlike the constructor's LIKE lookup; the same last-non-empty-wins
+                // Same LIKE lookup as the constructor; the same last-non-empty-wins
                 // precedence applies among tracking, client and waybill.
-                SQL = "select * from EmbarqueInstrucciones where (Tracking='" + SqlTexto(lTracking.Text) + "')";
+                SQL = "select * from EmbarqueInstrucciones where (Tracking like '%" + SqlTexto(lTracking.Text) + "%')";
             }
             if (!string.IsNullOrEmpty(lCliente.Text))
             {
@@ -196,11 +195,16 @@ namespace sylaTro
                 SQL = "select * from EmbarqueInstrucciones where (Guia='" + SqlTexto(lGuia.Text) + "')";
             }
 
+            if (!string.IsNullOrEmpty(SQL) && !string.IsNullOrEmpty(TransaccionID))
+            {
+                SQL += " and TransaccionID='" + SqlTexto(TransaccionID) + "'";
+            }
+
             DataSet ds = s.ws.ExecSql(s.token, "V", SQL, s.CompaniaID);
             if (s.Utilidades.GetRowData(ds))
             {
-                // TransaccionID is read again from the fresh query, so it can differ from the row
-                // first shown if the match now returns another row first.
+                // TransaccionID is read again from the fresh query, which is limited to the row
+                // first shown.
                 TransaccionID = ds.Tables[0].Rows[0]["TransaccionID"].ToString();
                 string compa = ds.Tables[0].Rows[0]["companiaID"].ToString();
                 string idsuc = ds.Tables[0].Rows[0]["idsucursal"].ToString();
