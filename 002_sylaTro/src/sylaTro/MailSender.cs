@@ -169,6 +169,14 @@ namespace sylaTro
 
 
                     objeto_mail.To.Add(Convert.ToString(Para));
+                    if (!string.IsNullOrWhiteSpace(Cc))
+                    {
+                        objeto_mail.CC.Add(Cc);
+                    }
+                    if (!string.IsNullOrWhiteSpace(BCc))
+                    {
+                        objeto_mail.Bcc.Add(BCc);
+                    }
                     objeto_mail.From = new System.Net.Mail.MailAddress(DeVar, DeNombre);
                     objeto_mail.Subject = temaSub;
                     objeto_mail.SubjectEncoding = System.Text.Encoding.UTF8;
@@ -177,6 +185,8 @@ namespace sylaTro
                     objeto_mail.Priority = System.Net.Mail.MailPriority.Normal;
                     objeto_mail.IsBodyHtml = true;
 
+                    try
+                    {
                     lfootos = util.Utilidades.GetFotos(numero, util);
                     foreach (var lat in lfootos)
                     {
@@ -203,6 +213,12 @@ namespace sylaTro
 
                     // Attachments are opened from disk, so every file must exist before sending.
                     client.Send(objeto_mail);
+                    }
+                    finally
+                    {
+                        objeto_mail.Dispose();
+                        client.Dispose();
+                    }
 
                     WriteErrorLog("Correo Enviado para :" + Para);
 
