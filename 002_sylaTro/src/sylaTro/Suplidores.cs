@@ -138,19 +138,20 @@ namespace sylaTro
 
 
             string Colums = "SuplidorID,SuplidorNombre,RNC,Telefono,CompaniaID,Estatus, Direccion,CategoriaID";
-            // Values must stay in the same order as Colums. CategoriaID is written from tipos, not
-            // from the cbTipo selection.
-            string Values = "'" + Sql(Correlativo) + "','" + Sql(teSuplidor.Text) + "','" + Sql(teRnc.Text) + "','" + Sql(teTElefono.Text) + "','" + Log.CompaniaID + "','Activo','" + Sql(teDireccion.Text) + "','" + Sql(tipos) + "'";
+            // Values must stay in the same order as Colums. CategoriaID is written from tipos when
+            // set, otherwise from the cbTipo selection; the unpicked -1 is stored as no category.
+            string categoria = tipos != "" ? tipos : Convert.ToString(cbTipo.EditValue);
+            if (categoria == "-1") categoria = "";
+            string Values = "'" + Sql(Correlativo) + "','" + Sql(teSuplidor.Text) + "','" + Sql(teRnc.Text) + "','" + Sql(teTElefono.Text) + "','" + Log.CompaniaID + "','Activo','" + Sql(teDireccion.Text) + "','" + Sql(categoria) + "'";
 
             Log.Utilidades.InsertData(Colums, Values, "Suplidores");
             MessageBox.Show("Datos Guardados");
             this.Hide();
             this.Visible = false;
             SendKeys.SendWait("{ESC}");
-            if (this.tipos == "05")
+            if (fs is Receiving)
             {
-                // This cast holds because tipos "05" is set only by the constructor that takes a
-                // Receiving.
+                // This cast holds because fs is checked to be a Receiving.
                 Receiving ff = (Receiving)fs;
                 ff.SetSuplidor(Correlativo, teSuplidor.Text);
             }
@@ -158,7 +159,7 @@ namespace sylaTro
             {
                 // This compares the host form's Name property, so renaming a form in the designer
                 // changes which branch runs. Any name other than these two is cast to
-                // dxDigitacion.
+                // dxDigitacion when the host is one.
                 if (fs.Name == "Form1")
                 {
                     Form1 f = (Form1)fs;
@@ -169,7 +170,7 @@ namespace sylaTro
                     dxWarehouse f = (dxWarehouse)fs;
                     f.SetSuplidor(Correlativo, teSuplidor.Text);
                 }
-                else
+                else if (fs is dxDigitacion)
                 {
                     dxDigitacion f = (dxDigitacion)fs;
                     f.SetSuplidor(Correlativo, teSuplidor.Text);
