@@ -69,9 +69,8 @@ namespace Tests.Sylatro
             Assert.Equal("123456789012", v.GetTrackingNumber("9622001900000000000000123456789012", Carrier.Fedex, "1"));
             Assert.Equal("9400111899223344556677", v.GetTrackingNumber("420331669400111899223344556677", Carrier.USPS, "1"));
             Assert.Equal(" raw ", v.GetTrackingNumber(" raw ", Carrier.Fedex, "0"));
-            // Parentheses are stripped after the length was taken: the fixed offsets overrun.
-            var ex = Assert.Throws<Exception>(() => v.GetTrackingNumber("(" + new string('1', 32) + ")", Carrier.Fedex, "1"));
-            Assert.StartsWith("Ha ocurrido un error", ex.Message);
+            // Parentheses are stripped before the length is taken: 32 digits match no fixed-offset rule.
+            Assert.Equal(new string('1', 32), v.GetTrackingNumber("(" + new string('1', 32) + ")", Carrier.Fedex, "1"));
         }
 
         [Fact]

@@ -169,13 +169,11 @@ namespace sylaTro
 
                 try
                 {
-                    // The length picks the extraction rule and is taken from the trimmed raw
-                    // input, before any parentheses are stripped.
-                    liLength = _varData.Trim().Length;
                     // Only input wrapped in parentheses is cleaned of characters other than
-                    // letters, digits, spaces and hyphens, so the cleaned text can be shorter than
-                    // liLength and the fixed offsets can then throw.
+                    // letters, digits, spaces and hyphens.
                     lsData = Regex.IsMatch(_varData, @"^\(.*?\)$") ? rx.Replace(_varData.Trim(), "") : _varData.Trim();
+                    // The length picks the extraction rule and is taken from the cleaned text.
+                    liLength = lsData.Length;
                     switch (_varCarrier)
                     {
                         case Carrier.Fedex:
