@@ -41,6 +41,7 @@ namespace sylaTro
             }
 
             var ts = new List<T>();
+            string rowsValues = string.Empty;
 
             try
             {
@@ -91,7 +92,8 @@ namespace sylaTro
                             else
                             {
                                 columnValue = "";
-                                property.SetValue(item, columnValue, null);
+                                if (property.PropertyType == typeof(string))
+                                    property.SetValue(item, columnValue, null);
                                 if (property.Name.ToUpper() == tablecolumn.ToUpper())
                                 {
                                     if (columnValues == string.Empty)
@@ -108,10 +110,12 @@ namespace sylaTro
                         }
                     }
                     ts.Add(item);
+                    rowsValues = (rowsValues == string.Empty ? "" : rowsValues + ",") + "(" + columnValues + ")";
+                    columnValues = string.Empty;
                 }
 
 
-                lsSQL = "Insert Into  " + Tabla + "(" + DataTableownProperties + ") Values (" + columnValues + ")";
+                lsSQL = "Insert Into  " + Tabla + "(" + DataTableownProperties + ") Values " + rowsValues;
                 return lsSQL;
             }
             catch (Exception)
@@ -729,7 +733,7 @@ namespace sylaTro
                     string sql;
                     if (codigo.Substring(0, 2) == "SU" || codigo.Substring(0, 2) == GetCompaniaSuplidorPF(CompaniaID, a))
                     {
-                        sql = "select '' as idServicio, CompaniaID, SuplidorNombre as ClienteNombre,isnull(Direccion, '') as Direccion,'' as Direccion2,RNC, RNC as Identificacion,Telefono as Telefono1,'' as Telefono2,Email,'' as IdRuta,Celular,SuplidorID as idCliente, '' as RNC From Suplidores where CompaniaID ='" + SqlTexto(CompaniaID) + "' and SuplidorID like '%" + SqlTexto(codigo) + "%'";
+                        sql = "select '' as idServicio, CompaniaID, SuplidorNombre as ClienteNombre,isnull(Direccion, '') as Direccion,'' as Direccion2,RNC, RNC as Identificacion,Telefono as Telefono1,'' as Telefono2,Email,'' as IdRuta,Celular,SuplidorID as idCliente, '' as RNC From Suplidores where CompaniaID ='" + SqlTexto(CompaniaID) + "' and SuplidorID = '" + SqlTexto(codigo) + "'";
                     }
                     else
                     {
