@@ -26,9 +26,9 @@ namespace sylaTro
             // skips the query and returns an empty Clientes.
             if (codigo != string.Empty && codigo.Length > 1)
             {
-                // The match is on the hyphen-stripped ClienteID and Estatus only. The CompaniaID
-                // worked out above does not appear in this query.
-                string Sql = "select CondicionID,RNC,ProductoID as  idServicio,CompaniaID,ClienteNombre,isnull(Direccion,'') as Direccion,isnull(Lugar,'') as Direccion2,RNC, RNC as Identificacion,Telefono as Telefono1,Telefono2,Email,IdRuta,Celular,ClienteID as idCliente,CategoriaID,Etiqueta From clientes with(nolock) where  replace(ClienteID,'-','') = '" + EscapeSql(codigo.Replace("-", "")) + "' and (  Estatus='Activo' )";
+                // The match is on the CompaniaID worked out above, the hyphen-stripped ClienteID
+                // and Estatus.
+                string Sql = "select CondicionID,RNC,ProductoID as  idServicio,CompaniaID,ClienteNombre,isnull(Direccion,'') as Direccion,isnull(Lugar,'') as Direccion2,RNC, RNC as Identificacion,Telefono as Telefono1,Telefono2,Email,IdRuta,Celular,ClienteID as idCliente,CategoriaID,Etiqueta From clientes with(nolock) where CompaniaID ='" + EscapeSql(CompaniaID) + "' and  replace(ClienteID,'-','') = '" + EscapeSql(codigo.Replace("-", "")) + "' and (  Estatus='Activo' )";
 
 
                 var token = a.token;
