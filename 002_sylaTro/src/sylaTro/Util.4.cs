@@ -973,15 +973,17 @@ namespace sylaTro
                 request.AddHeader("Content-Type", "application/json");
                 request.AddHeader("Authorization", "Bearer " + Data.ZippyApiAuth);
 
-                // The response is trimmed but not otherwise used, and every exception is
-                // swallowed. Callers get no signal on whether the update took effect.
+                // The response is trimmed but not otherwise used. A failed request or a non-2xx
+                // status is written to the error log; the caller's save goes on.
                 var response = client.Execute(request);
+                if (response.ResponseStatus != ResponseStatus.Completed || (int)response.StatusCode < 200 || (int)response.StatusCode > 299)
+                    MailSender.WriteErrorLog("Container update failed: " + response.StatusCode + " " + response.ErrorMessage);
                 var converted = response.Content.ToString().Replace("\\", string.Empty).Trim();
                 converted = converted.Substring(1, converted.Length - 1);
             }
-            catch
+            catch (System.Exception ex)
             {
-
+                MailSender.WriteErrorLog(ex);
             }
         }
 
@@ -1039,8 +1041,8 @@ namespace sylaTro
         {
             try
             {
-                // container_number is written with int.ToString, which has no digit grouping. The
-                // response is ignored and failures are swallowed.
+                // container_number is written with int.ToString, which has no digit grouping. A
+                // failed request or a non-2xx status is written to the error log.
                 var client = new RestClient(Data.ZippyApiRoot + "api/order/assign?user=" + Data.ZippyApiUser + "&order_hash=" + OrderHash + "&container_number=" + container_number.ToString());
 
                 var request = new RestRequest();
@@ -1050,10 +1052,12 @@ namespace sylaTro
                 request.AddHeader("Authorization", "Bearer " + Data.ZippyApiAuth);
 
                 var response = client.Execute(request);
+                if (response.ResponseStatus != ResponseStatus.Completed || (int)response.StatusCode < 200 || (int)response.StatusCode > 299)
+                    MailSender.WriteErrorLog("Order assignment failed: " + response.StatusCode + " " + response.ErrorMessage);
             }
-            catch
+            catch (System.Exception ex)
             {
-
+                MailSender.WriteErrorLog(ex);
             }
         }
 
