@@ -791,13 +791,13 @@ namespace sylaTro
         }
 
         /// <summary>
-        /// cantidad.ToString() uses the current culture. The number literal in the SQL depends on
-        /// that culture writing a dot as the decimal separator.
+        /// cantidad is written with the invariant culture, so the number literal in the SQL always
+        /// uses a dot as the decimal separator.
         /// </summary>
         public double GetPrice(string ProductoID, double cantidad)
         {
             double precio = 0;
-            string SQL = "select [dbo].[f_GetPrecio]('" + SqlTexto(ProductoID) + "'," + cantidad.ToString() + ",'01')";
+            string SQL = "select [dbo].[f_GetPrecio]('" + SqlTexto(ProductoID) + "'," + cantidad.ToString(CultureInfo.InvariantCulture) + ",'01')";
             DataSet ds = new DataSet();
             ds = ExecSqlDirect(TokenID, "V", SQL, "01");
             if (GetRowData(ds))
@@ -932,10 +932,10 @@ namespace sylaTro
                         // nothing here limits it. Convert.ToDecimal uses the current culture, and
                         // an empty Cantidad throws.
                         decimal Caculo = (Convert.ToDecimal(Readstock) - Convert.ToDecimal(Cantidad));
-                        // Caculo.ToString() follows the current culture. The SQL number literal is
-                        // only valid where that culture uses a dot as the decimal separator.
+                        // Caculo is written with the invariant culture, so the SQL number literal
+                        // always uses a dot as the decimal separator.
                         string SQL1 = "Update ProductosCantidades set CantidadExistencia="
-                            + Caculo.ToString() + " where ProductoID="
+                            + Caculo.ToString(CultureInfo.InvariantCulture) + " where ProductoID="
                             + "'" + SqlTexto(ProductoID) + "' " + "and CompaniaID=" + "'"
                             + SqlTexto(CompaniaID) + "'";
                         ExecSqlDirect(TokenID, "M", SQL1, "01");
