@@ -152,9 +152,8 @@ namespace sylaTro
                 System.IO.Directory.CreateDirectory(System.Configuration.ConfigurationSettings.AppSettings["fb_rootD"].ToString());
             }
             // Date and time parts are not zero-padded, so 9:07:04 gives "9-7-4". Two snapshots
-            // taken in the same second get the same path, and the later save replaces the earlier
-            // file.
-            imagepaths = System.IO.Path.Combine(System.Configuration.ConfigurationSettings.AppSettings["fb_rootD"], System.DateTime.Now.Year.ToString() + "-" + System.DateTime.Now.Month.ToString() + "-" + System.DateTime.Now.Day.ToString() + "--" + System.DateTime.Now.Hour.ToString() + "-" + System.DateTime.Now.Minute.ToString() + "-" + System.DateTime.Now.Second.ToString() + ".jpg");
+            // taken in the same second are kept apart by a unique suffix on the file name.
+            imagepaths = System.IO.Path.Combine(System.Configuration.ConfigurationSettings.AppSettings["fb_rootD"], System.DateTime.Now.Year.ToString() + "-" + System.DateTime.Now.Month.ToString() + "-" + System.DateTime.Now.Day.ToString() + "--" + System.DateTime.Now.Hour.ToString() + "-" + System.DateTime.Now.Minute.ToString() + "-" + System.DateTime.Now.Second.ToString() + "-" + Guid.NewGuid().ToString("N") + ".jpg");
             this.cameraControl1.TakeSnapshot().Save(imagepaths, System.Drawing.Imaging.ImageFormat.Jpeg);
 
             return imagepaths;
