@@ -161,7 +161,9 @@ namespace Tests.Sylatro
                 Assert.Equal((master, cose, td, "2", "2", "6.58", "IMPORTADORA CARIBE SRL", "UPS"), (Campo<TextEdit>(f, "tbGuiaRuta").Text, Campo<BarStaticItem>(f, "barStaticItem1").Caption, Texto(f, "lTransaccionID"),
                     Texto(f, "lvalijas"), Texto(f, "lPaquetes"), Texto(f, "lPesoem"), Campo<ButtonEdit>(f, "bConsignatario").Text, Campo<LookUpEdit>(f, "cbTransportista").EditValue));
                 Assert.Equal(new[] { v1.numero, v2.numero }, Campo<List<EmbarqueDetalle>>(f, "LscontenedorES").Select(x => x.Numero));
-                // The opened shipment takes one more bag and is saved again (updated, same number).
+                // Leaving its master field keeps the opened shipment's own master; it takes one more bag and is saved again (updated, same number).
+                var guia = Campo<TextEdit>(f, "tbGuiaRuta");
+                Accion(() => typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(guia, new object[] { EventArgs.Empty }));
                 Escanear(Campo<TextEdit>(f, "tbTracking"), v3.numero);
                 await Hasta(() => Texto(f, "lvalijas") == "3", "the third bag");
                 Assert.Equal("Embarque " + cose + " guardado", await Guardar(f));

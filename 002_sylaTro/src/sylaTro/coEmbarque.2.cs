@@ -88,6 +88,7 @@ namespace sylaTro {
 
 
             List<EmbarqueDetalle> lre = Log.Utilidades.GetValijasES(Log, c.TransaccionID);
+            this.LscontenedorES.Clear();
 
             foreach (EmbarqueDetalle l in lre)
             {
@@ -169,8 +170,8 @@ namespace sylaTro {
             {
                 string CompaniaID = Log.Utilidades.GetCompaniaAlterna(Log, Log.CompaniaID, Log.token);
 
-                // Both labels must hold integer text. Limpiar sets them to "0" for a new shipment.
-                int paquetes = int.Parse(lPaquetes.Text);
+                // Both labels must hold numeric text. Limpiar sets them to "0" for a new shipment.
+                double paquetes = double.Parse(lPaquetes.Text);
                 int valijas = int.Parse(lvalijas.Text);
 
                 lRec = new EmbarqueDetalle();
@@ -427,9 +428,9 @@ namespace sylaTro {
                     // The removed number is queued in lpContenedoresDel so the deletion can be
                     // applied to stored data later.
                     lpContenedoresDel.Add(cc);
-                    // Row index i is used directly as the list index. This holds only while the
-                    // grid shows rows in list order, without sorting or grouping.
-                    LscontenedorES.RemoveAt(i);
+                    // Row handle i is mapped to its list index, so sorting or grouping does not
+                    // change which item is removed.
+                    LscontenedorES.RemoveAt(gridView1.GetDataSourceRowIndex(i));
                     Log.LscontenedorES = LscontenedorES;
                     gridControl1.DataSource = Log.LscontenedorES;
                     gridControl1.RefreshDataSource();
@@ -565,8 +566,8 @@ namespace sylaTro {
             // The list is emptied before the query, so services picked for the previous type are
             // dropped.
             lGuiasProductos.Clear();
-            // Requires a destination country to be selected first.
-            string Pais = cbPaisDestino.EditValue.ToString();
+            // Without a destination country the query matches no services.
+            string Pais = Convert.ToString(cbPaisDestino.EditValue);
             string tipomov = CBLTCON.Text;
             string transportista = cbTransportista.Text;
             string sql = @"SELECT CompaniaID,ProductoID,ProductoNombre,Precio,TIPO,Transportista "
@@ -608,8 +609,8 @@ namespace sylaTro {
         {
             if(!string.IsNullOrEmpty(tbGuiaRuta.Text))
             {
-                // Unlike the save check, this runs on leaving the field and ignores lEstatus.
-                if (Log.Utilidades.GetmASTER(Log, tbGuiaRuta.Text) == tbGuiaRuta.Text)
+                // Like the save check, this skips a loaded shipment marked "M" in lEstatus.
+                if (Log.Utilidades.GetmASTER(Log, tbGuiaRuta.Text) == tbGuiaRuta.Text && lEstatus.Text != "M")
                 {
                     String direccion = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "\\Error.wav";
                     lError.Text = "!!Ya UTILIZADA!!";
