@@ -422,10 +422,9 @@ namespace sylaTro
             if (e.KeyData == Keys.Return)
             {
                 // With "embarqueSello" set to "1", the scanned text is treated as a seal and
-                // replaced by the container number found for it, before the duplicate check. This
-                // parameter must exist in lparametros, or reading ParametroValor on the null from
-                // FirstOrDefault throws.
-                if (lparametros.FirstOrDefault(x => x.ParametroID == "embarqueSello").ParametroValor == "1")
+                // replaced by the container number found for it, before the duplicate check. When
+                // this parameter is absent from lparametros, the scanned text is used as it is.
+                if (lparametros.FirstOrDefault(x => x.ParametroID == "embarqueSello")?.ParametroValor == "1")
                 {
                     ContenedoresD r = Log.Utilidades.GetValijaPorSello(Log, tbTracking.Text);
                     tbTracking.Text = r.Numero;
