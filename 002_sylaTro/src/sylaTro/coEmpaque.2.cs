@@ -68,7 +68,7 @@ namespace sylaTro
                 Parametros parametroBase64 = lparametros.FirstOrDefault(x => x.ParametroID == "SizeLabBase64");
                 if (parametroBase64.ParametroValor =="1")
                 {
-                    tbTracking.Text = Util.Base64Encode(strTracking);
+                    strTracking = Util.Base64Encode(strTracking);
                 }
                 SizeLabs_ApiResponse.SizeLabsApiResponse response = sizeLabAPI.GetData(strTracking);
                 if (response.Id != null)
