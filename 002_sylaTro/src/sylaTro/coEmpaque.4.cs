@@ -186,7 +186,7 @@ namespace sylaTro
                     }
 
                     
-                        if ((!cat.Contains(guia.Categoria)) && (ckCategoria.Checked))
+                        if ((!(cat ?? "").Contains(guia.Categoria)) && (ckCategoria.Checked))
                         {
                             tSon = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "\\" +
                                    lSonidos.FirstOrDefault(x => x.Accion == "Categoria").Nombre;
@@ -297,8 +297,8 @@ namespace sylaTro
                                                 {
                                                     //Retener o Categorias Automaticas.
 
-                                                    if (guia.Retener == "1" | guia.Retener == "True" &
-                                                        !(cbCategoria.EditValue as string).Contains(guia.Categoria))
+                                                    if ((guia.Retener == "1" | guia.Retener == "True") &
+                                                        !((cbCategoria.EditValue as string) ?? "").Contains(guia.Categoria))
                                                     {
                                                         if (guia.Categoria.Contains(Log.Utilidades.ParametroValor(
                                                             Log.CompaniaID, "PasaraCarga")))
@@ -347,12 +347,12 @@ namespace sylaTro
                                                                 lfob = Log.ldcontenedores
                                                                     .Where(x => x.ClienteID == guia.idcliente).Sum(x => x.FOB);
 
-                                                            int count = Log.ldcontenedores
+                                                            int count = (Log.ldcontenedores ?? new List<contenedores>())
                                                                 .Where(x => x.ClienteID == guia.idcliente).Count();
 
-                                                            var lguia = Log.ldcontenedores.Select(row => row.ID).Distinct();
+                                                            var lguia = (Log.ldcontenedores ?? new List<contenedores>()).Select(row => row.ID).Distinct();
                                                             
-                                                            int countby = ((from row in Log.ldcontenedores select row.ID).Distinct()).Count();
+                                                            int countby = ((from row in (Log.ldcontenedores ?? new List<contenedores>()) select row.ID).Distinct()).Count();
                                                             if (!lguia.Contains(guia.idguia))
                                                             {
                                                                 countby += 1;
@@ -518,15 +518,16 @@ namespace sylaTro
                                                                         gridControl2.RefreshDataSource();
 
 
-                                                                        sePeso.EditValue =
-                                                                            (double.Parse(sePeso.EditValue == null
-                                                                                 ? "0"
-                                                                                 : sePeso.EditValue.ToString()) +
-                                                                             lpeso)
-                                                                            .ToString();
-                                                                        LpESO.Text = sePeso.EditValue.ToString();
-                                                                        tbTracking = string.Empty;
                                                                     }
+
+                                                                    sePeso.EditValue =
+                                                                        (double.Parse(sePeso.EditValue == null
+                                                                             ? "0"
+                                                                             : sePeso.EditValue.ToString()) +
+                                                                         lpeso)
+                                                                        .ToString();
+                                                                    LpESO.Text = sePeso.EditValue.ToString();
+                                                                    tbTracking = string.Empty;
                                                                 }
 
                                                             }
@@ -639,11 +640,12 @@ namespace sylaTro
                                                                                 (double.Parse(sePeso.EditValue == null
                                                                                      ? "0"
                                                                                      : sePeso.EditValue.ToString()) +
-                                                                                 lpeso)
+                                                                                 lRec.Peso)
                                                                                 .ToString();
                                                                             LpESO.Text = sePeso.EditValue.ToString();
-                                                                            tbTracking = string.Empty;
                                                                         }
+
+                                                                        tbTracking = string.Empty;
                                                                     }
 
                                                                 }
