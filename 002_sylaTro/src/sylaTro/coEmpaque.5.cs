@@ -148,7 +148,7 @@ namespace sylaTro
 
                 if (CambiarTracking == "1")
                 {
-                    if (tbTracking.Substring(0, 2) == "00")
+                    if (tbTracking.Substring(0, 2) == "00" && tbTracking.Length >= 18)
                     {
                         tbTracking = tbTracking.Substring(4, 14) + tbTracking.Substring(0, 4); //12-8764994792-0001
                     }
@@ -203,7 +203,7 @@ namespace sylaTro
                     }
 
 
-                    string Categorias = (cbCategoria.EditValue as string).Trim().TrimEnd().TrimStart().Replace(" ", "");
+                    string Categorias = (cbCategoria.EditValue as string ?? "").Trim().TrimEnd().TrimStart().Replace(" ", "");
 
                     if (guias.Categoria == "")
                     {
@@ -298,7 +298,7 @@ namespace sylaTro
 
                         tbTracking = string.Empty;
                     }
-                    else if (guias.Retener == "1" | guias.Retener == "True" & !(cbCategoria.EditValue as string).Contains(guias.Categoria))
+                    else if ((guias.Retener == "1" | guias.Retener == "True") & !(cbCategoria.EditValue as string ?? "").Contains(guias.Categoria))
                     {
 
                         if (guias.Categoria.Contains(Log.Utilidades.ParametroValor(Log.CompaniaID, "PasaraCarga")))
@@ -331,11 +331,11 @@ namespace sylaTro
                                 fobacu = Log.ldcontenedores.Where(x => x.ClienteID == guias.idcliente).Sum(x => x.FOB);
                             }
 
-                            int contador = Log.ldcontenedores.Where(x => x.ClienteID == guias.idcliente).Count();
-                            var idpaquetes = Log.ldcontenedores.Select(row => row.ID).Distinct();
-                            int Uniquiid = Log.ldcontenedores.Select(row => row.ID).Distinct().Count();
+                            int contador = Log.ldcontenedores?.Where(x => x.ClienteID == guias.idcliente).Count() ?? 0;
+                            var idpaquetes = Log.ldcontenedores?.Select(row => row.ID).Distinct();
+                            int Uniquiid = Log.ldcontenedores?.Select(row => row.ID).Distinct().Count() ?? 0;
 
-                            if (!(idpaquetes).Contains(guias.idguia))
+                            if (idpaquetes == null || !(idpaquetes).Contains(guias.idguia))
                             {
                                 Uniquiid++;
                             }
@@ -457,10 +457,10 @@ namespace sylaTro
 
                                         gridControl2.DataSource = Log.lPaquetesPendientes;
                                         gridControl2.RefreshDataSource();
-                                        sePeso.EditValue = ((double.Parse((sePeso.EditValue == null ? "0" : sePeso.EditValue.ToString()))) + peso).ToString();
-                                        LpESO.Text = sePeso.EditValue.ToString();
-                                        tbTracking = string.Empty;
                                     }
+                                    sePeso.EditValue = ((double.Parse((sePeso.EditValue == null ? "0" : sePeso.EditValue.ToString()))) + peso).ToString();
+                                    LpESO.Text = sePeso.EditValue.ToString();
+                                    tbTracking = string.Empty;
                                 }
 
 
@@ -532,10 +532,10 @@ namespace sylaTro
 
                                         gridControl2.DataSource = Log.lPaquetesPendientes;
                                         gridControl2.RefreshDataSource();
-                                        sePeso.EditValue = ((double.Parse((sePeso.EditValue == null ? "0" : sePeso.EditValue.ToString()))) + peso).ToString();
+                                        sePeso.EditValue = ((double.Parse((sePeso.EditValue == null ? "0" : sePeso.EditValue.ToString()))) + lRec.Peso).ToString();
                                         LpESO.Text = sePeso.EditValue.ToString();
-                                        tbTracking = string.Empty;
                                     }
+                                    tbTracking = string.Empty;
                                 }
                             }
                             else
