@@ -153,7 +153,9 @@ namespace sylaTro
                 if (c.TransaccionESID != "0")
                 {
                     cbEmbarque.EditValue = c.TransaccionESID;
-                    cbEmbarque.Text = ((DataRowView)cbEmbarque.Properties.GetDataSourceRowByKeyValue(c.TransaccionESID)).Row.ItemArray[1].ToString();
+                    DataRowView rowEmbarque = cbEmbarque.Properties.GetDataSourceRowByKeyValue(c.TransaccionESID) as DataRowView;
+                    if (rowEmbarque != null)
+                        cbEmbarque.Text = rowEmbarque.Row.ItemArray[1].ToString();
                     cbEmbarque.RefreshEditValue();
                 }
                 else
@@ -289,7 +291,7 @@ namespace sylaTro
 
         private void ScanAndSave(string Tracking)
         {
-            string existeValija = lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor;
+            string existeValija = lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor;
             if(existeValija == "1")
             { 
             ContenedoresD valija = Log.Utilidades.GetValijaPorSello(Log, tbsello.Text);
@@ -394,7 +396,7 @@ namespace sylaTro
 
                                 List<ZippyAPIJsondestinations> destinations = Log.Utilidades.Getdestinations(zippyApi);
                                 List<ZippyAPIJsonorigins> origins = Log.Utilidades.GetOrigens(zippyApi);
-                                js = Log.Utilidades.CreateContainerZippy(zippyApi, cbRutas.EditValue.ToString(),
+                                js = Log.Utilidades.CreateContainerZippy(zippyApi, destino,
                                     origins[0].name, destinations[0].name,
                                     numerodoc, ServicioN, "0", cbEmbarque.Text.Split('|')[0]);
 
