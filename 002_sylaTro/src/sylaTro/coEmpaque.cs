@@ -206,7 +206,7 @@ namespace sylaTro
 
                 if (Log.Utilidades.GetRowData(PoliticaC))
                 {
-                    PoliticaID = PoliticaC.Tables[0].AsEnumerable().FirstOrDefault(x => x.Field<string>("PoliticaNombre").ToString() == PoliticaNombre).ItemArray[0].ToString();
+                    PoliticaID = PoliticaC.Tables[0].AsEnumerable().FirstOrDefault(x => x.Field<string>("PoliticaNombre").ToString() == PoliticaNombre)?.ItemArray[0].ToString() ?? "";
                 }
                 if (PoliticaID != "")
                 {
@@ -370,7 +370,7 @@ namespace sylaTro
 
 
 
-            if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor == "1")
+            if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor == "1")
             {
             }
 
@@ -545,7 +545,7 @@ namespace sylaTro
 
         private void UK(string TK)
         {
-            if (lparametros.FirstOrDefault(x => x.ParametroID == "UK").ParametroValor == "1")
+            if (lparametros.FirstOrDefault(x => x.ParametroID == "UK")?.ParametroValor == "1")
             {
                 string Sql3 = "select  *,dbo.f_ClienteNombrev2(ClienteID,companiaID) as Nombre from Werehouse where companiaID='" + Log.CompaniaID + "' and oficinaID='" + Log.OficinaID + "' and Numero='" + SqlTexto(TK) + "'";
                 DataSet ds3 = Log.Utilidades.ExecSqlDirect(Log.token, "V", Sql3, Log.CompaniaID);
@@ -571,7 +571,7 @@ namespace sylaTro
         }
         private void CostaRica()
         {
-            if (lparametros.FirstOrDefault(x => x.ParametroID == "CostaRica").ParametroValor == "1")
+            if (lparametros.FirstOrDefault(x => x.ParametroID == "CostaRica")?.ParametroValor == "1")
             {
 
                 string ordern = Util.CreateMD5(tbTracking.Text);
