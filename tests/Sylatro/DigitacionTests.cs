@@ -264,7 +264,10 @@ namespace Tests.Sylatro
                     Form f = await Abrir(s, Digitacion);
                     Campo<SpinEdit>(f, "segrupo").EditValue = 1;
                     await ClienteSuplidor(f, "CD1001", "JUAN PEREZ");
-                    await Paquete(f, t, "0.2"); // no scale on PortBZ: 0 read, raised to PesoMinimo (PMinimo 1)
+                    Campo<LookUpEdit>(f, "cbEnvases").EditValue = "BX";
+                    Campo<Control>(f, "sePeso").Text = "0.2";
+                    Teclear(f, "tbTracking", t);
+                    Assert.StartsWith("Clientes Excede los Limites Permitido Por Dia.", await Mensaje()); // no scale on PortBZ: 0 read, raised to PesoMinimo (PMinimo 1)
                     Assert.Equal(("1", "1"), (Campo<Control>(f, "sePeso").Text, s.Log.ldPaquetes.Single().Peso));
                     Assert.Equal("JUAN PEREZ", Campo<Control>(f, "bClienteNombre").Text); // 1 lb over the day's 0.5: kept, not saved
                 });

@@ -313,6 +313,7 @@ namespace sylaTro
                     lError.Text = "Debe Completar el Codigo del Cliente".ToUpper();
                     System.Media.SoundPlayer simpleSound = new System.Media.SoundPlayer(alertfilechime);
                     simpleSound.Play();
+                    SplashScreenManager.CloseDefaultWaitForm();
                 }
                 else if (cbServicios.EditValue as string == "" || string.IsNullOrEmpty(cbServicios.EditValue as string))
                 {
@@ -320,6 +321,7 @@ namespace sylaTro
                     lError.Text = "Debe Completar el Servicio del Paquete".ToUpper();
                     System.Media.SoundPlayer simpleSound = new System.Media.SoundPlayer(alertfilechime);
                     simpleSound.Play();
+                    SplashScreenManager.CloseDefaultWaitForm();
                     cbServicios.ShowPopup();
                 }
                 else if (cbRutas.EditValue as string == "" || string.IsNullOrEmpty(cbRutas.EditValue as string))
@@ -328,6 +330,7 @@ namespace sylaTro
                     lError.Text = "Debe Completar el Ruta del Paquete".ToUpper();
                     System.Media.SoundPlayer simpleSound = new System.Media.SoundPlayer(alertfilechime);
                     simpleSound.Play();
+                    SplashScreenManager.CloseDefaultWaitForm();
                     cbRutas.ShowPopup();
                 }
                 else
@@ -451,6 +454,7 @@ namespace sylaTro
                         }
 
                         limpiarCntroles();
+                        SplashScreenManager.CloseDefaultWaitForm();
 
                     }
                     else
@@ -496,6 +500,10 @@ namespace sylaTro
                             {
                                 GuardarFinal();
                             }
+                            else
+                            {
+                                MessageBox.Show("Clientes Excede los Limites Permitido Por Dia. Cantidad: " + alertaDigitados.Cantidad + " FOb : " + alertaDigitados.FOB + " Peso : " + alertaDigitados.Peso);
+                            }
                         }
 
                         SplashScreenManager.CloseDefaultWaitForm();
@@ -503,9 +511,10 @@ namespace sylaTro
                 }
                 this.tbTracking.Focus();
             }
-            catch
+            catch (Exception ex)
             {
                 SplashScreenManager.CloseDefaultWaitForm();
+                MessageBox.Show(ex.Message);
             }
 
         }
