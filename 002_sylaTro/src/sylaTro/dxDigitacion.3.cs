@@ -327,7 +327,7 @@ namespace sylaTro
                 DevExpress.XtraReports.UI.XtraReport report = DevExpress.XtraReports.UI.XtraReport.FromXmlFile(rfFile, true);
                 report.DataSource = lPaquete;
                 report.FillDataSource();
-                report.Print("");
+                report.CreateDocument();
 
                 DevExpress.XtraReports.UI.ReportPrintTool printTool = new DevExpress.XtraReports.UI.ReportPrintTool(report, false);
                 printTool.Print(Log.cbPrintName);
@@ -498,6 +498,7 @@ namespace sylaTro
                     catch (TimeoutException)
                     {
                         response = "";
+                        break;
                     }
                 }
                 port.Close();
