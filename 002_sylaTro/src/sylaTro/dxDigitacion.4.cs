@@ -341,6 +341,8 @@ namespace sylaTro
         /// </summary>
         private void Wb_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+                return;
 
             string path = ConfigurationSettings.AppSettings["fb_rootD"] + "Facturas\\";
             string PreAlerta = Path.GetFileName(lPre.LinkAnexo);
