@@ -418,7 +418,7 @@ namespace sylaTro
                                         // equals the instruction type. Nothing plays when that
                                         // file does not exist. SoundPlayer.Play does not wait for
                                         // the sound to finish.
-                                        pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst).Nombre;
+                                        pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst)?.Nombre;
                                         lError.Text = Log.Utilidades.coInstruccionTipoNombre(tipoinst, Log).ToUpper();
                                         if (File.Exists(pathmedia))
                                         {
@@ -434,7 +434,7 @@ namespace sylaTro
                                     }
                                     else
                                     {
-                                        pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst).Nombre;
+                                        pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst)?.Nombre;
                                         lError.Text = Log.Utilidades.coInstruccionTipoNombre(tipoinst, Log).ToUpper();
                                         if (File.Exists(pathmedia))
                                         {
@@ -545,7 +545,7 @@ namespace sylaTro
                                         }
                                         else
                                         {
-                                            pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst).Nombre;
+                                            pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst)?.Nombre;
                                             lError.Text = Log.Utilidades.coInstruccionTipoNombre(tipoinst, Log).ToUpper();
                                             if (File.Exists(pathmedia))
                                             {
@@ -591,7 +591,7 @@ namespace sylaTro
                                 var ins = Log.Utilidades.TrackingTransportista(tbTracking.Text, Log);
                                 if (!string.IsNullOrEmpty(ins))
                                 {
-                                    if (ins != cbTransportista.EditValue.ToString())
+                                    if (ins != cbTransportista.EditValue?.ToString())
                                     {
                                         cbTransportista.EditValue = ins;
                                     }
