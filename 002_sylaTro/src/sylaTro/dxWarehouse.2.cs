@@ -126,7 +126,7 @@ namespace sylaTro
                                     p.idguia = guiasc.idguia;
                                 }
 
-                                p.PaqueteNO = GetPos((i + 1).ToString());
+                                p.PaqueteNO = GetPos((Log.ldPaquetes.Count + 1).ToString());
                                 Log.ldPaquetes.Add(p);
 
                                 seFOB.Text = Log.ldPaquetes.Sum(x => x.FOB).ToString();
@@ -509,18 +509,19 @@ namespace sylaTro
                             }
 
                         }
-                        SplashScreenManager.CloseDefaultWaitForm();
                     }
 
 
 
                 }
 
+                SplashScreenManager.CloseDefaultWaitForm();
                 tbTracking.Focus();
             }
-            catch
+            catch (Exception ex)
             {
                 SplashScreenManager.CloseDefaultWaitForm();
+                MessageBox.Show(ex.Message);
             }
         }
 
