@@ -346,7 +346,7 @@ namespace sylaTro
                 XtraReport report = XtraReport.FromXmlFile(repor, true);
                 report.DataSource = listpaquetes;
                 report.FillDataSource();
-                report.Print();
+                report.CreateDocument();
 
                 ReportPrintTool printTool = new ReportPrintTool(report);
 
@@ -500,7 +500,7 @@ namespace sylaTro
             {
                 outweight = 0;
             }
-            return double.Parse(outweight.ToString());
+            return outweight ?? 0;
         }
 
         public double GetWeight(string PortName, string ReadScaleCommand)
@@ -540,6 +540,7 @@ namespace sylaTro
                     catch (TimeoutException)
                     {
                         finalvalue = "";
+                        break;
                     }
                 }
 
