@@ -280,6 +280,10 @@ namespace sylaTro
         }
         private void Wb_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Cancelled || e.Error != null)
+            {
+                return;
+            }
             String folderRoot = System.Configuration.ConfigurationSettings.AppSettings["fb_rootD"] + @"Facturas\";
             String fname = Path.GetFileName(lPre.LinkAnexo);
             String tempImg = folderRoot + fname;
