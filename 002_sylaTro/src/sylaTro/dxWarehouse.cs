@@ -620,7 +620,7 @@ namespace sylaTro
                                 var trantok = Log.Utilidades.TrackingTransportista(tbTracking.Text, Log);
                                 if (!string.IsNullOrEmpty(trantok))
                                 {
-                                    if (trantok!=cbTransportista.EditValue.ToString())
+                                    if (trantok!=cbTransportista.EditValue?.ToString())
                                     {
                                         cbTransportista.EditValue = trantok;
                                     }
