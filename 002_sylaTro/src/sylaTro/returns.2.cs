@@ -52,7 +52,12 @@ namespace sylaTro
                     var sqlconsolidar = "exec SP_DesconsolidarWR '" + TextoSql(Log.CompaniaID) + "','" + TextoSql(Log.OficinaID) + "','" + TextoSql(pak.Paquete) + "','" + TextoSql(Log.usuarioID) + "'";
 
                     var data = Log.Utilidades.ExecSqlDirect(Log.token, "V", sqlconsolidar, Log.CompaniaID);
-                    if (Log.Utilidades.GetRowData(data))
+                    bool hayDatos = Log.Utilidades.GetRowData(data);
+                    if (!hayDatos)
+                    {
+                        SplashScreenManager.CloseDefaultWaitForm();
+                    }
+                    if (hayDatos)
                     {
                         wsPrint.printSoapClient prtService = new wsPrint.printSoapClient();
 
@@ -238,7 +243,10 @@ namespace sylaTro
 
         private void barButtonItem12_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            this.xtraOpenFileDialog1.ShowDialog();
+            if (this.xtraOpenFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             this.xtraOpenFileDialog1.Multiselect = true;
             string fichero = xtraOpenFileDialog1.FileName; // This is for Full Path
             // When no file was picked, FileName still holds the default text containing
