@@ -38,9 +38,9 @@ namespace sylaTro
                 {
                     // An empty source table leaves the list empty, so every later call repeats the
                     // fill.
-                    if (allEntries.Count == 0)
+                    if (allEntries.Count == 0 && dsContenido.Tables.Count > 0)
                     {
-                        // Needs a first table holding a "Contenido" column, or this throws; null
+                        // The first table needs a "Contenido" column, or this throws; null
                         // values sort first.
                         foreach (var e in dsContenido.Tables[0].AsEnumerable().Select(x => new Entry(x.Field<string>("Contenido"), dsContenido)).OrderBy(e => e.Contenido).ThenBy(e => e.Contenido))
                             allEntries.Add(e);
