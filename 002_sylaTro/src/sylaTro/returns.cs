@@ -459,8 +459,8 @@ namespace sylaTro
 
             string weight = "";
             // Each pass clears both buffers and resends the command, so stale bytes are not taken
-            // as the reply. After a timeout it tries again; the loop ends only when a non-empty
-            // line arrives.
+            // as the reply. An empty line is asked for again; a timeout closes the port and
+            // returns 0, as when no USB scale connects.
             while (weight == "")
             {
                 serialPort.DiscardInBuffer();
@@ -472,7 +472,8 @@ namespace sylaTro
                 }
                 catch (TimeoutException)
                 {
-                    weight = "";
+                    serialPort.Close();
+                    return 0.00;
                 }
             }
             serialPort.Close();
@@ -685,7 +686,10 @@ namespace sylaTro
 
         private void barButtonItem6_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            xtraOpenFileDialog1.ShowDialog();
+            if (xtraOpenFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             xtraOpenFileDialog1.Multiselect = true;
             string Ruta = xtraOpenFileDialog1.FileName;
             // The file name still holds the dialog's default name when nothing was chosen. Only a
