@@ -189,7 +189,7 @@ namespace sylaTro
 
                     // The PDF is loaded from disk only after the processor's using block has
                     // ended, so the file is complete by then.
-                    pdfViewer.LoadDocument(pdf);
+                    pdfViewer.LoadDocument(new MemoryStream(File.ReadAllBytes(pdf)));
                     pdfViewer.Dock = System.Windows.Forms.DockStyle.Fill;
                     uc.Show();
 
@@ -222,7 +222,7 @@ namespace sylaTro
                     pdfViewer2.Width = uc2.ClientSize.Width;
                     pdfViewer2.Height = uc2.ClientSize.Height;
 
-                    pdfViewer2.LoadDocument(pdf2);
+                    pdfViewer2.LoadDocument(new MemoryStream(File.ReadAllBytes(pdf2)));
                     pdfViewer2.Dock = System.Windows.Forms.DockStyle.Fill;
                     uc2.Show();
 
@@ -255,7 +255,7 @@ namespace sylaTro
                     pdfViewer3.Width = uc2.ClientSize.Width;
                     pdfViewer3.Height = uc2.ClientSize.Height;
 
-                    pdfViewer3.LoadDocument(pdf3);
+                    pdfViewer3.LoadDocument(new MemoryStream(File.ReadAllBytes(pdf3)));
                     pdfViewer3.Dock = System.Windows.Forms.DockStyle.Fill;
                     uc2.Show();
 
@@ -264,8 +264,8 @@ namespace sylaTro
                     break;
                 case ".PDF":
 
-                    // PDFs need no conversion, so the stored bytes are written out as they are and
-                    // loaded by path.
+                    // PDFs need no conversion, so the stored bytes are written out as they are; the
+                    // viewer loads them from memory, so the file is not held open.
                     nombre = AppDomain.CurrentDomain.BaseDirectory + "\\Doc\\" + t.AdjuntoID + ".pdf";
                     File.WriteAllBytes(nombre, file2);
                     FilesView uc3 = new FilesView();
@@ -275,7 +275,7 @@ namespace sylaTro
                     view.Width = uc3.ClientSize.Width;
                     view.Height = uc3.ClientSize.Height;
 
-                    view.LoadDocument(nombre);
+                    view.LoadDocument(new MemoryStream(file2));
                     view.Dock = System.Windows.Forms.DockStyle.Fill;
                     view.Show();
                     uc3.Show();
