@@ -33,18 +33,18 @@ namespace sylaTro
             var body = new StringBuilder();
 
             body.AppendLine("{");
-            body.AppendLine("    \"template_name\": '" + template + "',");
-            body.AppendLine("    \"broadcast_name\": '" + template + "',");
+            body.AppendLine("    \"template_name\": '" + JsonEsc(template) + "',");
+            body.AppendLine("    \"broadcast_name\": '" + JsonEsc(template) + "',");
             body.AppendLine("    \"parameters\": [");
-            body.AppendLine("        {\"name\":\"shop_whatsapp\", \"value\" : '" + codigo + "'},");
-            body.AppendLine("        {\"name\": \"name\", \"value\":'" + Name + "'},");
-            body.AppendLine("        {\"name\": \"order_number\", \"value\": '" + ordernumber + "'},");
-            body.AppendLine("        {\"name\": \"customer_address\", \"value\":'" + suplidor + "'},");
-            body.AppendLine("        {\"name\": \"tracking_url_partial_variable\", \"value\": '" + servicio + "'},");
-            body.AppendLine("        {\"name\": \"product_details\", \"value\":'" + contenido + "'},");
-            body.AppendLine("        {\"name\": \"tracking_number\", \"value\":'" + tk + "'},");
-            body.AppendLine("        {\"name\": \"total_price\", \"value\":'" + peso + "'},");
-            body.AppendLine("        {\"name\": \"discount_code\", \"value\":'" + volumen + "'}");
+            body.AppendLine("        {\"name\":\"shop_whatsapp\", \"value\" : '" + JsonEsc(codigo) + "'},");
+            body.AppendLine("        {\"name\": \"name\", \"value\":'" + JsonEsc(Name) + "'},");
+            body.AppendLine("        {\"name\": \"order_number\", \"value\": '" + JsonEsc(ordernumber) + "'},");
+            body.AppendLine("        {\"name\": \"customer_address\", \"value\":'" + JsonEsc(suplidor) + "'},");
+            body.AppendLine("        {\"name\": \"tracking_url_partial_variable\", \"value\": '" + JsonEsc(servicio) + "'},");
+            body.AppendLine("        {\"name\": \"product_details\", \"value\":'" + JsonEsc(contenido) + "'},");
+            body.AppendLine("        {\"name\": \"tracking_number\", \"value\":'" + JsonEsc(tk) + "'},");
+            body.AppendLine("        {\"name\": \"total_price\", \"value\":'" + JsonEsc(peso) + "'},");
+            body.AppendLine("        {\"name\": \"discount_code\", \"value\":'" + JsonEsc(volumen) + "'}");
 
             body.AppendLine("    ]");
             body.AppendLine("}");
@@ -54,6 +54,26 @@ namespace sylaTro
             IRestResponse response = client.Execute(request);
 
             Console.WriteLine(response.Content);
+        }
+
+        private static string JsonEsc(string s)
+        {
+            if (s == null) return "";
+            var sb = new StringBuilder();
+            foreach (char c in s)
+            {
+                switch (c)
+                {
+                    case '\\': sb.Append("\\\\"); break;
+                    case '"': sb.Append("\\\""); break;
+                    case '\'': sb.Append("\\u0027"); break;
+                    default:
+                        if (c < 0x20) sb.Append("\\u" + ((int)c).ToString("x4"));
+                        else sb.Append(c);
+                        break;
+                }
+            }
+            return sb.ToString();
         }
     }
 }
