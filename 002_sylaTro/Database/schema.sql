@@ -25,7 +25,7 @@ CREATE TABLE LanguageResources (LanguageId INT, Name NVARCHAR(200), Value NVARCH
 -- Master data
 CREATE TABLE clientes (CompaniaID NVARCHAR(10) NOT NULL, ClienteID NVARCHAR(20) NOT NULL, ClienteNombre NVARCHAR(200), RNC NVARCHAR(30), ProductoID NVARCHAR(20), Direccion NVARCHAR(300), Lugar NVARCHAR(200), Telefono NVARCHAR(30), Telefono2 NVARCHAR(30), Celular NVARCHAR(30), Email NVARCHAR(100), IdRuta NVARCHAR(20), CategoriaID NVARCHAR(10), Etiqueta BIT, CondicionID NVARCHAR(10), Camara NVARCHAR(10), LimiteCredito DECIMAL(18,2), PaisID NVARCHAR(10), OficinaID NVARCHAR(10), Estatus NVARCHAR(20), Dependiente NVARCHAR(10));
 CREATE TABLE Suplidores (CompaniaID NVARCHAR(10) NOT NULL, SuplidorID NVARCHAR(20) NOT NULL, SuplidorNombre NVARCHAR(200), RNC NVARCHAR(30), Direccion NVARCHAR(300), Telefono NVARCHAR(30), Celular NVARCHAR(30), Email NVARCHAR(100), CategoriaID NVARCHAR(10), OficinaID NVARCHAR(10), Estatus NVARCHAR(20));
-CREATE TABLE SuplidorCategorias (CompaniaID NVARCHAR(10) NOT NULL, CategoriaID NVARCHAR(10) NOT NULL, CategoriaNombre NVARCHAR(100), Estatus NVARCHAR(20));
+CREATE TABLE SuplidorCategorias (CompaniaID NVARCHAR(10) NOT NULL, SuplidorCatID NVARCHAR(10) NOT NULL, SuplidorCatNombre NVARCHAR(100), Estatus NVARCHAR(20));
 CREATE TABLE Categoria (CategoriaID NVARCHAR(10) NOT NULL, CategoriaNombre NVARCHAR(100), Retener BIT, Estatus NVARCHAR(20));
 CREATE TABLE coContenidos (CompaniaID NVARCHAR(10), ContenidoID NVARCHAR(20) NOT NULL, Contenido NVARCHAR(200), CategoriaID NVARCHAR(10), Estatus NVARCHAR(20));
 CREATE TABLE coInstruccionTipos (TipoID NVARCHAR(10) NOT NULL, TipoNombre NVARCHAR(100), Permitir NVARCHAR(10), Salida NVARCHAR(10), Estatus NVARCHAR(20));

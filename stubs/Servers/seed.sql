@@ -180,7 +180,7 @@ insert into gePaises (PaisID, PaisNombre, Medidas) values ('US', 'Estados Unidos
 insert into gePuertos (PuertoID, PuertoNombre, PaisID, Tipo) values ('MIA', 'Miami', 'US', 'A'), ('SDQ', 'Santo Domingo', 'DO', 'A'), ('PTY', 'Panama', 'PA', 'A'), ('HAI', 'Rio Haina', 'DO', 'M');
 -- NORMAL: the category DIGITACION, VALIJAS and Returns select by that name when they load or clear
 insert into Categoria (CategoriaID, CategoriaNombre, Retener, Estatus) values ('01', 'General', 0, 'Activo'), ('02', 'Electronicos', 0, 'Activo'), ('03', 'Alto valor', 1, 'Activo'), ('04', 'NORMAL', 0, 'Activo');
-insert into SuplidorCategorias (CompaniaID, CategoriaID, CategoriaNombre, Estatus) values ('01', '01', 'Tiendas', 'Activo'), ('01', '02', 'Transportistas', 'Activo'), ('01', '05', 'Interno', 'Activo');
+insert into SuplidorCategorias (CompaniaID, SuplidorCatID, SuplidorCatNombre, Estatus) values ('01', '01', 'Tiendas', 'Activo'), ('01', '02', 'Transportistas', 'Activo'), ('01', '05', 'Interno', 'Activo');
 insert into coContenidos (CompaniaID, ContenidoID, Contenido, CategoriaID, Estatus) values ('01', 'ROPA', 'Ropa', '01', 'Activo'), ('01', 'CALZ', 'Calzado', '01', 'Activo'), ('01', 'ELEC', 'Electronicos', '02', 'Activo'), ('01', 'DOCS', 'Documentos', '01', 'Activo'), ('01', 'JOY', 'Joyeria', '03', 'Activo');
 insert into coInstruccionTipos (TipoID, TipoNombre, Permitir, Salida, Estatus) values ('01', 'Retener', '0', '0', 'Activo'), ('02', 'Reempacar', '1', '1', 'Activo'), ('03', 'Entregar urgente', '1', '1', 'Activo');
 -- the sound each instruction type plays on the receiving screens (files in fb_media); DarEntrada: a tracking not yet received (TrackingRecibido)
