@@ -432,11 +432,11 @@ namespace sylaTro
                             // confirmation off.
                             double FobAlerta = double.Parse(PL("FobAlerta").ToString());
 
-                            // This compares the seFOB total field, not the FOB sum above. Yes
+                            // This compares the FOB sum above and shows the amount typed. Yes
                             // saves the package; No returns to seFobs without saving.
-                            if (double.Parse(seFOB.Value.ToString()) > FobAlerta && FobAlerta > 0)
+                            if (FOB > FobAlerta && FobAlerta > 0)
                             {
-                                DialogResult dr = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + FobAlerta.ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
+                                DialogResult dr = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + double.Parse(seFobs.EditValue.ToString()).ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
                                 if (dr == DialogResult.Yes)
                                 {
                                     GuardarPaquetes();

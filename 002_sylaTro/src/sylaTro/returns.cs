@@ -86,14 +86,14 @@ namespace sylaTro
                     {
 
                         // A FobAlerta of zero or less turns the confirmation off. The check uses
-                        // seFOB alone, not the combined total v.
+                        // the combined total v.
                         double v3 = double.Parse(Log.Utilidades.ParametroValor(Log.CompaniaID, "FobAlerta").ToString());
                         // When this alert fires, the FobLimite check below is skipped entirely.
-                        if (double.Parse(seFOB.Value.ToString()) > v3 && v3 > 0)
+                        if (v > v3 && v3 > 0)
                         {
                             // Yes saves; No returns focus to seFobs and saves nothing. The message
-                            // shows the alert threshold, not the typed amount.
-                            DialogResult result1 = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + v3.ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
+                            // shows the typed amount.
+                            DialogResult result1 = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + double.Parse(seFobs.EditValue.ToString()).ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
                             if (result1 == DialogResult.Yes)
                             {
                                 // GuardarPaquetes always runs before Guardar, in all three save
