@@ -436,7 +436,7 @@ namespace sylaTro
                 Clientes c = Log.Utilidades.GetClientesV(guiasc.idcliente, Log);
                 ChangeDatas(c);
 
-                string val1 = cbRutas.Properties.GetDisplayValueByKeyValue((guiasc.idruta)).ToString();
+                string val1 = cbRutas.Properties.GetDisplayValueByKeyValue((guiasc.idruta))?.ToString();
                 cbRutas.EditValue = cbRutas.Properties.GetKeyValueByDisplayText(val1);
 
                 bool outValue = false;
@@ -444,7 +444,7 @@ namespace sylaTro
 
                 cePRePago.Checked = outValue;
 
-                string val = cbServicios.Properties.GetDisplayValueByKeyValue((guiasc.idservicio)).ToString();
+                string val = cbServicios.Properties.GetDisplayValueByKeyValue((guiasc.idservicio))?.ToString();
                 cbServicios.EditValue = cbServicios.Properties.GetKeyValueByDisplayText(val);
 
                 cbCategoria.SetEditValue(guiasc.Categoria);
@@ -529,7 +529,7 @@ namespace sylaTro
                 dtGuiasPaqOld = Log.Utilidades.ExecSqlDirect(Log.token, "V", sqlpaq, "01");
                 //guia
                 barStaticItem1.Caption = "Guia : " + guiasc.guia;
-                string val1 = cbRutas.Properties.GetDisplayValueByKeyValue((guiasc.idruta)).ToString();
+                string val1 = cbRutas.Properties.GetDisplayValueByKeyValue((guiasc.idruta))?.ToString();
                 cbRutas.EditValue = cbRutas.Properties.GetKeyValueByDisplayText(val1);
 
 
@@ -537,7 +537,7 @@ namespace sylaTro
                 bool.TryParse(guiasc.PrePago, out outValue);
 
                 cePRePago.Checked = outValue;
-                string val = cbServicios.Properties.GetDisplayValueByKeyValue((guiasc.idservicio)).ToString();
+                string val = cbServicios.Properties.GetDisplayValueByKeyValue((guiasc.idservicio))?.ToString();
                 cbServicios.EditValue = cbServicios.Properties.GetKeyValueByDisplayText(val);
 
                 cbCategoria.SetEditValue(guiasc.Categoria);

@@ -521,7 +521,7 @@ namespace sylaTro
                 ChangeDatas(c);
 
                 // The route and service are set by a round trip through their display text.
-                string ss1 = cbRutas.Properties.GetDisplayValueByKeyValue(guiasc.idruta).ToString();
+                string ss1 = cbRutas.Properties.GetDisplayValueByKeyValue(guiasc.idruta)?.ToString();
                 cbRutas.EditValue = cbRutas.Properties.GetKeyValueByDisplayText(ss1);
 
                 bool prepago = false;
@@ -534,7 +534,7 @@ namespace sylaTro
                 // Setting the service fires cbServicios_EditValueChanged. Packages are loaded only
                 // later, so that recalculation runs before the stored packages arrive and does not
                 // overwrite their volumes.
-                string sss = cbServicios.Properties.GetDisplayValueByKeyValue(guiasc.idservicio).ToString();
+                string sss = cbServicios.Properties.GetDisplayValueByKeyValue(guiasc.idservicio)?.ToString();
                 cbServicios.EditValue = cbServicios.Properties.GetKeyValueByDisplayText(sss);
                 cbCategoria.SetEditValue(guiasc.Categoria);
 

@@ -520,7 +520,7 @@ namespace sylaTro
 
                 // The service goes key to display text and back to key, so EditValue gets the key
                 // value the lookup expects.
-                string emprendimientoValue3 = cbServicios.Properties.GetDisplayValueByKeyValue((object)guiasc.idservicio).ToString();
+                string emprendimientoValue3 = cbServicios.Properties.GetDisplayValueByKeyValue((object)guiasc.idservicio)?.ToString();
                 this.cbServicios.EditValue = this.cbServicios.Properties.GetKeyValueByDisplayText(emprendimientoValue3);
                 cbCategoria.EditValue = guiasc.Categoria;
                 seFOB.EditValue = guiasc.SeguroValorDeclardo;
