@@ -531,7 +531,7 @@ namespace sylaTro
                                             // sound and label but still opens the flyout.
                                             if (tipoinst != "")
                                             {
-                                                pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst).Nombre;
+                                                pathmedia = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + "/" + lSonidos.FirstOrDefault(x => x.Accion == tipoinst)?.Nombre;
                                                 lError.Text = Log.Utilidades.coInstruccionTipoNombre(tipoinst, Log).ToUpper();
                                                 if (File.Exists(pathmedia))
                                                 {

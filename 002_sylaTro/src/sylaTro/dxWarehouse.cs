@@ -430,10 +430,10 @@ namespace sylaTro
 
                                     if (lparametros.FirstOrDefault(x => x.ParametroID == "MostarInstrucionDG").ParametroValor == "1")
                                     {
-                                        // The sound path needs an "fb_media" entry and a Sonidos
-                                        // entry whose Accion equals the instruction type. The file
-                                        // is played only if it exists.
-                                        path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion).Nombre;
+                                        // The sound path needs an "fb_media" entry; with no Sonidos
+                                        // entry whose Accion equals the instruction type it names no
+                                        // file. The file is played only if it exists.
+                                        path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion)?.Nombre;
 
 
                                         lError.Text = Log.Utilidades.coInstruccionTipoNombre(accion, Log).ToUpper();
@@ -456,7 +456,7 @@ namespace sylaTro
                                     }
                                     else
                                     {
-                                        path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion).Nombre;
+                                        path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion)?.Nombre;
                                         lError.Text = Log.Utilidades.coInstruccionTipoNombre(accion, Log).ToUpper();
                                         if (File.Exists(path))
                                         {
@@ -550,7 +550,7 @@ namespace sylaTro
                                             // sound lookup, but the flyout is still shown.
                                             if (accion != "")
                                             {
-                                                path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion).Nombre;
+                                                path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion)?.Nombre;
                                                 lError.Text = Log.Utilidades.coInstruccionTipoNombre(accion, Log).ToUpper();
                                                 if (File.Exists(path))
                                                 {
@@ -568,7 +568,7 @@ namespace sylaTro
                                         }
                                         else
                                         {
-                                            path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion).Nombre;
+                                            path = lparametros.FirstOrDefault(x => x.ParametroID == "fb_media").ParametroValor + @"/" + lSonidos.FirstOrDefault(x => x.Accion == accion)?.Nombre;
                                             lError.Text = Log.Utilidades.coInstruccionTipoNombre(accion, Log).ToUpper();
                                             if (File.Exists(path))
                                             {
