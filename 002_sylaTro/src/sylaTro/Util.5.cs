@@ -1003,7 +1003,7 @@ namespace sylaTro
                     // same culture rules as the subtraction in ProductoStockUpdate.
                     decimal Caculo = (Convert.ToDecimal(Readstock) + Convert.ToDecimal(Cantidad));
                     string SQL1 = "Update ProductosCantidades set CantidadExistencia="
-                        + Caculo.ToString() +
+                        + Caculo.ToString(CultureInfo.InvariantCulture) +
                          " where ProductoID=" + "'" + SqlTexto(ProductoID) + "' " +
                          "and CompaniaID=" + "'" + SqlTexto(CompaniaID) + "'";
                     ExecSqlDirect(TokenID, "M", SQL1, "01");
