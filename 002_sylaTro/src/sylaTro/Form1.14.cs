@@ -121,7 +121,7 @@ namespace sylaTro
             {
                 Directory.CreateDirectory(carpeta);
             }
-            string ruta = Path.Combine(carpeta, DateTime.Now.ToString("yyyy-M-d--H-m-s", CultureInfo.InvariantCulture) + ".jpg");
+            string ruta = Path.Combine(carpeta, DateTime.Now.ToString("yyyy-M-d--H-m-s", CultureInfo.InvariantCulture) + "-" + Guid.NewGuid().ToString("N") + ".jpg");
             cameraControl1.TakeSnapshot().Save(ruta, System.Drawing.Imaging.ImageFormat.Jpeg);
             return ruta;
         }
