@@ -439,6 +439,7 @@ namespace sylaTro
                 {
                     // insertar solamente el detalle
                     GuardarDetallePaq(valija.TransaccionID, Tracking);
+                    Log.Utilidades.ExecSqlDirect(Log.token, "M", "[dbo].[sp_UpdateContenedorPaquetesEC] '" + valija.TransaccionID + "','" + Log.CompaniaID + "'", "01");
                     Log.Utilidades.ExecSqlDirect(Log.token, "M", "dbo.Sp_ActualiarEstatus '" + Log.CompaniaID + "','" + SqlText(Tracking) + "','" + Log.OficinaID + "','Empaque','Empacado','" +
                         valija.TransaccionID + "','" + Log.usuarioID + "'", "01");
                 }
@@ -447,6 +448,7 @@ namespace sylaTro
             {
                 lTransaccionID.Text = valija.TransaccionID;
                 GuardarDetallePaq(valija.TransaccionID, Tracking);
+                Log.Utilidades.ExecSqlDirect(Log.token, "M", "[dbo].[sp_UpdateContenedorPaquetesEC] '" + valija.TransaccionID + "','" + Log.CompaniaID + "'", "01");
                 Log.Utilidades.ExecSqlDirect(Log.token, "M", "dbo.Sp_ActualiarEstatus '" + Log.CompaniaID + "','" + SqlText(Tracking) + "','" + Log.OficinaID + "','Empaque','Empacado','" +
                     valija.TransaccionID+ "','"+Log.usuarioID+"'", "01");
                 }
