@@ -168,7 +168,7 @@ namespace sylaTro
                                     paquetes.idguia = guiasc.idguia;
                                 }
 
-                                paquetes.PaqueteNO = GetPos((i + 1).ToString());
+                                paquetes.PaqueteNO = GetPos((Log.ldPaquetes.Count + 1).ToString());
                                 Log.ldPaquetes.Add(paquetes);
                                 seFOB.Text = Log.ldPaquetes.Sum(x => x.FOB).ToString();
                                 gridControl1.DataSource = Log.ldPaquetes;
