@@ -366,7 +366,7 @@ namespace sylaTro
 
             }
 
-            return double.Parse(ScaleWeight.ToString());
+            return ScaleWeight ?? 0;
         }
         public double GetWeight(string PortName, string ReadScaleCommand)
         {

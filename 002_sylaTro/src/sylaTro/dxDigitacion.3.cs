@@ -471,7 +471,7 @@ namespace sylaTro
             {
                 weight = 0;
             }
-            return double.Parse(weight.ToString());
+            return weight ?? 0;
         }
         public double GetWeight(string PortName, string ReadScaleCommand)
         {

@@ -435,7 +435,7 @@ namespace sylaTro
                 weight = 0.00;
 
             }
-            return Double.Parse(weight.ToString());
+            return weight ?? 0;
         }
         /// <summary>
         /// Serial scale settings: 9600 baud, 8 data bits, no parity, one stop bit. Commands and
