@@ -390,8 +390,8 @@ namespace sylaTro
 
                 sp.Open();
 
-                // The loop ends only when a non-empty line arrives. A read timeout just resends
-                // the command. Any other exception ends it through the outer catch.
+                // The loop ends when a non-empty line arrives or a read times out. Any other
+                // exception ends it through the outer catch.
                 while (data == "")
                 {
                     // Both buffers are cleared before every command, so a reply left over from an
@@ -406,6 +406,7 @@ namespace sylaTro
                     catch (TimeoutException)
                     {
                         data = "";
+                        break;
                     }
 
 
