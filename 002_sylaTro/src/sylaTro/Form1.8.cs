@@ -698,7 +698,7 @@ namespace sylaTro
                 var raptro = DevExpress.XtraReports.UI.XtraReport.FromXmlFile(fileErr1, true);
                 raptro.DataSource = pp;
                 raptro.FillDataSource();
-                raptro.Print("");
+                raptro.CreateDocument();
 
                 var tool = new DevExpress.XtraReports.UI.ReportPrintTool(raptro);
                 tool.Print(Log.cbPrintName);
@@ -854,7 +854,10 @@ namespace sylaTro
 
         private void barButtonItem6_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            xtraOpenFileDialog1.ShowDialog();
+            if (xtraOpenFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             // Multiselect is set after the dialog has been shown, so it takes effect from the next
             // time it opens.
             xtraOpenFileDialog1.Multiselect = true;
