@@ -181,7 +181,7 @@ namespace sylaTro
                         {
                             if (Log.ldcontenedores != null)
                             {
-                                if (CambiarTracking == "1")
+                                if (CambiarTracking == "1" && this.tbTracking.Text.Length >= 18)
                                 {
                                     tracking = this.tbTracking.Text.Substring(4, 14) + this.tbTracking.Text.Substring(0, 4);
                                 }
@@ -333,7 +333,7 @@ namespace sylaTro
                         {
                             if (Log.ldcontenedores != null)
                             {
-                                if (CambiarTracking == "1")
+                                if (CambiarTracking == "1" && this.tbTracking.Text.Length >= 18)
                                 {
 
                                     tracking = this.tbTracking.Text.Substring(4, 14) + this.tbTracking.Text.Substring(0, 4);
@@ -471,7 +471,7 @@ namespace sylaTro
             if (Log.ldcontenedores != null)
             {
                 string CambiarTracking = lparametros.FirstOrDefault(x => x.ParametroID == "CambiarTracking").ParametroValor;
-                if (CambiarTracking == "1")
+                if (CambiarTracking == "1" && this.tbTracking.Text.Length >= 18)
                 {
 
                     tracking = this.tbTracking.Text.Substring(4, 14) + this.tbTracking.Text.Substring(0, 4);

@@ -128,7 +128,7 @@ namespace sylaTro
                 var amz = Log.Utilidades.ParametroValor(Log.CompaniaID, "CambiarTracking");
                 if (amz == "1")
                 {
-                    if (tbTracking.Substring(0,2)=="00")
+                    if (tbTracking.Substring(0,2)=="00" && tbTracking.Length >= 18)
                     {
                         tbTracking = tbTracking.Substring(4, 14) + tbTracking.Substring(0, 4);
                     }
