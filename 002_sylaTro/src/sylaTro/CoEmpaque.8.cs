@@ -44,7 +44,7 @@ namespace sylaTro
                     
 
 
-                    if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor == "1")
+                    if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor == "1")
                     {
                         ContenedoresD cnt2 = Log.Utilidades.GetValijaPorSello(Log, (tbsello.Text));
                         lTransaccionID.Text = cnt2.TransaccionID;
@@ -58,7 +58,7 @@ namespace sylaTro
                             Peso=sePeso.Value.ToString();
                         }
                         string valueCadena = "";
-                        if(lparametros.FirstOrDefault(x => x.ParametroID == "NoActualizarPesoContenedor")==null && lparametros.FirstOrDefault(x =>x.ParametroID == "ScanAndSave").ParametroValor == "0")
+                        if(lparametros.FirstOrDefault(x => x.ParametroID == "NoActualizarPesoContenedor")==null && (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor ?? "0") == "0")
                         {
                             valueCadena = "Peso = '" + EscaparSql(Peso) + "',";
                         }
@@ -226,7 +226,7 @@ namespace sylaTro
                                 var embarkid = cbEmbarque.EditValue == null ? "" : cbEmbarque.EditValue.ToString();
                                 var Peso = "";
                                 var CantidadPaquetes = "";
-                                if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor == "0")
+                                if ((lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor ?? "0") == "0")
                                 {
                                     Peso = sePeso.Text;
                                     CantidadPaquetes = Log.Utilidades.ContenedorPaquetecant(Log.CompaniaID, barStaticItem1.Caption,Log);
@@ -399,7 +399,7 @@ namespace sylaTro
                     var embarkid = cbEmbarque.EditValue == null ? "" : cbEmbarque.EditValue.ToString();
                     var Peso = "";
                     var CantidadPaquetes = "";
-                    if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor == "0")
+                    if ((lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor ?? "0") == "0")
                     {
                         Peso = Log.Utilidades.ContenedorPaquetePeso(Log.CompaniaID, barStaticItem1.Caption, Log);
                         CantidadPaquetes = Log.Utilidades.ContenedorPaquetecant(Log.CompaniaID, barStaticItem1.Caption, Log);
@@ -411,7 +411,7 @@ namespace sylaTro
                     }
 
                     string valueCadena = "";
-                    if (lparametros.FirstOrDefault(x => x.ParametroID == "NoActualizarPesoContenedor") == null && lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor == "0")
+                    if (lparametros.FirstOrDefault(x => x.ParametroID == "NoActualizarPesoContenedor") == null && (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor ?? "0") == "0")
                     {
                         valueCadena = "Peso = '" + EscaparSql(Peso) + "',";
                     }

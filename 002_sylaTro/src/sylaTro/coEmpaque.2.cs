@@ -161,7 +161,7 @@ namespace sylaTro
 
                 string tracking = this.tbTracking.Text;
 
-                if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor == "1")
+                if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor == "1")
                 {
                     if (radioGroup1.SelectedIndex == 0)
                     {
@@ -292,7 +292,7 @@ namespace sylaTro
                         Log.Utilidades.ExecSqlDirect(Log.token, "E", strDeletecoContenedoresDetalles, "01");
                         string peso = "0";
                         string cantidad = "1";
-                        if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave").ParametroValor == "1")
+                        if (lparametros.FirstOrDefault(x => x.ParametroID == "ScanAndSave")?.ParametroValor == "1")
                         {
                             ContenedoresD totales = Log.Utilidades.GetValijaPorSello(Log, tbsello.Text);
                             peso = totales.Peso;
