@@ -550,7 +550,9 @@ namespace sylaTro
                     {
                         cbEmbarque.EditValue = ContenedoresDt.TransaccionESID;
                         cbEmbarque.ItemIndex = cbEmbarque.Properties.GetDataSourceRowIndex("TransaccionID", ContenedoresDt.TransaccionESID);
-                        cbEmbarque.Text = ((DataRowView)cbEmbarque.Properties.GetDataSourceRowByKeyValue(ContenedoresDt.TransaccionESID)).Row.ItemArray[1].ToString();
+                        DataRowView rowEmbarque = cbEmbarque.Properties.GetDataSourceRowByKeyValue(ContenedoresDt.TransaccionESID) as DataRowView;
+                        if (rowEmbarque != null)
+                            cbEmbarque.Text = rowEmbarque.Row.ItemArray[1].ToString();
                         cbEmbarque.RefreshEditValue();
                     }
                 }
@@ -673,7 +675,9 @@ namespace sylaTro
                         {
                             cbEmbarque.EditValue = ContenedoresDt.TransaccionESID;
                             cbEmbarque.ItemIndex = cbEmbarque.Properties.GetDataSourceRowIndex("TransaccionID", ContenedoresDt.TransaccionESID);
-                            cbEmbarque.Text = ((DataRowView)cbEmbarque.Properties.GetDataSourceRowByKeyValue(ContenedoresDt.TransaccionESID)).Row.ItemArray[1].ToString();
+                            DataRowView rowEmbarque = cbEmbarque.Properties.GetDataSourceRowByKeyValue(ContenedoresDt.TransaccionESID) as DataRowView;
+                            if (rowEmbarque != null)
+                                cbEmbarque.Text = rowEmbarque.Row.ItemArray[1].ToString();
                             cbEmbarque.RefreshEditValue();
                             cbRutas.EditValue = ContenedoresDt.DestinoID;
                             cbEnvases.EditValue = ContenedoresDt.Tipo;
