@@ -123,7 +123,7 @@ namespace sylaTro
                 {
                     List<ZippyAPIJsondestinations> Mydestinations = Log.Utilidades.Getdestinations(zippyApi);
                     List<ZippyAPIJsonorigins> MyOrigin = Log.Utilidades.GetOrigens(zippyApi);
-                    Myconteiner = Log.Utilidades.CreateContainerZippy(zippyApi, cbRutas.EditValue.ToString(), MyOrigin[0].name, Mydestinations[0].name, barStaticItem1Numero, servicio, "0", cbEmbarque.Text.Split('|')[0]);
+                    Myconteiner = Log.Utilidades.CreateContainerZippy(zippyApi, RutaId, MyOrigin[0].name, Mydestinations[0].name, barStaticItem1Numero, servicio, "0", cbEmbarque.Text.Split('|')[0]);
 
 
 
