@@ -231,7 +231,7 @@ insert into coTipoDePaquetes (CompaniaID, IdTipoDePaquete, TipoDePaqueteNombre, 
   ('01', 'SC', 'Saco', 'C', 0), ('01', 'VA', 'Valija', 'C', 0), ('01', 'CJ', 'Caja', 'C', 0);
 insert into coRazones (CompaniaID, IdRazon, RazonNombre, Estatus) values ('01', '1', 'Documentacion pendiente', 'Activo'), ('01', '2', 'Alto valor', 'Activo');
 -- the bag screen's sounds (coEmpaque reads them by action); the files are the placeholders in media.
--- A retained package whose category is not ticked plays the sound whose action is its category id (coEmpaque.5.cs:311).
+-- A retained package whose category is not ticked plays the sound whose action is its category id (coEmpaque.Scan.cs).
 insert into coSonidos (CompaniaID, ID, Nombre, Objeto, Accion, Estatus) values ('01', '1', 'Error.wav', 'coEmpaque', 'Embarcado', 'Activo'), ('01', '2', 'Error.wav', 'coEmpaque', 'Categoria', 'Activo'), ('01', '3', 'Error.wav', 'coEmpaque', 'Contenido', 'Activo'),
   ('01', '4', 'Retenido.wav', 'coEmpaque', 'PasaraCarga', 'Activo'), ('01', '5', 'Procesado.wav', 'coEmpaque', 'PAQM', 'Activo'), ('01', '6', 'Retenido.wav', 'coEmpaque', 'FOB', 'Activo'),
   ('01', '7', 'Retenido.wav', 'coEmpaque', '01', 'Activo'), ('01', '8', 'Retenido.wav', 'coEmpaque', '02', 'Activo'), ('01', '9', 'Retenido.wav', 'coEmpaque', '03', 'Activo'), ('01', '10', 'Retenido.wav', 'coEmpaque', '04', 'Activo');
