@@ -67,34 +67,34 @@ namespace sylaTro
                     // Running FOB total. When packages are already listed it is seFOB plus this
                     // package's seFobs, otherwise seFobs alone. Example: seFOB 150 and seFobs 60
                     // with one package listed gives 210.
-                    double v = Log.ldPaquetes.Count > 0 ? double.Parse(seFOB.EditValue.ToString()) + double.Parse(seFobs.EditValue.ToString()) : double.Parse(seFobs.EditValue.ToString());
+                    double totalFOB = Log.ldPaquetes.Count > 0 ? double.Parse(seFOB.EditValue.ToString()) + double.Parse(seFobs.EditValue.ToString()) : double.Parse(seFobs.EditValue.ToString());
                     // FobLimite is read on every Enter; double.Parse throws if the parameter is
                     // not numeric in the current culture.
-                    double v2 = double.Parse(Log.Utilidades.ParametroValor(Log.CompaniaID, "FobLimite").ToString());
+                    double fobLimite = double.Parse(Log.Utilidades.ParametroValor(Log.CompaniaID, "FobLimite").ToString());
 
                     // With no packaging selected nothing is saved; the label shows the error and
                     // the sound plays.
                     if (string.IsNullOrEmpty(cbEnvases.EditValue as string))
                     {
                         // The sound file is the fb_media parameter folder plus Error.wav.
-                        string v_Errors = Log.Utilidades.ParametroValor(Log.CompaniaID, "fb_media") + "\\Error.wav";
+                        string sonidoError = Log.Utilidades.ParametroValor(Log.CompaniaID, "fb_media") + "\\Error.wav";
                         lError.Text = "Debe Selecionar el Envase".ToUpper();
-                        System.Media.SoundPlayer v_ErrorAudio = new System.Media.SoundPlayer(v_Errors);
-                        v_ErrorAudio.Play();
+                        System.Media.SoundPlayer playerError = new System.Media.SoundPlayer(sonidoError);
+                        playerError.Play();
                     }
                     else
                     {
 
                         // A FobAlerta of zero or less turns the confirmation off. The check uses
-                        // the combined total v.
-                        double v3 = double.Parse(Log.Utilidades.ParametroValor(Log.CompaniaID, "FobAlerta").ToString());
+                        // the combined total, totalFOB.
+                        double fobAlerta = double.Parse(Log.Utilidades.ParametroValor(Log.CompaniaID, "FobAlerta").ToString());
                         // When this alert fires, the FobLimite check below is skipped entirely.
-                        if (v > v3 && v3 > 0)
+                        if (totalFOB > fobAlerta && fobAlerta > 0)
                         {
                             // Yes saves; No returns focus to seFobs and saves nothing. The message
                             // shows the typed amount.
-                            DialogResult result1 = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + double.Parse(seFobs.EditValue.ToString()).ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
-                            if (result1 == DialogResult.Yes)
+                            DialogResult respuesta = MessageBox.Show("El Monto Digitado ES Correcto? FOB: " + double.Parse(seFobs.EditValue.ToString()).ToString(), "Alerta FOB", MessageBoxButtons.YesNo);
+                            if (respuesta == DialogResult.Yes)
                             {
                                 // GuardarPaquetes always runs before Guardar, in all three save
                                 // paths.
@@ -110,9 +110,9 @@ namespace sylaTro
                         else
                         {
                             // Going over FobLimite only informs; the save still happens.
-                            if (v > v2)
+                            if (totalFOB > fobLimite)
                             {
-                                MessageBox.Show("El Valor del Monto FOB Fue Execdido? Limite: " + v2.ToString(), "Alerta FOB");
+                                MessageBox.Show("El Valor del Monto FOB Fue Execdido? Limite: " + fobLimite.ToString(), "Alerta FOB");
                                 GuardarPaquetes();
                                 Guardar();
                             }
@@ -137,22 +137,22 @@ namespace sylaTro
                         // Volume is Largo × Ancho × Alto divided by 1792 when the service text
                         // contains "Maritimo" (any case), otherwise by 166. Example: 20 × 10 × 8 =
                         // 1600 gives about 0.89 sea and 9.64 otherwise.
-                        double v = 0;
-                        double v2 = 0;
+                        double vol = 0;
+                        double p3 = 0;
                         if (cbServicios.Text.ToString().ToUpper().Contains("Maritimo".ToUpper()))
                         {
-                            v = (double.Parse(seLargo.Value.ToString()) * double.Parse(seAncho.Value.ToString()) * double.Parse(seAlto.Value.ToString()) / (1792));
-                            v2 = (v * 0.02831685);
+                            vol = (double.Parse(seLargo.Value.ToString()) * double.Parse(seAncho.Value.ToString()) * double.Parse(seAlto.Value.ToString()) / (1792));
+                            p3 = (vol * 0.02831685);
 
                         }
                         else
                         {
-                            v = (double.Parse(seLargo.Value.ToString()) * double.Parse(seAncho.Value.ToString()) * double.Parse(seAlto.Value.ToString()) / (166));
-                            v2 = (v * 0.02831685);
+                            vol = (double.Parse(seLargo.Value.ToString()) * double.Parse(seAncho.Value.ToString()) * double.Parse(seAlto.Value.ToString()) / (166));
+                            p3 = (vol * 0.02831685);
 
                         }
 
-                        seVol.Value = (decimal)v;
+                        seVol.Value = (decimal)vol;
                     }
                 }
             }
@@ -220,25 +220,25 @@ namespace sylaTro
                 // same list object as Log.ldPaquetes, so the items change in place.
                 foreach (var item in newJList.ToList())
                 {
-                    double v = 0;
-                    double v2 = 0;
+                    double vol = 0;
+                    double p3 = 0;
                     if (cbServicios.Text.ToString().ToUpper().Contains("Maritimo".ToUpper()))
                     {
                         // Same divisors as SetTab, so stored values match what the entry fields
                         // show.
-                        v = (double.Parse(item.Largo.ToString()) * double.Parse(item.Ancho.ToString()) * double.Parse(item.Alto) / (1792));
-                        v2 = (v * 0.02831685);
+                        vol = (double.Parse(item.Largo.ToString()) * double.Parse(item.Ancho.ToString()) * double.Parse(item.Alto) / (1792));
+                        p3 = (vol * 0.02831685);
 
                     }
                     else
                     {
-                        v = (double.Parse(item.Largo.ToString()) * double.Parse(item.Ancho.ToString()) * double.Parse(item.Alto) / (166));
-                        v2 = (v * 0.02831685);
+                        vol = (double.Parse(item.Largo.ToString()) * double.Parse(item.Ancho.ToString()) * double.Parse(item.Alto) / (166));
+                        p3 = (vol * 0.02831685);
 
                     }
-                    item.Volumen = v;
-                    // P3 stores v × 0.02831685 as text. Example: 0.89 gives about 0.0252.
-                    item.P3 = v2.ToString();
+                    item.Volumen = vol;
+                    // P3 stores vol × 0.02831685 as text. Example: 0.89 gives about 0.0252.
+                    item.P3 = p3.ToString();
                     newJList[fila] = item;
                     fila++;
                 }
@@ -520,8 +520,8 @@ namespace sylaTro
 
                 // The service goes key to display text and back to key, so EditValue gets the key
                 // value the lookup expects.
-                string emprendimientoValue3 = cbServicios.Properties.GetDisplayValueByKeyValue((object)guiasc.idservicio)?.ToString();
-                this.cbServicios.EditValue = this.cbServicios.Properties.GetKeyValueByDisplayText(emprendimientoValue3);
+                string servicio = cbServicios.Properties.GetDisplayValueByKeyValue(guiasc.idservicio)?.ToString();
+                this.cbServicios.EditValue = this.cbServicios.Properties.GetKeyValueByDisplayText(servicio);
                 cbCategoria.EditValue = guiasc.Categoria;
                 seFOB.EditValue = guiasc.SeguroValorDeclardo;
                 bSuplidor.Text = guiasc.suplidorid;
@@ -794,8 +794,8 @@ namespace sylaTro
                 seLargo.Text = gridView1.GetRowCellValue(FilaSeleccionada, "Largo").ToString();
                 teDescripcion.Text = gridView1.GetRowCellValue(FilaSeleccionada, "descripcion").ToString();
                 // Packaging goes key to display text and back to key, as with the service lookup.
-                string emprendimientoValue = cbEnvases.Properties.GetDisplayValueByKeyValue(gridView1.GetRowCellValue(FilaSeleccionada, "envase").ToString()).ToString();
-                this.cbEnvases.EditValue = this.cbEnvases.Properties.GetKeyValueByDisplayText(emprendimientoValue);
+                string envase = cbEnvases.Properties.GetDisplayValueByKeyValue(gridView1.GetRowCellValue(FilaSeleccionada, "envase").ToString()).ToString();
+                this.cbEnvases.EditValue = this.cbEnvases.Properties.GetKeyValueByDisplayText(envase);
 
                 seFobs.Text = gridView1.GetRowCellValue(FilaSeleccionada, "FOB").ToString();
                 sePiezas.Text = gridView1.GetRowCellValue(FilaSeleccionada, "Piezas").ToString();
