@@ -525,8 +525,8 @@ namespace sylaTro
             if (guiasc.guia != null && guiasc.guia != string.Empty)
             {
                 string text = "";
-                string text2 = "exec Sp_HDGetReclamaciones '" + SqlValue(guiasc.idcompania) + "','" + SqlValue(guiasc.guia) + "','" + SqlValue(guiasc.Tracking) + "'";
-                DataSet dataSet = Log.Utilidades.ExecSqlDirect("", "V", text2, "01");
+                string sqlReclamaciones = "exec Sp_HDGetReclamaciones '" + SqlValue(guiasc.idcompania) + "','" + SqlValue(guiasc.guia) + "','" + SqlValue(guiasc.Tracking) + "'";
+                DataSet dataSet = Log.Utilidades.ExecSqlDirect("", "V", sqlReclamaciones, "01");
                 if (Log.Utilidades.GetRowData(dataSet))
                 {
                     text = dataSet.Tables[0].Rows[0][0].ToString();

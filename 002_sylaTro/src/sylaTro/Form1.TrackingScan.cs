@@ -168,14 +168,14 @@ namespace sylaTro
                         string transp = track.Transportistagetbytracking(tbTracking.Text).ToUpper();
                         if (!ckTransportista.Checked)
                         {
-                            string str3 = Log.Utilidades.GetTranspostitabyName("05", transp, Log);
-                            if (str3 == "")
+                            string transportistaID = Log.Utilidades.GetTranspostitabyName("05", transp, Log);
+                            if (transportistaID == "")
                             {
                                 cbTransportista.EditValue = "OTROS";
                             }
                             else
                             {
-                                cbTransportista.EditValue = str3;
+                                cbTransportista.EditValue = transportistaID;
                             }
                         }
                         if (cbTransportista.Text.ToString().ToUpper() == "USPS".ToUpper())
@@ -653,10 +653,10 @@ namespace sylaTro
                                         {
                                             if (string.IsNullOrWhiteSpace(cbTransportista.EditValue as string))
                                             {
-                                                string str2 = Log.Utilidades.TrackingTransportista(tbTracking.Text, Log);
-                                                if (!string.IsNullOrEmpty(str2))
+                                                string transportistaID = Log.Utilidades.TrackingTransportista(tbTracking.Text, Log);
+                                                if (!string.IsNullOrEmpty(transportistaID))
                                                 {
-                                                    cbTransportista.EditValue = str2.ToUpper();
+                                                    cbTransportista.EditValue = transportistaID.ToUpper();
                                                 }
                                             }
                                         }
