@@ -976,7 +976,7 @@ namespace sylaTro
                 // The response is trimmed but not otherwise used. A failed request or a non-2xx
                 // status is written to the error log; the caller's save goes on.
                 var response = client.Execute(request);
-                if (response.ResponseStatus != ResponseStatus.Completed || (int)response.StatusCode < 200 || (int)response.StatusCode > 299)
+                if (!response.IsSuccessful)
                     MailSender.WriteErrorLog("Container update failed: " + response.StatusCode + " " + response.ErrorMessage);
                 var converted = response.Content.ToString().Replace("\\", string.Empty).Trim();
                 converted = converted.Substring(1, converted.Length - 1);
@@ -1052,7 +1052,7 @@ namespace sylaTro
                 request.AddHeader("Authorization", "Bearer " + Data.ZippyApiAuth);
 
                 var response = client.Execute(request);
-                if (response.ResponseStatus != ResponseStatus.Completed || (int)response.StatusCode < 200 || (int)response.StatusCode > 299)
+                if (!response.IsSuccessful)
                     MailSender.WriteErrorLog("Order assignment failed: " + response.StatusCode + " " + response.ErrorMessage);
             }
             catch (System.Exception ex)
