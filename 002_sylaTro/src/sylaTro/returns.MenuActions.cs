@@ -52,12 +52,7 @@ namespace sylaTro
                     var sqlconsolidar = "exec SP_DesconsolidarWR '" + TextoSql(Log.CompaniaID) + "','" + TextoSql(Log.OficinaID) + "','" + TextoSql(pak.Paquete) + "','" + TextoSql(Log.usuarioID) + "'";
 
                     var data = Log.Utilidades.ExecSqlDirect(Log.token, "V", sqlconsolidar, Log.CompaniaID);
-                    bool hayDatos = Log.Utilidades.GetRowData(data);
-                    if (!hayDatos)
-                    {
-                        SplashScreenManager.CloseDefaultWaitForm();
-                    }
-                    if (hayDatos)
+                    if (Log.Utilidades.GetRowData(data))
                     {
                         wsPrint.printSoapClient prtService = new wsPrint.printSoapClient();
 
@@ -151,6 +146,10 @@ namespace sylaTro
                         SplashScreenManager.CloseDefaultWaitForm();
                         
                         
+                    }
+                    else
+                    {
+                        SplashScreenManager.CloseDefaultWaitForm();
                     }
                 }
             }
