@@ -347,12 +347,13 @@ namespace sylaTro
                                                                 lfob = Log.ldcontenedores
                                                                     .Where(x => x.ClienteID == guia.idcliente).Sum(x => x.FOB);
 
-                                                            int count = (Log.ldcontenedores ?? new List<contenedores>())
+                                                            var lcontenedores = Log.ldcontenedores ?? new List<contenedores>();
+                                                            int count = lcontenedores
                                                                 .Where(x => x.ClienteID == guia.idcliente).Count();
 
-                                                            var lguia = (Log.ldcontenedores ?? new List<contenedores>()).Select(row => row.ID).Distinct();
+                                                            var lguia = lcontenedores.Select(row => row.ID).Distinct();
                                                             
-                                                            int countby = ((from row in (Log.ldcontenedores ?? new List<contenedores>()) select row.ID).Distinct()).Count();
+                                                            int countby = ((from row in lcontenedores select row.ID).Distinct()).Count();
                                                             if (!lguia.Contains(guia.idguia))
                                                             {
                                                                 countby += 1;
