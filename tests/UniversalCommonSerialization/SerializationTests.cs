@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Net.Mail;
+using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Universal.Common.Serialization;
 using Xunit;
@@ -20,7 +22,15 @@ namespace Tests.UniversalCommonSerialization
     public class XPerson : XmlSerializable<XPerson> { public string Name; public int Age; }
 
     [Serializable]
-    public class BPerson : BinarySerializable<BPerson> { public string Name; public int Age; }
+    public class BPerson : BinarySerializable<BPerson> { public string Name; public int Age; public List<string> Tags; }
+
+    /// <summary>Another serializable type; notes when the formatter builds one.</summary>
+    [Serializable]
+    public class Other : BinarySerializable
+    {
+        public static bool Built;
+        [OnDeserialized] void Deserialized(StreamingContext context) => Built = true;
+    }
 
     public class Root { public XPerson Person; }
 
@@ -58,8 +68,12 @@ namespace Tests.UniversalCommonSerialization
         [Fact]
         public void BinaryRoundTrip()
         {
-            BPerson back = BPerson.FromByteArray(new BPerson { Name = "Ann", Age = 30 }.ToByteArray());
-            Assert.Equal(("Ann", 30), (back.Name, back.Age));
+            BPerson back = BPerson.FromByteArray(new BPerson { Name = "Ann", Age = 30, Tags = new List<string> { "a" } }.ToByteArray());
+            Assert.Equal(("Ann", 30, "a"), (back.Name, back.Age, back.Tags[0]));
+
+            // Bytes that name another type are refused before that type is built.
+            Assert.Throws<SerializationException>(() => BPerson.FromByteArray(new Other().ToByteArray()));
+            Assert.False(Other.Built);
         }
 
         [Fact]
