@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -138,10 +139,7 @@ namespace sylaTro
                 string usuario = txLogin.Text.Trim();
                 string password = txtPassword.Text;
 
-                string usuarioSql = EscaparSql(usuario);
-                string passwordSql = EscaparSql(password);
-
-                string query = $@"
+                string query = @"
 SELECT TOP 1
        UsuarioID AS Usuario,
        UsuarioNombre,
@@ -149,10 +147,11 @@ SELECT TOP 1
        OficinaID,
        ISNULL(CambiarPassword, 0) AS CambiarPassword
 FROM SeUsuarios WITH(NOLOCK)
-WHERE UsuarioID = '{usuarioSql}'
-  AND dbo.f_DesencriptarContrasenia(Contrasena) = '{passwordSql}'";
+WHERE UsuarioID = @UsuarioID
+  AND dbo.f_DesencriptarContrasenia(Contrasena) = @Password";
 
-                DataSet ds = LogL.Utilidades.ExecSqlDirect(LogL.token, "V", query, "01");
+                DataSet ds = LogL.Utilidades.ExecSqlDirect(LogL.token, "V", query, "01",
+                    new SqlParameter[] { new SqlParameter("@UsuarioID", usuario), new SqlParameter("@Password", password) });
 
                 if (!LogL.Utilidades.GetRowData(ds))
                 {
