@@ -105,6 +105,25 @@ namespace Tests.Sylatro
     
 
         [Fact]
+        public void Save_AnErrorWhileCheckingTheDailyLimits_IsShown_AndNothingIsSaved()
+        {
+            string t = Ups();
+            Parametro("AlertasActivas", "1");
+            Parametro("AlertaCanPaq", "");
+            try
+            {
+                Ejecutar(async s =>
+                {
+                    Form1 f = await Abrir(s);
+                    await Paquete(f, t, 3, 40, "CD1001");
+                    Assert.Equal("Input string was not in a correct format.", await Mensaje());
+                });
+            }
+            finally { Parametro("AlertasActivas", "0"); Parametro("AlertaCanPaq", "10"); }
+            Assert.Null(Guia(t));
+        }
+
+        [Fact]
         public void Seal_TwoWaybillsPackedIntoOneBag_BothCountInItsTotals()
         {
             string sello = "SE" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper(), t1 = Ups(), t2 = Ups();

@@ -254,8 +254,8 @@ namespace sylaTro
         void GuardarF()
         {
 
-            // Any exception inside this block ends the method with no message, and the wait form
-            // stays open.
+            // Any exception inside this block closes the wait form and shows its message, as
+            // dxDigitacion's save does.
             try
             {
                 // Checks run in a fixed order: client, category, service, route. Only the first
@@ -350,8 +350,10 @@ namespace sylaTro
                     SplashScreenManager.CloseDefaultWaitForm();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                SplashScreenManager.CloseDefaultWaitForm();
+                MessageBox.Show(ex.Message);
             }
 
         }
