@@ -462,10 +462,19 @@ namespace Tests.Sylatro
                 await Entrada("Digite el Nombre", "Factura");
                 string guia = await Guardada(f, t);
                 await Hasta(() => Servidores.Sql("select 1 from Adjuntos where ClienteID=@p0 and Descripcion='Factura' and FileExt='.pdf'", guia).Rows.Count == 1, "the file stored");
+                Servidores.Sql("insert into Adjuntos (CompaniaID, ClienteID, ObjetoID, Descripcion, FileExt, url) values ('01', @p0, 'Rastreo.aspx', 'Notas', '.txt', @p1)", guia, System.Text.Encoding.ASCII.GetBytes("notas"));
                 await Escribir(C<Control>(f, "tbTracking"), guia + "0001");
                 Boton(f, "barButtonItem7");
                 ucAdjuntos adj = await Flyout<ucAdjuntos>();
-                Assert.Equal(1, Campo<System.Collections.IList>(adj, "lfootos").Count);
+                Assert.Equal(2, Campo<System.Collections.IList>(adj, "lfootos").Count);
+
+                // A type the viewer does not know opens from a file of its own, under Doc.
+                var galeria = adj.Controls.OfType<DevExpress.XtraBars.Ribbon.GalleryControl>().Single().Gallery;
+                var notas = galeria.Groups[0].Items.Single(i => i.Caption == "Notas");
+                Accion(() => galeria.GetType().GetMethod("OnItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(galeria, new object[] { notas }));
+                var doc = await Esperar(() => Application.OpenForms.OfType<FilesView>().SelectMany(v => v.Controls.OfType<DevExpress.XtraRichEdit.RichEditControl>()).FirstOrDefault(), "the document");
+                Assert.EndsWith("Doc\\" + notas.Description + ".txt", doc.FilePath);
+                Assert.Equal("notas", System.IO.File.ReadAllText(doc.FilePath));
                 Application.OpenForms.OfType<DevExpress.XtraBars.Docking2010.Customization.FlyoutDialog>().First(d => d.FlyoutControl == adj).DialogResult = DialogResult.Cancel;
             });
             System.IO.File.Delete(archivo);

@@ -360,10 +360,9 @@ namespace sylaTro
                     break;
                 default:
                    
-                    // Unknown types are written to one fixed path, img\NOIMG.png, so each such
-                    // attachment overwrites the last. This path needs an existing img folder,
-                    // since only Doc is created above.
-                    String path5 = AppDomain.CurrentDomain.BaseDirectory + "\\img\\NOIMG.png";
+                    // Other types are written under Doc like the documents above, with their own
+                    // extension, so the control can tell their format.
+                    String path5 = AppDomain.CurrentDomain.BaseDirectory + "\\Doc\\" + t.AdjuntoID + t.FileExt;
                     File.WriteAllBytes(path5, file2);
                     RichEditControl control8 = new RichEditControl();
                     FilesView uc8 = new FilesView();
