@@ -271,6 +271,10 @@ namespace sylaTro
                 {
                     Log.lPaquetesPendientes = Util.DatatableToClass<PaquetesPendientes>(lPaquetes.Tables[0]).ToList();
                 }
+                else
+                {
+                    Log.lPaquetesPendientes = new List<PaquetesPendientes>();
+                }
                 this.gridControl2.DataSource = Log.lPaquetesPendientes;
                 this.gridControl2.RefreshDataSource();
                 var tipo = "AIR";

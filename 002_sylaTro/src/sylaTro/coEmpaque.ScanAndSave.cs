@@ -195,6 +195,10 @@ namespace sylaTro
             {
                 Log.lPaquetesPendientes = Util.DatatableToClass<PaquetesPendientes>(dsPendientes.Tables[0]).ToList();
             }
+            else
+            {
+                Log.lPaquetesPendientes = new List<PaquetesPendientes>();
+            }
             foreach (var C in Log.ldcontenedores)
             {
                 if (Log.lPaquetesPendientes != null) { 
