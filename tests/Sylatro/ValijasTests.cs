@@ -245,6 +245,25 @@ namespace Tests.Sylatro
         }
 
         [Fact]
+        public void Rule_AServiceListsOnlyItsPendingPackages_AndMaritimoTurnsOnTheBoxes()
+        {
+            string a = Guia(1)[0];
+            Ejecutar(async s =>
+            {
+                var f = await Abrir(s);
+                var servicios = Campo<LookUpEdit>(f, "cbServicios");
+                System.Collections.Generic.List<PaquetesPendientes> Pendientes() => s.Log.lPaquetesPendientes;
+                Accion(() => servicios.EditValue = "AEREO");
+                await Ver(() => Pendientes().Any(p => p.Paquete.ToString() == a), "the air package pending");
+                Accion(() => servicios.EditValue = "EXPRESS");
+                await Ver(() => Pendientes().Count == 0 && Campo<DevExpress.XtraGrid.GridControl>(f, "gridControl2").DataSource == Pendientes(), "no express package pending");
+                await Boton(f, "barButtonItem7");
+                Assert.Equal("Maritimo Activado", await Aviso());
+                Assert.True(f.Cajas);
+            });
+        }
+
+        [Fact]
         public void Rule_APackageAlreadyInAnotherBag_IsRefused()
         {
             string a = Guia(1, "77")[0];

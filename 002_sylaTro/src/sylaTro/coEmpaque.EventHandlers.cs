@@ -393,7 +393,7 @@ namespace sylaTro
 
         private void barButtonItem7_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (Cajas)
+            if (!Cajas)
             {
                 Cajas = true;
                 DevExpress.XtraEditors.XtraMessageBox.Show("Maritimo Activado");
