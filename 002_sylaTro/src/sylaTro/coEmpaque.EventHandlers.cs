@@ -107,10 +107,11 @@ namespace sylaTro
                 }
                 barButtonItem1.Enabled = true;
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
 
                 barButtonItem1.Enabled = true;
+                MessageBox.Show(ex.Message);
 
             }
             tbTracking.Focus();
