@@ -301,7 +301,9 @@ namespace sylaTro
             ContenedoresD valija = Log.Utilidades.GetValijaPorSello(Log, tbsello.Text);
             string TSello = valija.Sello1 != null ? valija.Sello1 : "";
 
-                int TPesoPaquetes = Log.ldPaquetes == null ? 0 : Log.ldPaquetes.Count;
+                // As in Form1's ScanAndSave, a new container unless the seal's lookup returned one:
+                // Log.ldPaquetes holds the packages of the waybill screens, not of this bag.
+                int TPesoPaquetes = valija.Cantidad == null ? 0 : 1;
             if (TSello == "")
             {
                 if (TPesoPaquetes == 0)
