@@ -118,8 +118,10 @@ namespace sylaTro
                 lsSQL = "Insert Into  " + Tabla + "(" + DataTableownProperties + ") Values " + rowsValues;
                 return lsSQL;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // The callers skip an empty statement; the error goes to the error log.
+                MailSender.WriteErrorLog(ex);
                 return string.Empty;
             }
         }
@@ -218,8 +220,9 @@ namespace sylaTro
 
                 return lsSQL;
             }
-            catch
+            catch (Exception ex)
             {
+                MailSender.WriteErrorLog(ex);
                 return string.Empty;
             }
         }
