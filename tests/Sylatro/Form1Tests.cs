@@ -420,6 +420,8 @@ namespace Tests.Sylatro
                 Servicios sv = await Flyout<Servicios>();
                 Accion(() => Campo<SpinEdit>(sv, "seCantidad").Value = 2);
                 Clic(Campo<IButtonControl>(sv, "sbAgregar"));
+                // The flyout closes through SendKeys, whose wait runs queued messages before the service is added.
+                await Hasta(() => C<System.Collections.IList>(f, "lGuiasProductos").Count == 1, "the service added");
                 await Guardada(f, t);
             });
             DataRow r = Servidores.Sql("select s.ProductoID, s.Cantidad from coGuiasProductos s join coguias g on g.TransaccionID=s.GuiaID and g.CompaniaID=s.CompaniaID where g.Tracking=@p0", t).Rows[0];
