@@ -235,8 +235,13 @@ namespace Tests.Sylatro
         {
             Form d = await Esperar(() => Abiertas().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible), "the file dialog");
             object dlg = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
-            Campo<ComboBox>(dlg, "fileNameComboBox").Text = ruta;
-            Campo<Button>(dlg, "openSaveButton").PerformClick();
+            // Into the file's folder first: the dialog opens in the folder it last used (kept in
+            // ~/.mono/mwf_config), and refuses a file while that folder no longer exists.
+            foreach (string texto in new[] { Path.GetDirectoryName(ruta), ruta })
+            {
+                Campo<ComboBox>(dlg, "fileNameComboBox").Text = texto;
+                Campo<Button>(dlg, "openSaveButton").PerformClick();
+            }
         }
 
         /// <summary>Sets a company parameter of the seed (read by the next login).</summary>
